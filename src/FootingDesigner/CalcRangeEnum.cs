@@ -1,0 +1,11 @@
+namespace FootingDesigner
+{
+	/// <summary>
+	/// Whole is zero, so an unassigned field means Whole.
+	/// </summary>
+	public enum CalcRangeEnum
+	{
+		Whole,
+		Opening
+	}
+}
