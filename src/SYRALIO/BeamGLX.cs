@@ -1099,7 +1099,7 @@ namespace SYRALIO
 					GL.CullFace(CullFaceMode.Back);
 					GL.Disable(EnableCap.DepthTest);
 					GL.Enable(EnableCap.Blend);
-					GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+					GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
 					// With lighting on, colour comes from the material, and a plain GL.Color would
 					// have no effect. Without lighting, GL.Color4 carries the alpha.
@@ -1225,7 +1225,7 @@ namespace SYRALIO
 					GL.CullFace(CullFaceMode.Back);
 					GL.Disable(EnableCap.DepthTest);
 					GL.Enable(EnableCap.Blend);
-					GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+					GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
 					if(OpenGLX.UseLighting) GL.Material(MaterialFace.Front, OpenGLX.MaterialParameter, Color4);
 					else GL.Color4(Color4);
@@ -1317,7 +1317,7 @@ namespace SYRALIO
 					GL.CullFace(CullFaceMode.Back);
 					GL.Disable(EnableCap.DepthTest);
 					GL.Enable(EnableCap.Blend);
-					GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+					GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
 					if(OpenGLX.UseLighting) GL.Material(MaterialFace.Front, OpenGLX.MaterialParameter, Color4);
 					else GL.Color4(Color4);
@@ -1403,7 +1403,7 @@ namespace SYRALIO
 					GL.CullFace(CullFaceMode.Back);
 					GL.Disable(EnableCap.DepthTest);
 					GL.Enable(EnableCap.Blend);
-					GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+					GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
 					if(OpenGLX.UseLighting) GL.Material(MaterialFace.Front, OpenGLX.MaterialParameter, Color4);
 					else GL.Color4(Color4);
@@ -1478,7 +1478,7 @@ namespace SYRALIO
                     GL.CullFace(CullFaceMode.Back);
                     GL.Disable(EnableCap.DepthTest);
                     GL.Enable(EnableCap.Blend);
-                    GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                    GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
                     if (OpenGLX.UseLighting) GL.Material(MaterialFace.Front, OpenGLX.MaterialParameter, Color4);
                     else GL.Color4(Color4);

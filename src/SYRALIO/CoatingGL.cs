@@ -412,7 +412,7 @@ namespace SYRALIO
                     GL.CullFace(CullFaceMode.Back);
                     GL.Disable(EnableCap.DepthTest);
                     GL.Enable(EnableCap.Blend);
-                    GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                    GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
                     if (OpenGLX.UseLighting) { GL.Material(MaterialFace.Front, OpenGLX.MaterialParameter, Color4); }
                     else { GL.Color4(Color4); }                    
                 }

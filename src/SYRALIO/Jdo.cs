@@ -432,7 +432,7 @@ namespace SYRALIO
 					m_QuakeZoneCoef=Convert.ToSingle(ss1[1]);
 					m_ShearCoef=Convert.ToSingle(ss1[2]);
 					
-					ss1=lst[8].Replace("  "," ").Split();
+					ss1=lst[7].Replace("  "," ").Split();
 					if(ss1[0]=="0")
 						m_BuildRegion="一般地域";
 					else

@@ -4,7 +4,6 @@ using System.Drawing;
 using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
-using Dxf;
 
 namespace SYRALIO
 {
