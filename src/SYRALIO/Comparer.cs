@@ -8,7 +8,7 @@ namespace SYRALIO
 	/// Orders points by Y then X when CompareY is true, otherwise by X then Y. Ascending is the
 	/// default.
 	/// </summary>
-	internal class PointFSortComparer : System.Collections.Generic.IComparer<PointF>
+	public class PointFSortComparer : System.Collections.Generic.IComparer<PointF>
 	{
 		private bool m_CompareY = true;
 		private System.Windows.Forms.SortOrder m_SortOrder = System.Windows.Forms.SortOrder.Ascending;

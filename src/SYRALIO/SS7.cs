@@ -143,7 +143,7 @@ namespace SYRALIO
                 if (m_NofStories == 1)
                     return "平屋建て";
                 else
-                    return Strings.StrConv(m_NofStories.ToString(), VbStrConv.Wide, 0) + "階建て";
+                    return Microsoft.VisualBasic.Strings.StrConv(m_NofStories.ToString(), VbStrConv.Wide, 0) + "階建て";
             }
         }
 

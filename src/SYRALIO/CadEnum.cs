@@ -1,0 +1,10 @@
+namespace SYRALIO
+{
+	public enum CadEnum
+	{
+		Win,
+		Jww,
+		AutoCad,
+		DynaCad
+	}
+}

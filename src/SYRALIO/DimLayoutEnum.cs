@@ -1,0 +1,38 @@
+namespace SYRALIO
+{
+	public enum DimLayoutEnum
+	{
+		Horizontal,
+		Horizon,
+		Horizonal,
+		HORiZONTAL,
+		横寸法,
+		HorizontalBottom,
+		HorizonBelow,
+		下寸法横,
+		Holizonal_Side,
+		Vertical,
+		VERTiCAL,
+		縦寸法,
+		VerticalLeft,
+		LEFT_VERTiCAL,
+		左寸法縦,
+		Vertical_Side,
+		VerticalDown,
+		Above,
+		Below,
+		Left,
+		Right,
+		Aligned,
+		TILT_A,
+		Free,
+		FreeReverseArrow,
+		FreeReverseBidrection,
+		Baseline,
+		Between,
+		Inside,
+		OppositeY,
+		Circle,
+		NoDirection
+	}
+}

@@ -1,0 +1,14 @@
+namespace SYRALIO
+{
+	public enum DimensionTextLocationEnum
+	{
+		Middle,
+		Center,
+		NORMAL,
+		Above,
+		Outside,
+		OUTSIDE,
+		NearBySide,
+		Left
+	}
+}

@@ -1,0 +1,7 @@
+namespace SYRALIO
+{
+	public enum DrawingModeEnum
+	{
+		Normal
+	}
+}

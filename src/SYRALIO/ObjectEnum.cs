@@ -1,0 +1,10 @@
+namespace SYRALIO
+{
+	public enum ObjectEnum
+	{
+		None,
+		PointObject,
+		LineObject,
+		PolygonObject
+	}
+}

@@ -1,0 +1,32 @@
+namespace SYRALIO
+{
+	public enum PointShapeEnum
+	{
+		Circle,
+		Circle2,
+		CircleRight,
+		CircleBottom,
+		CircleLeft,
+		FilledCircle,
+		HalfFull,
+		反円マーク,
+		Rectangle,
+		Rect,
+		Box,
+		Solid,
+		Diamond,
+		Triangle,
+		TriangleInverted,
+		UpArrow,
+		DownArrow,
+		Cross,
+		CROSS,
+		DirtRoundRectanglePlus,
+		MarkF,
+		HShape,
+		RightUp,
+		RightDown,
+		LeftUp,
+		LeftDown
+	}
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace SYRALIO
+{
+	/// <summary>
+	/// The rectangles of a drawing panel.
+	/// </summary>
+	public class Rectangles : List<RectangleObject>
+	{
+	}
+}

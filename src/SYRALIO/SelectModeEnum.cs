@@ -1,0 +1,8 @@
+namespace SYRALIO
+{
+	public enum SelectModeEnum
+	{
+		Automatic,
+		Single
+	}
+}

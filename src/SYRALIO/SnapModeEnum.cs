@@ -1,0 +1,8 @@
+namespace SYRALIO
+{
+	public enum SnapModeEnum
+	{
+		Normal,
+		None
+	}
+}
