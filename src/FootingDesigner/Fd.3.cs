@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using SYRALIO;
-using Utility;
 using Keys = System.Windows.Forms.Keys;
 
 namespace FootingDesigner

@@ -1,5 +1,4 @@
 using SYRALIO;
-using CommonClasses;
 using FootingDesigner.Properties;
 using System;
 using System.Drawing;

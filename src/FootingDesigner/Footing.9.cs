@@ -5,12 +5,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SYRALIO;
-using Dxf;
 using OpenTK.Graphics.ES10;
 using OpenTK.Graphics.ES20;
 using Color = System.Drawing.Color;
 using Font = System.Drawing.Font;
-using LineType = Dxf.LineType;
 using Point = System.Drawing.Point;
 using Vec3 = OpenTK.Vector3;
 

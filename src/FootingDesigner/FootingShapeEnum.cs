@@ -26,6 +26,9 @@ namespace FootingDesigner
 		BetaLi_W,
 		BetaIi_W,
 		Hoop,
+		NunoR,
+		NunoT,
+		Unknown,
 		Default
 	}
 }

@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using SYRALIO;
+using Xunit;
+
+namespace Tests
+{
+	public class DrawingPanelMouseTests
+	{
+		// A 400 x 400 pixel panel showing 0..1000 mm both ways: a pixel is 2.5 mm, y grows downwards;
+		// grid every 100 mm; a pick or snap reaches 6 pixels (15 mm).
+		private class Panel : DrawingPanel
+		{
+			public Panel()
+			{
+				Size = new Size(400, 400);
+				XGrid = 10; YGrid = 10; XPitch = 100f; YPitch = 100f;
+			}
+
+			public void Drag(int x1, int y1, int x2, int y2)
+			{
+				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+				OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
+				OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+			}
+
+			public void ClickAt(int x, int y)
+			{
+				Drag(x, y, x, y);
+			}
+		}
+
+		private static Panel NewPanel()
+		{
+			Form form = new Form();
+			Panel dp = new Panel();
+			form.Controls.Add(dp);
+			return dp;
+		}
+
+		[Fact]
+		public void LineModeDrawsASnappedLine()
+		{
+			Panel dp = NewPanel();
+			dp.Mode = ModeEnum.aLINE;
+			dp.SnapPointObject = true;
+			dp.Points.Add(new PointObject(new PointF(512f, 333f)));
+			List<int> drawn = new List<int>();
+			dp.LineDrawn += (s, e) => drawn.Add(e.Index);
+			dp.ClickAt(206, 266);   // (515, 335): 4 mm from the point object
+			dp.ClickAt(121, 158);   // (302.5, 605): near the grid crossing (300, 600)
+			Assert.Equal(new[] { 0 }, drawn);
+			Assert.Equal(new PointF(512f, 333f), dp.Lines[0].Start);
+			Assert.Equal(new PointF(300f, 600f), dp.Lines[0].End);
+		}
+
+		[Fact]
+		public void ClickNearALineSelectsIt()
+		{
+			Panel dp = NewPanel();
+			dp.Lines.Add(new LineObject(new PointF(100f, 800f), new PointF(900f, 800f)));
+			dp.Lines.Add(new LineObject(new PointF(100f, 100f), new PointF(900f, 100f)));
+			dp.Mode = ModeEnum.SelectLine;
+			List<int> selected = new List<int>();
+			dp.LineSelected += (s, e) => selected.Add(e.Index);
+			dp.ClickAt(200, 358);   // (500, 105)
+			Assert.Equal(new[] { 1 }, selected);
+			Assert.Same(dp.Lines[1], dp.SelectedLines[0]);
+		}
+
+		[Fact]
+		public void MoveModeMovesTheObjectsInTheDraggedArea()
+		{
+			Panel dp = NewPanel();
+			PointObject a = new PointObject(new PointF(100f, 100f)), c = new PointObject(new PointF(800f, 800f));
+			LineObject line = new LineObject(new PointF(150f, 150f), new PointF(250f, 250f));
+			dp.Points.Add(a);
+			dp.Points.Add(c);
+			dp.Lines.Add(line);
+			dp.Mode = ModeEnum.Move;
+			dp.ObjectSelected += (s, e) => dp.MoveSelectedObjects(100f, 0f);
+			dp.Drag(20, 380, 120, 280);   // (50, 50) to (300, 300)
+			Assert.Equal(new PointF(200f, 100f), a.Point);
+			Assert.Equal(new PointF(250f, 150f), line.Start);
+			Assert.Equal(new PointF(350f, 250f), line.End);
+			Assert.Equal(new PointF(800f, 800f), c.Point);
+			Assert.True(dp.Changed);
+			Assert.Equal(1, dp.UndoStack.Count);
+		}
+
+		[Fact]
+		public void MeasureModesReportDistances()
+		{
+			Panel dp = NewPanel();
+			dp.Lines.Add(new LineObject(new PointF(0f, 100f), new PointF(1000f, 100f)));
+			dp.Lines.Add(new LineObject(new PointF(1000f, 400f), new PointF(0f, 400f)));
+			List<float> results = new List<float>();
+			dp.FinishMeasuring += (s, e) => results.Add(e.Result);
+			dp.Mode = ModeEnum.MeasureDistance;   // between two parallel lines
+			dp.ClickAt(210, 358);
+			dp.ClickAt(330, 242);
+			dp.Mode = ModeEnum.Measure2Points;    // between two picked (snapped) points
+			dp.ClickAt(41, 361);    // (102.5, 97.5)
+			dp.ClickAt(161, 202);   // (402.5, 495)
+			Assert.Equal(new[] { 300f, 500f }, results);
+		}
+	}
+}
