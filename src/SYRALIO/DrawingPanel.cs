@@ -949,17 +949,17 @@ namespace SYRALIO
 			PaintPath(g, NewPath(p => { p.AddLine(o.Start, a); p.StartFigure(); p.AddLine(o.End, b); p.StartFigure(); p.AddLine(a, b); }), o.Color, 1f, DashStyle.Solid, false);
 			PaintEnd(g, a, b, o.StartShape, o.StartSize, o.Color, 1f, false);
 			PaintEnd(g, b, a, o.EndShape, o.EndSize, o.Color, 1f, false);
-			PaintString(g, o.Text, o.Font, o.Color, ConvertToDcs(GetMidPoint(a, b)), vertical ? 90f : 0f, true);
+			PaintString(g, o.Text, o.Font, o.Color, ConvertToDcs(GetMidPoint(a, b)), vertical ? -90f : 0f, true);
 		}
 
 		/// <summary>
-		/// A text at a pixel point (its left top, or its centre), turned by angle degrees counter-clockwise.
+		/// A text at a pixel point (its left top, or its centre), turned by angle screen degrees (-90 reads upwards).
 		/// </summary>
 		private static void PaintString(Graphics g, string text, Font font, Color color, PointF at, float angle, bool center)
 		{
 			GraphicsState state = g.Save();
 			g.TranslateTransform(at.X, at.Y);
-			g.RotateTransform(-angle);
+			g.RotateTransform(angle);
 			SizeF size = center ? g.MeasureString(text, font) : SizeF.Empty;
 			using (Brush brush = new SolidBrush(color)) g.DrawString(text, font, brush, -size.Width / 2f, -size.Height / 2f);
 			g.Restore(state);
