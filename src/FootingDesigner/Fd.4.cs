@@ -421,11 +421,9 @@ namespace FootingDesigner
         /// </summary>
         public static void ClearErrIcon(ErrorProvider err, Control form)
         {
-            foreach (Control ctl in form.Controls)
-            {
-                err.SetError(ctl, string.Empty);
-                ClearErrIcon(err, ctl);
-            }
+            // The provider drops all its icons at once: setting an empty text on each control would,
+            // under Mono, add an icon window to the form for every control visited, without end.
+            err.Clear();
         }
 
         /// <summary>

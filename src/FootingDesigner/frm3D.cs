@@ -917,7 +917,7 @@ namespace FootingDesigner
         /// <summary>
         /// スラブ配筋(横筋・縦筋)
         /// </summary>
-        private List<RebarGLX> GetSlabBar(Slab slab, PolygonObject block, Boolean isHorizontal, Single startPosition, Boolean isLower = false)
+        private List<RebarGLX> GetSlabBar(Slab slab, PolygonObject block, bool isHorizontal, Single startPosition, bool isLower = false)
         {
             try
             {

@@ -11,7 +11,7 @@ namespace FootingDesigner
 	/// Form that lays out result pages; the method shown prints one page of the foundation beam
 	/// detail checks per call.
 	/// </summary>
-	public class frmResult : System.Windows.Forms.Form
+	public partial class frmResult : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// 基礎梁・地中梁の詳細検定結果を出力します。

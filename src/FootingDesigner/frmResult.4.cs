@@ -6,7 +6,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using SYRALIO;
-using static FLOOR_BASE.cls_Common;
 
 namespace FootingDesigner
 {
