@@ -163,7 +163,7 @@ namespace Tests
 					// <<配筋>>), the beam and vent hole lists, the beam check and the vent hole check's heading
 					Assert.Equal(14, pages);
 					Assert.Equal("・基礎梁の検討でNGが出ています。(Y1通り X1～X2)\r\n", result.Message);
-					Assert.Empty(messages.Texts.Where(t => t != new InvalidPrinterException(new PrinterSettings()).Message));
+					Assert.DoesNotContain(messages.Texts, t => t != new InvalidPrinterException(new PrinterSettings()).Message);
 
 					((ToolStripMenuItem)Find<MenuStrip>(result, "mnu").Items["mnuFile"]).DropDownItems["mnuPrint"].PerformClick();
 					Assert.Equal("サンプル版では利用できません。", messages.Texts.Last());

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using SYRALIO;
-using FlexGridEx;
 namespace FootingDesigner
 {
 	public partial class frmFooting : Form

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Management;
 using System.Windows.Forms;
-using Dxf;
 using SYRALIO;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;

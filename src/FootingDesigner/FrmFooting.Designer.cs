@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using System.Data;
-using Dxf;
 
 namespace FootingDesigner
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -566,8 +567,105 @@ namespace FootingDesigner
             }
         }
 
+        /// <summary>
+        /// Imports a KIZUKURI (Jdo) file as mnuImportKizukuri2x4_Click does a Wdo file: base lines,
+        /// first-floor walls, columns and posts, then the project info and the automatic save.
+        /// </summary>
         private void mnuImportKizukuri_Click(object sender, EventArgs e)
         {
+            try
+            {
+                if (dp.Changed)
+                {
+                    DialogResult ret = MessageBox.Show("ﾃﾞｰﾀは変更されています。破棄してよろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                    if (ret == DialogResult.Cancel) return;
+                }
+                ofd.Title = "KIZUKURIﾃﾞｰﾀ";
+                ofd.FileName = string.Empty;
+                ofd.Filter = "KIZUKURIﾌｧｲﾙ (*.Jdo)|*.Jdo";
+                if (Directory.Exists(m_Fd.CurrentJobFolder))
+                    ofd.InitialDirectory = m_Fd.CurrentJobFolder;
+                else if (Directory.Exists(m_Fd.JobFolder))
+                    ofd.InitialDirectory = m_Fd.JobFolder;
+                else
+                    ofd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                if (ofd.ShowDialog() != DialogResult.OK) return;
+
+                Cursor = Cursors.WaitCursor;
+                dp.New();
+                m_FileName = string.Empty;
+                Jdo jdo = new Jdo();
+                jdo.Read(ofd.FileName);
+                dp.JobInfo.Set("CreationDate", DateTime.Today.ToString("yyyy/MM/dd"));
+                dp.JobInfo.Set("DrawingAreaX", jdo.DrawingArea.Width);
+                dp.JobInfo.Set("DrawingAreaY", jdo.DrawingArea.Height);
+                if (jdo.HasPentHouse) dp.JobInfo.Set("HasPentHouse", true);
+                dp.XGrid = (int)(jdo.DrawingArea.Width / dp.XPitch) + 2;
+                dp.YGrid = (int)(jdo.DrawingArea.Height / dp.YPitch) + 2;
+
+                // 通り芯 (those within the building, reaching 2000 beyond it)
+                foreach (KBaseLine b in jdo.BaseLineX)
+                    if (jdo.Xmin <= b.Sx && b.Sx <= jdo.Xmax)
+                        dp.BaseLines.Add(new LineObject(new PointF(b.Sx, -0.4f * dp.ConvertToWcs(dp.BottomMargin)), new PointF(b.Sx, jdo.Ymax + 2000f), b.Name, Color.SkyBlue, 0.5f, DashStyle.DashDot, LayerEnum.BaseLine.ToString()));
+                foreach (KBaseLine b in jdo.BaseLineY)
+                    if (jdo.Ymin <= b.Sy && b.Sy <= jdo.Ymax)
+                        dp.BaseLines.Add(new LineObject(new PointF(-0.4f * dp.ConvertToWcs(dp.LeftMargin), b.Sy), new PointF(jdo.Xmax + 2000f, b.Sy), b.Name, Color.SkyBlue, 0.5f, DashStyle.DashDot, LayerEnum.BaseLine.ToString()));
+
+                // 1階の壁: a positive ratio makes a bearing wall
+                foreach (KWall wall in jdo.Walls[0])
+                {
+                    LineObject entity = new LineObject(wall.Start, wall.End);
+                    entity.Layer = LayerEnum.Wall1.ToString();
+                    entity.Name = Fd.GetLineName(entity);
+                    entity.Info.Set("NL", wall.NL.ToString("0.000"));
+                    entity.Thickness = 90f;
+                    if (wall.Ratio > 0f)
+                    {
+                        entity.Tag = WallTypeEnum.Bearing.ToString();
+                        entity.Info.Set("RatioInitial", wall.Ratio);
+                        entity.Info.Set("Ratio", wall.Ratio);
+                        entity.Info.Set("NSLeft", Math.Abs(wall.NSLeft / 1000f).ToString("0.000"));
+                        entity.Info.Set("NSRight", Math.Abs(wall.NSRight / 1000f).ToString("0.000"));
+                        entity.IsFill = true;
+                        entity.FillColor = Fd.ColorWall;
+                    }
+                    else
+                    {
+                        entity.Tag = WallTypeEnum.Support.ToString();
+                        entity.Color = Fd.ColorWall;
+                        entity.Width = Fd.WidthWall;
+                    }
+                    entity.ExtLeftTopLength = entity.ExtRightBottomLength = entity.GetLength() > 300f ? -75f : -50f;
+                    dp.Lines.Add(entity);
+                }
+
+                // 1階の柱, 束
+                foreach (KColumn column in jdo.Columns[0])
+                {
+                    PointObject entity = new PointObject(column.Point, string.Empty, PointShapeEnum.Circle2, new SizeF(180f, 180f), Fd.ColorColumn, Fd.WidthColumn, Fd.StyleColumn, LayerEnum.Column1.ToString());
+                    entity.Name = Fd.GetPointName(entity);
+                    entity.Info.Set("NL", column.NL.ToString("0.000"));
+                    dp.Points.Add(entity);
+                }
+                foreach (KPost post in jdo.Posts[0])
+                {
+                    PointObject entity = new PointObject(post.Point, string.Empty, PointShapeEnum.Rectangle, new SizeF(150f, 150f), Fd.ColorPost, Fd.WidthPost, Fd.StylePost, LayerEnum.Post.ToString());
+                    entity.Name = Fd.GetPointName(entity);
+                    dp.Points.Add(entity);
+                }
+
+                mnuInfo_Click(this, EventArgs.Empty);
+                if (m_Fd.JobTitle != string.Empty) mnuSave_Click(this, EventArgs.Empty);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                SetLayerStatus();
+                Cursor = Cursors.Default;
+            }
         }
 
         #endregion

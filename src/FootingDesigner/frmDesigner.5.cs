@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
 using SYRALIO;
-using FlexGridEx;
 
 namespace FootingDesigner
 {

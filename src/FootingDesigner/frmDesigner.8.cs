@@ -489,6 +489,7 @@ namespace FootingDesigner
             this.dp.ObjectSelected += new DrawingPanel.ObjectSelectedEventHandler(this.dp_ObjectSelected);
             this.dp.FinishMeasuring += new DrawingPanel.FinishMeasuringEventHandler(this.dp_FinishMeasuring);
             this.tm.Tick += new EventHandler(this.tm_Tick);
+            this.pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.pd_PrintPage);
         }
     }
 }

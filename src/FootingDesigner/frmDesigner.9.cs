@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SYRALIO;
 using C1.Win.C1FlexGrid;
-using MyUtility;
 
 namespace FootingDesigner
 {

@@ -1,6 +1,5 @@
 using SYRALIO;
 using FootingDesigner.Properties;
-using Helper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -308,6 +307,15 @@ namespace FootingDesigner
       set
       {
         this.m_Layer = value;
+        // 各ﾚｲﾔのIndexは OpenSolidの LayerList と一致している必要がある
+        int index = (int)value;
+        // ごり押しかも
+        Layer layer = dp.Layers[index];
+        layer.LineColor = Fd.GetLayerColor(value);
+        layer.Visible = true;
+        dp.EditLayer = value.ToString();
+        // XML情報表示更新
+        this.InfoDisplayUpdate();
       }
     }
 
@@ -384,7 +392,9 @@ namespace FootingDesigner
         }
         // The Syralio file takes priority; the CSV file is loaded only when no Syralio file exists. If
         // neither exists, loading stops here, and the finally block still runs.
-        if (System.IO.File.Exists(this.m_Fd.SyralioFileName))
+        if (System.IO.File.Exists(this.m_Fd.FdFileName))
+          this.mnuRecentFile_Click((object) new ToolStripMenuItem() { Tag = (object) this.m_Fd.FdFileName }, EventArgs.Empty);
+        else if (System.IO.File.Exists(this.m_Fd.SyralioFileName))
         {
           this.LoadSyralioData(this.m_Fd.SyralioFileName);
           this.mnuInfo_Click((object) this, EventArgs.Empty);

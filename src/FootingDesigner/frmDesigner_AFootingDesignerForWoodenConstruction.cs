@@ -15,22 +15,6 @@ namespace FootingDesigner
     public partial class frmDesigner : Form
     {
 
-        public LayerEnum Layer
-        {
-            set
-            {
-                // 各ﾚｲﾔのIndexは OpenSolidの LayerList と一致している必要がある
-                int index = (int)value;
-                // ごり押しかも
-                Layer layer = dp.Layers[index];
-                layer.LineColor = Fd.GetLayerColor(value);
-                layer.Visible = true;
-                dp.EditLayer = value.ToString();
-                // XML情報表示更新
-                this.InfoDisplayUpdate();
-            }
-        }
-
         // ****************** 
         // MENU→Kizukuri2x4ﾃﾞｰﾀ取り込み
         // ****************** 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Resources;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
-using CrackWidth;
 using SYRALIO;
 
 namespace FootingDesigner

@@ -5,7 +5,6 @@ namespace FootingDesigner {
     using System.Data;
     using System.Windows.Forms;
     using SYRALIO;
-    using Dxf;
     using OpenTK;
     using OpenTK.Graphics;
     using OpenTK.Graphics.OpenGL;
