@@ -156,6 +156,7 @@ namespace Tests
 
 				dp.Zoom(new Point(300, 200), 1f);
 				Assert.Equal(unit, dp.ConvertToWcs(1), 5);
+				Assert.Equal(o, dp.ConvertToWcs(new Point(50, 360)));
 			}
 		}
 	}

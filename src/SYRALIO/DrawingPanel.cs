@@ -128,7 +128,6 @@ namespace SYRALIO
 		private float m_X = 0f;
 		private float m_Y = 0f;
 		private float m_Ratio = 1f;
-		private float m_FitRatio = 1f;
 		private float m_OffsetX = 0f;
 		private float m_OffsetY = 0f;
 		private int m_LeftMargin = 0;
@@ -428,7 +427,7 @@ namespace SYRALIO
 			float rx = (Width - m_LeftMargin - m_RightMargin) / w;
 			float ry = (Height - m_TopMargin - m_BottomMargin) / h;
 			float r = Math.Min(rx, ry);
-			if (r > 0 && !float.IsInfinity(r)) m_Ratio = m_FitRatio = r;
+			if (r > 0 && !float.IsInfinity(r)) m_Ratio = r;
 			Invalidate();
 		}
 
@@ -471,12 +470,17 @@ namespace SYRALIO
 
 		/// <summary>
 		/// Scales the view by factor and brings the world point under the pixel to the centre.
-		/// A factor of 1 goes back to the scale that shows the whole drawing area.
+		/// A factor of 1 shows the whole drawing area again.
 		/// </summary>
 		public void Zoom(Point point, float factor)
 		{
+			if (factor == 1f)
+			{
+				Fit();
+				return;
+			}
 			PointF w = ConvertToWcs(point);
-			m_Ratio = factor == 1f ? m_FitRatio : m_Ratio * factor;
+			m_Ratio *= factor;
 			CenterOn(w);
 		}
 
@@ -715,8 +719,8 @@ namespace SYRALIO
 			PaintGrid(g);
 			foreach (PolygonObject o in Ordered(m_Polygons, o => o.Layer, m_LastDrawPolygonLayers)) PaintPolygon(g, o, o.Color);
 			foreach (RectangleObject o in Ordered(m_Rectangles, o => o.Layer, m_LastDrawRectangleLayers)) PaintPolygon(g, o.ToPolygon(), o.Color);
-			foreach (LineObject o in Ordered(m_BaseLines, o => o.Layer, null)) PaintLine(g, o, o.Color);
-			foreach (LineObject o in Ordered(m_Lines, o => o.Layer, m_LastDrawLineLayers)) PaintLine(g, o, o.Color);
+			foreach (LineObject o in Ordered(m_BaseLines, o => o.Layer, null)) PaintLine(g, o, o.Color, o.ShowName);
+			foreach (LineObject o in Ordered(m_Lines, o => o.Layer, m_LastDrawLineLayers)) PaintLine(g, o, o.Color, false);
 			foreach (ArcObject o in Ordered(m_Arcs, o => o.Layer, m_LastDrawArcLayers))
 			{
 				float sweep = o.EndAngle - o.StartAngle;
@@ -786,9 +790,9 @@ namespace SYRALIO
 
 		/// <summary>
 		/// A line, as a band of its Thickness when it has one (set to its Location side and
-		/// lengthened at its ends by the Ext lengths), with its end shapes and, if ShowName, its name.
+		/// lengthened at its ends by the Ext lengths), with its end shapes and, if showName (base lines), its name.
 		/// </summary>
-		private void PaintLine(Graphics g, LineObject o, Color color)
+		private void PaintLine(Graphics g, LineObject o, Color color, bool showName)
 		{
 			if (o.Thickness > 0f && o.GetLength() > 0f)
 			{
@@ -811,7 +815,7 @@ namespace SYRALIO
 			else PaintPath(g, NewPath(p => p.AddLine(o.Start, o.End)), color, o.Width, o.Style, false);
 			PaintEnd(g, o.Start, o.End, o.StartShape, o.StartSize, o.StartColor, o.StartWidth, o.StartFill);
 			PaintEnd(g, o.End, o.Start, o.EndShape, o.EndSize, o.EndColor, o.EndWidth, o.EndFill);
-			if (o.ShowName && !string.IsNullOrEmpty(o.Name))
+			if (showName && !string.IsNullOrEmpty(o.Name))
 			{
 				// beyond the start, away from the end
 				PointF s = ConvertToDcs(o.Start);
@@ -980,7 +984,7 @@ namespace SYRALIO
 			}
 			foreach (LineObject o in m_SelectedLines)
 			{
-				PaintLine(g, o, m_MarkerColor);
+				PaintLine(g, o, m_MarkerColor, false);
 				at.Add(o.Start);
 				at.Add(o.End);
 				if (m_ShowMidMarker) at.Add(o.MidPoint);
@@ -1002,7 +1006,7 @@ namespace SYRALIO
 		}
 
 		/// <summary>
-		/// Grid lines every pitch over the drawing area, or dots at their crossings when the lines are hidden.
+		/// Grid lines every pitch over the drawing area, each with its shadow a pixel below and right.
 		/// </summary>
 		private void PaintGrid(Graphics g)
 		{
@@ -1010,37 +1014,24 @@ namespace SYRALIO
 			float y0 = m_OffsetY - m_MinusYGrid * m_YPitch;
 			int nx = m_MinusXGrid + (int)Math.Round(m_XMax / m_XPitch);
 			int ny = m_MinusYGrid + (int)Math.Round(m_YMax / m_YPitch);
-			if (m_XPitch <= 0 || m_YPitch <= 0 || ConvertToDcs(Math.Min(m_XPitch, m_YPitch)) < 3f) return;
+			if (!m_GridLineVisible || m_XPitch <= 0 || m_YPitch <= 0 || ConvertToDcs(Math.Min(m_XPitch, m_YPitch)) < 3f) return;
 			PointF lb = ConvertToDcs(new PointF(x0, y0));
 			PointF rt = ConvertToDcs(new PointF(x0 + nx * m_XPitch, y0 + ny * m_YPitch));
-			if (m_GridLineVisible)
+			for (int k = 0; k < 2; k++)
 			{
-				using (Pen pen = new Pen(m_GridLineColor, m_GridLineWidth))
+				float d = 1 - k;
+				using (Pen pen = new Pen(k == 0 ? m_GridShadowColor : m_GridLineColor, m_GridLineWidth))
 				{
 					pen.DashStyle = m_GridLineStyle;
 					for (int i = 0; i <= nx; i++)
 					{
-						float x = ConvertToDcs(new PointF(x0 + i * m_XPitch, 0)).X;
-						g.DrawLine(pen, x, lb.Y, x, rt.Y);
+						float x = ConvertToDcs(new PointF(x0 + i * m_XPitch, 0)).X + d;
+						g.DrawLine(pen, x, lb.Y + d, x, rt.Y + d);
 					}
 					for (int j = 0; j <= ny; j++)
 					{
-						float y = ConvertToDcs(new PointF(0, y0 + j * m_YPitch)).Y;
-						g.DrawLine(pen, lb.X, y, rt.X, y);
-					}
-				}
-			}
-			else
-			{
-				using (Brush brush = new SolidBrush(m_GridShadowColor))
-				{
-					for (int i = 0; i <= nx; i++)
-					{
-						for (int j = 0; j <= ny; j++)
-						{
-							PointF p = ConvertToDcs(new PointF(x0 + i * m_XPitch, y0 + j * m_YPitch));
-							g.FillRectangle(brush, p.X, p.Y, 1f, 1f);
-						}
+						float y = ConvertToDcs(new PointF(0, y0 + j * m_YPitch)).Y + d;
+						g.DrawLine(pen, lb.X + d, y, rt.X + d, y);
 					}
 				}
 			}

@@ -25,7 +25,7 @@ namespace SYRALIO
 		private Color m_Color = Color.Black;
 		private float m_Width = 1F;
 		private DashStyle m_Style = DashStyle.Solid;
-		private bool m_ShowName = false;
+		private bool m_ShowName = true;
 		private bool m_Locked = false;
 		private LineLocationEnum m_Location = LineLocationEnum.Center;
 		private float m_Thickness = 0F;
