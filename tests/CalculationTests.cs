@@ -21,6 +21,8 @@ namespace Tests
 
         private static frmDesigner NewPlan(out DrawingPanel dp)
         {
+            Footing.FootingType = "べた基礎";
+            Footing.SoilCapacity = 20f;
             Fd fd = new Fd();
             fd.ReadParameter();
             frmDesigner form = new frmDesigner(fd);

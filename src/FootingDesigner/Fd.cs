@@ -16,7 +16,7 @@ namespace FootingDesigner
     {
         //変数定義
         private string m_ClassName = "Fd";
-        private string m_Policy;                               // 設計に対する基本的な考え方
+        private string m_Policy = string.Empty;                             // 設計に対する基本的な考え方
         private string m_LoadItemFileName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\FootingDesigner\\LoadItem.xml";               // 荷重項目ファイル
         private string m_HardwareFileName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\FootingDesigner\\Hardware.xml";       // 自社金物テーブルファイル
         private string m_SpanTableFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\FdSt\\";              // スパン表ファイルのフォルダー
