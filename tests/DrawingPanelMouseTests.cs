@@ -29,6 +29,12 @@ namespace Tests
 			{
 				Drag(x, y, x, y);
 			}
+
+			public void RightClickAt(int x, int y)
+			{
+				OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, x, y, 0));
+				OnMouseUp(new MouseEventArgs(MouseButtons.Right, 1, x, y, 0));
+			}
 		}
 
 		private static Panel NewPanel()
@@ -87,6 +93,25 @@ namespace Tests
 			Assert.Equal(new PointF(800f, 800f), c.Point);
 			Assert.True(dp.Changed);
 			Assert.Equal(1, dp.UndoStack.Count);
+		}
+
+		[Fact]
+		public void MultipleSelectionIsHandedOnByTheRightButton()
+		{
+			Panel dp = NewPanel();
+			dp.Points.Add(new PointObject(new PointF(100f, 100f)));
+			dp.Points.Add(new PointObject(new PointF(800f, 800f)));
+			dp.Mode = ModeEnum.Delete;
+			dp.SelectMode = SelectModeEnum.Single;
+			int selected = 0;
+			dp.ObjectSelected += (s, e) => { selected++; dp.RemoveSelectedObject(); };
+			dp.ClickAt(40, 360);
+			dp.ClickAt(320, 80);
+			Assert.Equal(0, selected);
+			Assert.Equal(2, dp.SelectedPoints.Count);
+			dp.RightClickAt(200, 200);
+			Assert.Equal(1, selected);
+			Assert.Empty(dp.Points);
 		}
 
 		[Fact]

@@ -14,7 +14,8 @@ namespace SYRALIO
 	/// (aCircle, and aPolygon before its first vertex), an area selection (Move, Copy, Delete,
 	/// Stretch, ModifyLEPObject unless SelectMode is Single), a move of the selection (a press on a
 	/// selected object with AllowObjectMove) or else a pan in None, Neutral and Edit. The middle
-	/// button pans, the wheel zooms, the right button closes a polygon or drops the command.
+	/// button pans, the wheel zooms, the right button closes a polygon, hands on a multiple selection
+	/// (clicks with SelectMode Single) or drops the command.
 	/// </summary>
 	public partial class DrawingPanel
 	{
@@ -74,7 +75,9 @@ namespace SYRALIO
 			{
 				if (m_Mode == ModeEnum.aPolygon || m_Mode == ModeEnum.MeasureArea) EndPolygon();
 				Reset();
-				ClearSelectedObject();
+				// a multiple selection (SelectMode Single) is handed on by the right button
+				if (m_SelectMode == SelectModeEnum.Single && PickKinds(m_Mode) == (KP | KL | KG) && Selection().Any()) RaiseObjectSelected(0);
+				else ClearSelectedObject();
 			}
 			else if (button != MouseButtons.Left) { }
 			else if (!drag) ClickAt(p);
@@ -193,7 +196,7 @@ namespace SYRALIO
 			object o = Pick(p, kinds, (kinds & (kinds - 1)) == 0, out kind, out index);
 			if (o == null) return;
 			if (m_Pick == null && kinds != (KP | KL | KG)) ClearSelectedObject();
-			Select(o);
+			if (!Selection().Contains(o)) Select(o);
 			if (kinds == (KL | KB))
 			{
 				if (m_Pick == null)
@@ -208,7 +211,7 @@ namespace SYRALIO
 			else if (kinds == (KP | KL | KG))
 			{
 				if (m == ModeEnum.Stretch) m_StretchPoints.AddRange(Vertices(o).Where(v => GetDistanceFromPtoP(v, p) <= Tolerance));
-				RaiseObjectSelected(index);
+				if (m_SelectMode != SelectModeEnum.Single) RaiseObjectSelected(index);
 			}
 			else if (name[0] == 'd')
 			{
