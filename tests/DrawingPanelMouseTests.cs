@@ -76,6 +76,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ButtonModePicksAreHandedOnInTheModeTheHandlersTellApart()
+		{
+			Panel dp = NewPanel();
+			dp.Lines.Add(new LineObject(new PointF(100f, 100f), new PointF(900f, 100f)));
+			dp.Mode = ModeEnum.dLINE2;   // delete of the 削除 button: the handler asks first
+			ModeEnum seen = ModeEnum.None;
+			dp.LineSelected += (s, e) => seen = dp.Mode;
+			dp.ClickAt(200, 358);   // (500, 105)
+			Assert.Equal(ModeEnum.EraseLine, seen);
+			Assert.Single(dp.Lines);
+			Assert.Equal(ModeEnum.dLINE2, dp.Mode);
+		}
+
+		[Fact]
 		public void MoveModeMovesTheObjectsInTheDraggedArea()
 		{
 			Panel dp = NewPanel();

@@ -39,6 +39,8 @@ namespace Tests
 				Find<C1FlexGridEx>(form, "fgSnow")[1, "F_Value"] = "30";
 				Find<Button>(form, "btnOk").PerformClick();
 				Assert.False(form.Cancel);
+				// frmDesigner.mnuLoad_Click reads the snow values from fd's table before it stores the dialog's
+				Assert.Equal("30", fd.SnowLoadTable.Select("F_Item = '垂直積雪量(cm)'")[0]["F_Value"]);
 				// as frmDesigner.mnuLoad_Click stores them
 				fd.DeadLoadTable = form.DeadLoadTable.Copy();
 				fd.LiveLoadTable = form.LiveLoadTable.Copy();

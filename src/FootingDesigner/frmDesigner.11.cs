@@ -463,6 +463,7 @@ namespace FootingDesigner
 						wWall.Info.Set("Type", wType);
 						wWall.Info.Set("NL", wNl.ToString());
 						wWall.Info.Set("NSLeft", wNsLeft.ToString());
+						wWall.Info.Set("NSRight", wNsRight.ToString());
 
 						dp.Lines.Add(wWall);
 					}

@@ -62,6 +62,7 @@ namespace FootingDesigner
 
 		/// <summary>
 		/// Sets the edit layer from the selected mode; text goes to the layer of the plan tab shown.
+		/// The layer edited before shows again only as its check box says.
 		/// </summary>
 		private void SetLayer()
 		{
@@ -83,6 +84,7 @@ namespace FootingDesigner
 				default: layer = (LayerEnum)Enum.Parse(typeof(LayerEnum), m_Mode.ToString()); break;
 			}
 			Layer = layer;
+			SetLayerStatus();
 		}
 
 		/// <summary>

@@ -520,6 +520,7 @@ namespace FootingDesigner
 
                 if (ofd.ShowDialog() == DialogResult.OK)
                 {
+                    m_FileName = string.Empty;
                     if (File.Exists(ofd.FileName))
                         LoadCsvData(ofd.FileName);
                     // Opened even when the file no longer exists, so the user can still edit job

@@ -219,6 +219,8 @@ namespace FootingDesigner
 				m_DeadLoadTable.AcceptChanges();
 				m_LiveLoadTable.AcceptChanges();
 				m_SnowLoadTable.AcceptChanges();
+				// The main window reads the snow values from Fd's table before it takes the dialog's.
+				m_Fd.SnowLoadTable = m_SnowLoadTable;
 				m_Cancel = false;
 				Close();
 			}

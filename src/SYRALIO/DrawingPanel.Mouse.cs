@@ -14,8 +14,8 @@ namespace SYRALIO
 	/// (aCircle, and aPolygon before its first vertex), an area selection (Move, Copy, Delete,
 	/// Stretch, ModifyLEPObject unless SelectMode is Single), a move of the selection (a press on a
 	/// selected object with AllowObjectMove) or else a pan in None, Neutral and Edit. The middle
-	/// button pans, the wheel zooms, the right button closes a polygon, hands on a multiple selection
-	/// (clicks with SelectMode Single) or drops the command.
+	/// button pans (the host zooms on the wheel), the right button closes a polygon, hands on a
+	/// multiple selection (clicks with SelectMode Single) or drops the command.
 	/// </summary>
 	public partial class DrawingPanel
 	{
@@ -102,19 +102,6 @@ namespace SYRALIO
 		}
 
 		/// <summary>
-		/// One wheel step zooms in (up) or out by the factors of Page Up and Page Down, keeping the
-		/// point under the mouse where it is.
-		/// </summary>
-		protected override void OnMouseWheel(MouseEventArgs e)
-		{
-			base.OnMouseWheel(e);
-			PointF w = ConvertToWcs(e.Location);
-			Zoom(e.Location, e.Delta > 0 ? 1.2f : 0.8f);
-			PointF v = ConvertToWcs(e.Location);
-			Shift(w.X - v.X, w.Y - v.Y);
-		}
-
-		/// <summary>
 		/// Modes in which a left drag pans the view.
 		/// </summary>
 		private bool IsIdle()
@@ -179,7 +166,7 @@ namespace SYRALIO
 		/// </summary>
 		private void ClickAt(PointF p)
 		{
-			ModeEnum m = m_Mode;
+			ModeEnum m = Selecting(m_Mode);
 			string name = m.ToString();
 			int kinds = PickKinds(m), kind, index;
 			if (kinds == 0)
@@ -232,14 +219,36 @@ namespace SYRALIO
 					|| m == ModeEnum.EraseString || m == ModeEnum.SelectString || m == ModeEnum.LabelEdit;
 				bool changed = m_Changed, undo = edit && !m_AvoidUndo;
 				if (edit) Change();
+				ModeEnum mode = m_Mode;
+				m_Mode = m;
 				bool cancel = kind == KP ? RaisePointSelected(index) : kind == KL ? RaiseLineSelected(index) : kind == KG ? RaisePolygonSelected(index)
 					: kind == KS ? RaiseStringSelected(index) : RaiseBaseLineSelected(index);
+				if (m_Mode == m) m_Mode = mode;
 				if (cancel && edit)
 				{
 					if (undo) m_UndoStack.Pop();
 					m_Changed = changed;
 				}
 			}
+		}
+
+		/// <summary>
+		/// The mode the Selected handlers see (and tell the commands apart by) for a pick in a mode
+		/// of the operation buttons: edit, move or copy by value, delete with confirmation.
+		/// </summary>
+		private static ModeEnum Selecting(ModeEnum mode)
+		{
+			switch (mode)
+			{
+				case ModeEnum.SetAttribute_Line: return ModeEnum.SelectLine;
+				case ModeEnum.bLINE2: return ModeEnum.MoveLine;
+				case ModeEnum.cLINE2: return ModeEnum.CopyLine;
+				case ModeEnum.dLINE2: return ModeEnum.EraseLine;
+				case ModeEnum.SetAttribute_P: return ModeEnum.SelectPolygon;
+				case ModeEnum.dPolygon: return ModeEnum.ErasePolygon;
+				case ModeEnum.LabelEdit: return ModeEnum.SelectString;
+			}
+			return mode;
 		}
 
 		/// <summary>

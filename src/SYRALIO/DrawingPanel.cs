@@ -315,7 +315,7 @@ namespace SYRALIO
 		public bool Changed
 		{
 			get { return m_Changed; }
-			set { m_Changed = value; }
+			set { m_Changed = value; Invalidate(); }
 		}
 
 		public bool CheckApplicationName
@@ -334,12 +334,12 @@ namespace SYRALIO
 		}
 
 		/// <summary>
-		/// The layer new objects are drawn on.
+		/// The layer new objects are drawn on (also the layer new polygons take from Polygons).
 		/// </summary>
 		public string EditLayer
 		{
 			get { return m_EditLayer; }
-			set { m_EditLayer = value; }
+			set { m_EditLayer = value; m_Polygons.Layer = value; }
 		}
 
 		// Layers whose objects of each kind are drawn after all others, so they show on top.
