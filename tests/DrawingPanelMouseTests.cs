@@ -129,6 +129,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DraggedRectangleLiesOnTheEditLayer()
+		{
+			Panel dp = NewPanel();
+			dp.EditLayer = "Floor1";
+			dp.Mode = ModeEnum.aPolygon;
+			dp.Drag(40, 360, 120, 280);
+			Assert.Equal("Floor1", Assert.Single(dp.Rectangles).Layer);
+			Assert.Equal("Floor1", dp.Polygons.Layer);	// the main window makes its polygon there
+		}
+
+		[Fact]
 		public void MeasureModesReportDistances()
 		{
 			Panel dp = NewPanel();
