@@ -593,7 +593,7 @@ namespace FootingDesigner
 				wFs.Close();
 
 				// 作図ﾊﾟﾈﾙでは無ければ終了
-				if(!wDs.Tables.Contains("SystemInfo"))
+				if(!wDs.Tables.Contains("SystemInfo") || wDs.Tables["SystemInfo"].Rows.Count == 0)
 				{
 					// This check runs before ClearAll, so a file of the wrong kind leaves the
 					// current drawing untouched.

@@ -53,6 +53,10 @@ namespace FootingDesigner
                 m_Fd.EaveHeight = 0;
                 // Four zero heights. Loaded files may give a different length.
                 m_Fd.FloorHeight = new float[4];
+                m_Fd.QuakeX = new float[4];
+                m_Fd.QuakeY = new float[4];
+                m_Fd.WindX = new float[4];
+                m_Fd.WindY = new float[4];
                 m_Fd.FloorLevel = 0;
                 m_Fd.TotalArea = 0;
                 m_Fd.WallHeight = 0;
@@ -473,6 +477,7 @@ namespace FootingDesigner
                             dp.Polygons.Add(po);
                         }
                     }
+                    dp.Changed = true;
                 }
             }
             catch (Exception ex)
@@ -538,11 +543,11 @@ namespace FootingDesigner
                             // would not match, and the job file itself would be overwritten.
                             string loadFileName = m_FileName.Replace(".Ftd.xml", ".Load.xml");
                             ds = new DataSet("FootingDesigner");
-                            // Adding the tables gives the DataSet ownership of them. Disposing ds
-                            // in finally also covers these tables.
-                            ds.Tables.Add(m_Fd.DeadLoadTable);
-                            ds.Tables.Add(m_Fd.LiveLoadTable);
-                            ds.Tables.Add(m_Fd.SnowLoadTable);
+                            // Copies are added, as Fd.WriteLoadTable does, so m_Fd's tables
+                            // belong to no DataSet for the next import.
+                            ds.Tables.Add(m_Fd.DeadLoadTable.Copy());
+                            ds.Tables.Add(m_Fd.LiveLoadTable.Copy());
+                            ds.Tables.Add(m_Fd.SnowLoadTable.Copy());
                             fs = new FileStream(loadFileName, FileMode.Create);
                             tw = new XmlTextWriter(fs, System.Text.Encoding.GetEncoding("Shift-JIS"));
                             tw.Formatting = Formatting.Indented;

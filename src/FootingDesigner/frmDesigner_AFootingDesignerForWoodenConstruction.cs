@@ -295,12 +295,12 @@ namespace FootingDesigner
 
                             // 荷重表作成
                             ds = new DataSet("FootingDesigner");
-                            // DataSet.Tables.Add throws if a table already belongs to another
-                            // DataSet. This also throws if one of the load tables is null, for
-                            // example when the Wdo file had no such table.
-                            ds.Tables.Add(m_Fd.DeadLoadTable);
-                            ds.Tables.Add(m_Fd.LiveLoadTable);
-                            ds.Tables.Add(m_Fd.SnowLoadTable);
+                            // Copies are added, as Fd.WriteLoadTable does, so m_Fd's tables belong
+                            // to no DataSet for the next import. This throws if one of the load
+                            // tables is null, for example when the Wdo file had no such table.
+                            ds.Tables.Add(m_Fd.DeadLoadTable.Copy());
+                            ds.Tables.Add(m_Fd.LiveLoadTable.Copy());
+                            ds.Tables.Add(m_Fd.SnowLoadTable.Copy());
 
                             fs = new FileStream(fileName, FileMode.Create);
                             // The load tables are written in Shift-JIS.

@@ -589,7 +589,7 @@ public bool Cancel {
 				txtTotalArea.Text = value.ToString();
 			}
 			get {
-				return Convert.ToSingle(txtTotalArea.Text);
+				return txtTotalArea.Text == string.Empty ? 0f : Convert.ToSingle(txtTotalArea.Text);
 			}
 		}
 		/// <summary>
