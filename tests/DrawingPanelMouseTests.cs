@@ -110,6 +110,46 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MoveAndCopyByValueAreReportedAsTheMouseOnesAre()
+		{
+			Panel dp = NewPanel();
+			dp.Lines.Add(new LineObject(new PointF(100f, 100f), new PointF(900f, 100f)));
+			// as the main window's dp_LineSelected moves or copies by the values of frmDistance
+			dp.LineSelected += (s, e) =>
+			{
+				if (dp.Mode == ModeEnum.MoveLine) dp.Lines.Move(dp.Lines[e.Index], 0f, 100f);
+				else dp.Lines.Copy(dp.Lines[e.Index], 0f, 200f);
+			};
+			List<string> reported = new List<string>();
+			dp.LineMoved += (s, e) => reported.Add("moved " + e.Index);
+			dp.LineCopied += (s, e) => reported.Add("copied " + e.Index);
+			dp.Mode = ModeEnum.bLINE2;
+			dp.ClickAt(200, 358);   // (500, 105)
+			dp.Mode = ModeEnum.cLINE2;
+			dp.ClickAt(200, 318);   // (500, 205): the moved line
+			Assert.Equal(new[] { "moved 0", "copied 1" }, reported);
+		}
+
+		[Fact]
+		public void EditModeDragHandsTheEditLayersObjectsInTheAreaOnForMultipleEdit()
+		{
+			Panel dp = NewPanel();
+			PointObject a = new PointObject(new PointF(100f, 100f)), b = new PointObject(new PointF(200f, 200f));
+			PointObject column = new PointObject(new PointF(150f, 150f)), far = new PointObject(new PointF(800f, 800f));
+			a.Layer = b.Layer = far.Layer = "AnchorBolt1";
+			column.Layer = "Column1";
+			foreach (PointObject p in new[] { a, column, b, far }) dp.Points.Add(p);
+			dp.EditLayer = "AnchorBolt1";
+			dp.Mode = ModeEnum.SetAttribute_Point;   // 編集 of anchor bolts
+			ModeEnum seen = ModeEnum.None;
+			dp.ObjectSelected += (s, e) => seen = dp.Mode;
+			dp.Drag(20, 380, 120, 280);   // (50, 50) to (300, 300)
+			Assert.Equal(ModeEnum.ModifyLEPObject, seen);
+			Assert.Equal(new[] { a, b }, dp.SelectedPoints);
+			Assert.Equal(ModeEnum.SetAttribute_Point, dp.Mode);
+		}
+
+		[Fact]
 		public void MultipleSelectionIsHandedOnByTheRightButton()
 		{
 			Panel dp = NewPanel();

@@ -12,7 +12,8 @@ namespace SYRALIO
 	/// The mouse work of the canvas, as Mode says. A click is taken when the left button comes up.
 	/// A press and release more than 4 pixels apart is a drag: the area of AreaZoom, a rectangle
 	/// (aCircle, and aPolygon before its first vertex), an area selection (Move, Copy, Delete,
-	/// Stretch, ModifyLEPObject unless SelectMode is Single), a move of the selection (a press on a
+	/// Stretch, ModifyLEPObject unless SelectMode is Single; in the SetAttribute_* modes of the edit
+	/// layer's objects, handed on in ModifyLEPObject), a move of the selection (a press on a
 	/// selected object with AllowObjectMove) or else a pan in None, Neutral and Edit. The middle
 	/// button pans (the host zooms on the wheel), the right button closes a polygon, hands on a
 	/// multiple selection (clicks with SelectMode Single) or drops the command.
@@ -115,7 +116,8 @@ namespace SYRALIO
 		private bool BoxMode()
 		{
 			return m_AreaZoom || m_Mode == ModeEnum.aCircle || m_Mode == ModeEnum.aPolygon && m_Clicks.Count == 0
-				|| PickKinds(m_Mode) == (KP | KL | KG) && m_SelectMode != SelectModeEnum.Single;
+				|| PickKinds(m_Mode) == (KP | KL | KG) && m_SelectMode != SelectModeEnum.Single
+				|| m_Mode == ModeEnum.SetAttribute_Point || m_Mode == ModeEnum.SetAttribute_Line || m_Mode == ModeEnum.SetAttribute_P;
 		}
 
 		/// <summary>
@@ -218,6 +220,7 @@ namespace SYRALIO
 				bool edit = m == ModeEnum.MoveLine || m == ModeEnum.CopyLine || m == ModeEnum.EraseLine || m == ModeEnum.ErasePolygon
 					|| m == ModeEnum.EraseString || m == ModeEnum.SelectString || m == ModeEnum.LabelEdit;
 				bool changed = m_Changed, undo = edit && !m_AvoidUndo;
+				int count = m_Lines.Count;
 				if (edit) Change();
 				ModeEnum mode = m_Mode;
 				m_Mode = m;
@@ -229,6 +232,9 @@ namespace SYRALIO
 					if (undo) m_UndoStack.Pop();
 					m_Changed = changed;
 				}
+				// a move or copy by value is reported as Place reports one by the mouse
+				else if (m == ModeEnum.MoveLine) RaiseLineMoved(index);
+				else if (m == ModeEnum.CopyLine && m_Lines.Count > count) RaiseLineCopied(m_Lines.Count - 1);
 			}
 		}
 
@@ -393,22 +399,30 @@ namespace SYRALIO
 		/// <summary>
 		/// Selects the points, lines and polygons of the shown layers that lie inside the rectangle
 		/// of corners a and b and raises ObjectSelected. In Stretch mode an object with any vertex
-		/// inside is selected and its vertices inside become stretch points.
+		/// inside is selected and its vertices inside become stretch points. The SetAttribute_* modes
+		/// select anew the objects of their kind on the edit layer and raise it in ModifyLEPObject.
 		/// </summary>
 		private void SelectArea(PointF a, PointF b)
 		{
 			bool stretch = m_Mode == ModeEnum.Stretch;
 			bool any = false;
-			foreach (object o in Objects(KP | KL | KG).ToList())
+			int kinds = PickKinds(m_Mode);
+			bool edit = kinds != (KP | KL | KG);
+			if (edit) ClearSelectedObject();
+			foreach (object o in Objects(kinds).ToList())
 			{
 				PointF[] all = Vertices(o);
 				PointF[] inside = all.Where(v => v.X >= Math.Min(a.X, b.X) && v.X <= Math.Max(a.X, b.X) && v.Y >= Math.Min(a.Y, b.Y) && v.Y <= Math.Max(a.Y, b.Y)).ToArray();
-				if (!IsVisible(LayerOf(o)) || inside.Length == 0 || !stretch && inside.Length < all.Length) continue;
+				if (!IsVisible(LayerOf(o)) || edit && m_EditLayer != string.Empty && LayerOf(o) != m_EditLayer || inside.Length == 0 || !stretch && inside.Length < all.Length) continue;
 				Select(o);
 				if (stretch) m_StretchPoints.AddRange(inside);
 				any = true;
 			}
-			if (any) RaiseObjectSelected(0);
+			if (!any) return;
+			ModeEnum mode = m_Mode;
+			if (edit) m_Mode = ModeEnum.ModifyLEPObject;
+			RaiseObjectSelected(0);
+			if (m_Mode == ModeEnum.ModifyLEPObject) m_Mode = mode;
 		}
 
 		/// <summary>
@@ -602,7 +616,8 @@ namespace SYRALIO
 
 		/// <summary>
 		/// The nearest object of the kinds within Tolerance of p on a shown layer (the edit layer
-		/// only, when editLayer and one is set), with its kind and index; null when none is.
+		/// only, when editLayer and one is set), with its kind and index; null when none is. A point
+		/// within Tolerance goes before a line or outline through it.
 		/// </summary>
 		private object Pick(PointF p, int kinds, bool editLayer, out int kind, out int index)
 		{
@@ -627,6 +642,7 @@ namespace SYRALIO
 					}
 					i++;
 				}
+				if (hit is PointObject) break;
 			}
 			return hit;
 		}
