@@ -115,7 +115,7 @@ namespace FootingDesigner {
 				}
 				else {
 					this.m_Object.Info.Set("NLLeft",this.txtNL.Text);
-					this.m_Object.Info.Set("NLRight",this.txtNLRight.Text);
+					if (this.txtNLRight.Text != string.Empty) this.m_Object.Info.Set("NLRight",this.txtNLRight.Text);
 					this.m_Object.Info.Remove("NL");
 				}
 
@@ -128,8 +128,8 @@ namespace FootingDesigner {
 					this.m_Object.Info.Set("NSRight",this.txtNSRightPlus.Text);
 					this.m_Object.Info.Set("NSLeftPlus",this.txtNSLeftPlus.Text);
 					this.m_Object.Info.Set("NSRightPlus",this.txtNSRightPlus.Text);
-					this.m_Object.Info.Set("NSLeftMinus",this.txtNSLeftMinus.Text);
-					this.m_Object.Info.Set("NSRightMinus",this.txtNSRightMinus.Text);
+					if (this.txtNSLeftMinus.Text != string.Empty) this.m_Object.Info.Set("NSLeftMinus",this.txtNSLeftMinus.Text);
+					if (this.txtNSRightMinus.Text != string.Empty) this.m_Object.Info.Set("NSRightMinus",this.txtNSRightMinus.Text);
 				}
 				else {
 					this.m_Object.Info.Remove("NSLeft");
