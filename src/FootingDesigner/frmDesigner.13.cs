@@ -524,7 +524,7 @@ namespace FootingDesigner
 						m_FormVentHole.HideUpdateButton = false;
 					}
 					m_FormVentHole.Index = e.Index;
-					m_FormVentHole.LocationInfo = Fd.GetPointInfo(dp, pod, m_Fd.IsReverse);
+					m_FormVentHole.LocationInfo = Fd.GetPointLocation(dp, pod, m_Fd.IsReverse);
 					m_FormVentHole.Object = pod;
 					m_FormVentHole.Show();
 				}
