@@ -124,11 +124,37 @@ namespace Tests
                 Assert.Contains("@", bottom.LObject.Info["Stirrup"].ToString());
                 Assert.True(slab.atH > 0 && slab.atV > 0);
                 Assert.Contains("@", slab.Object.Info["HBar"].ToString());
+
+                // 逆T形の布基礎で: the beam weighs its section, the floor's 2000 N/m² over 910 mm
+                // reaches ΣWy (2 x 0.91 x 4 = 7.28 kN), and B is widened from 450 to meet fe = 20
+                Footing.SgRc = sgRc;
+                Footing.FootingType = "布基礎";
+                dp.Polygons.RemoveAll(p => p.Layer == LayerEnum.SlabArea.ToString() || p.Layer == LayerEnum.SlabBlock.ToString());
+                foreach (LineObject l in dp.Lines)
+                {
+                    l.Info.Set("Type", "布基礎");
+                    l.Info.Set("Shape", FootingShapeEnum.NunoTi.ToString());
+                }
+                Fd fd = Field<Fd>(form, "m_Fd");
+                fd.CreateLiveLoadTable();
+                fd.LiveLoadTable.Rows.Add("床", "居室", "", 1800f, 2000f, 600f, "1");
+                PolygonObject floor = dp.Polygons.Single(p => p.Layer == LayerEnum.Floor1.ToString());
+                floor.Info.Set("LiveLoadName", "居室");
+                floor.Info.Set("LoadShareWidth", "910");
+                Assert.Empty(RunModal(() => Call(form, "mnuCalcFooting_Click"), f => false));
+                bottom = Field<List<Footing>>(form, "m_Footings").Single(f => f.IsHorizontal && f.Sy == 0);
+                Assert.Equal(7.28f, bottom.WySum, 3);
+                Assert.Equal(750f, bottom.B);
+                Assert.Equal("750", bottom.LObject.Info["B"]);
+                Assert.True(bottom.GpLong <= 20f);
+                // 24 x (150 x (400 + 300 - 180) + 750 x 180) / 10⁶
+                Assert.Equal(5.112f, bottom.Weight, 3);
                 form.Dispose();
             }
             finally
             {
                 Footing.SgRc = sgRc;
+                Footing.FootingType = "べた基礎";
             }
         }
 
@@ -194,10 +220,14 @@ namespace Tests
             line.Info.Set("UpperMainBar", "2-D16");
             line.Info.Set("Stirrup", "D13@150");
             line.Info.Set("MidBar", "2-D13");
+            line.Info.Set("TransmitBar", "D13");
+            line.Info.Set("B", "600");
             RunModal(() => Call(form, "mnuInitializeFooting_Click"), f => true);
             Assert.False(line.Info.ContainsKey("UpperMainBar"));
             Assert.Equal("D10", line.Info["Stirrup"]);
             Assert.Equal("2-D10", line.Info["MidBar"]);
+            Assert.Equal("D10", line.Info["TransmitBar"]);
+            Assert.False(line.Info.ContainsKey("B"));
             Assert.Empty(RunModal(() => Call(form, "mnuCalcFooting_Click"), f => false));
             Assert.True(line.Info.ContainsKey("UpperMainBar"));
             Assert.StartsWith("D10@", line.Info["Stirrup"].ToString());

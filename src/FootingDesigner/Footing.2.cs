@@ -970,7 +970,7 @@ namespace FootingDesigner
 					float interval = 0;
 					float pitch = 0;
 					PointF grid = PointF.Empty;
-					if (m_Shape == FootingShapeEnum.NunoR || m_Shape == FootingShapeEnum.NunoTn)
+					if (m_Shape == FootingShapeEnum.NunoTi || m_Shape == FootingShapeEnum.NunoTn)
 					{
 						// The bars span B less a margin of kl+20 at each end.
 						interval = m_B - 2 * (m_kl + 20);
@@ -993,7 +993,7 @@ namespace FootingDesigner
 						grid = new PointF(-m_b / 2 - m_Bs + (m_kl + 20), -m_h2 + m_cb1);
 					}
 
-					// Shapes other than NunoR, NunoTn, NunoL and NunoTiH leave pitch at 0 and
+					// Shapes other than NunoTi, NunoTn, NunoL and NunoTiH leave pitch at 0 and
 					// return no points.
 					if (pitch > 0)
 					{
@@ -1064,7 +1064,7 @@ namespace FootingDesigner
 		{
 			get
 			{
-				if (m_Shape == FootingShapeEnum.NunoR || m_Shape == FootingShapeEnum.NunoTi_W)
+				if (m_Shape == FootingShapeEnum.NunoTi || m_Shape == FootingShapeEnum.NunoTi_W)
 				{
 					// Web area above the slab, plus the full width B times slab thickness t.
 					// Example: b=150, h1+h2=600, t=150, B=450 give 150*450 + 450*150 = 135000.
@@ -1108,7 +1108,7 @@ namespace FootingDesigner
 		{
 			get
 			{
-				if (m_Shape == FootingShapeEnum.NunoR || m_Shape == FootingShapeEnum.NunoTi_W)
+				if (m_Shape == FootingShapeEnum.NunoTi || m_Shape == FootingShapeEnum.NunoTi_W)
 				{
 					// SgRc times area; dividing by 1000000 turns mm² into m², so the result is
 					// weight per metre. The area formulas must stay the same as in Area.

@@ -359,10 +359,9 @@ namespace FootingDesigner
 		{
 			try
 			{
-				// Unknown is drawn as NunoTi. This check stands apart from the chain below, but it
-				// tests different shape values, so at most one section is drawn. Shapes not listed
-				// here draw nothing.
-				if (m_Shape == FootingShapeEnum.Unknown || m_Shape == FootingShapeEnum.NunoTi_W)
+				// This check stands apart from the chain below, but it tests different shape
+				// values, so at most one section is drawn. Shapes not listed here draw nothing.
+				if (m_Shape == FootingShapeEnum.NunoTi || m_Shape == FootingShapeEnum.NunoTi_W)
 					DrawNunoTi(drawDimension);
 				if (m_Shape == FootingShapeEnum.BetaL || m_Shape == FootingShapeEnum.BetaL_W)
 					DrawBetaL(drawDimension);

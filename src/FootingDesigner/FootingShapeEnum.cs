@@ -26,9 +26,6 @@ namespace FootingDesigner
 		BetaLi_W,
 		BetaIi_W,
 		Hoop,
-		NunoR,
-		NunoT,
-		Unknown,
 		Default
 	}
 }

@@ -629,7 +629,7 @@ namespace FootingDesigner
                             else
                             {
                                 //布基礎のタイプ
-                                if (ftn.Shape == FootingShapeEnum.NunoT || ftn.Shape == FootingShapeEnum.NunoTn)
+                                if (ftn.Shape == FootingShapeEnum.NunoTi || ftn.Shape == FootingShapeEnum.NunoTn)
                                 {
                                     //外側出寸法は、幅の中心で分割
                                     ipSize1 = new SizeF((ftn.B / 2f) - (ftn.b / 2f), ftn.t);

@@ -214,7 +214,7 @@ namespace FootingDesigner
 		}
 
 		/// <summary>
-		/// 基礎梁配筋初期化：主筋を削除し、ｽﾀｰﾗｯﾌﾟ、腹筋、ﾍﾞｰｽ筋、配力筋を最小径にする（ﾋﾟｯﾁは自動算定）
+		/// 基礎梁配筋初期化：主筋と算定した底盤幅Bを削除し、ｽﾀｰﾗｯﾌﾟ、腹筋、ﾍﾞｰｽ筋、配力筋を最小径にする（ﾋﾟｯﾁは自動算定）
 		/// </summary>
 		private void mnuInitializeFooting_Click(object sender, EventArgs e)
 		{
@@ -228,12 +228,13 @@ namespace FootingDesigner
 					if (dp.Lines[i].Layer != LayerEnum.LineFooting.ToString()) continue;
 					info.Remove("UpperMainBar");
 					info.Remove("LowerMainBar");
+					info.Remove("B");
 					info.Set("Stirrup", bar);
 					// ﾍﾞｰｽ筋は布基礎だけ、腹筋・配力筋は入力されているものだけ（本数はそのまま）
 					if (info.ContainsKey("BaseBar")) info.Set("BaseBar", bar);
 					foreach (string key in new string[] { "MidBar", "TransmitBar" })
 					{
-						if (info.ContainsKey(key) && info[key].ToString() != string.Empty) info.Set(key, info[key].ToString().Split('-')[0] + "-" + bar);
+						if (info.ContainsKey(key) && info[key].ToString() != string.Empty) info.Set(key, (info[key].ToString().Contains("-") ? info[key].ToString().Split('-')[0] + "-" : string.Empty) + bar);
 					}
 				}
 				dp.Changed = true;
@@ -338,6 +339,7 @@ namespace FootingDesigner
 			// 基礎梁と梁上の壁・柱（交差部の柱の軸力は交わる基礎梁で等分する）
 			string[] wallLayer = { LayerEnum.Wall1.ToString() };
 			string[] columnLayer = { LayerEnum.Column1.ToString() };
+			Polygons floors = dp.Polygons.SearchByLayer(LayerEnum.Floor1.ToString());
 			m_Footings = new List<Footing>();
 			for (int i = 0; i < dp.Lines.Count; i++)
 			{
@@ -356,6 +358,15 @@ namespace FootingDesigner
 					fg.Columns.Add(c);
 					fg.Nl.Add(c.NL / dp.Lines.Count(l => l.Layer == line.Layer && l.Contains(p.Point, true)));
 				}
+				// 梁が負担する1階床の面荷重（固定、積載、積雪(N/m²)と負担幅(mm)、負担幅の無い床は梁の幅B）
+				foreach (PolygonObject fl in floors.FindAll(f => f.GetLocation(fg.MidPoint) != PolygonLocationEnum.Outside))
+				{
+					fg.FloorLoad.Add(new float[] {
+						fl.Info.ContainsKey("DeadLoadName") ? m_Fd.GetDeadLoad(fl.Info["DeadLoadName"].ToString()) : 0f,
+						fl.Info.ContainsKey("LiveLoadName") ? m_Fd.GetLiveLoad(fl.Info["LiveLoadName"].ToString(), LiveLoadTypeEnum.Structure) : 0f,
+						fl.Info.ContainsKey("SnowLoadName") ? m_Fd.GetSnowLoad() : 0f,
+						fl.Info.ContainsKey("LoadShareWidth") ? Convert.ToSingle(fl.Info["LoadShareWidth"]) : fg.B });
+				}
 				fg.VentHoles = m_Fd.GetVentHoles(dp, fg);
 				fg.Openings = m_Fd.GetOpenings(dp, fg);
 				m_Footings.Add(fg);
@@ -365,7 +376,6 @@ namespace FootingDesigner
 			Footing.MtWind = GetMt(m_Fd.WindTable, "F_Pw");
 			Footing.Mt = Math.Max(Footing.MtQuake, Footing.MtWind);
 			// ｽﾗﾌﾞの接地圧と、ﾌﾞﾛｯｸの設計用面荷重（接地圧からｽﾗﾌﾞ自重を除く）
-			Polygons floors = dp.Polygons.SearchByLayer(LayerEnum.Floor1.ToString());
 			m_Slabs = new List<Slab>();
 			foreach (PolygonObject poly in dp.Polygons.SearchByLayer(LayerEnum.SlabArea.ToString()))
 			{
@@ -405,7 +415,11 @@ namespace FootingDesigner
 				}
 				else
 				{
-					fg.GpLong = (fg.NlSum + fg.WySum + fg.Wfu + fg.Wd) / fg.Af;
+					// 設計時、Bが入力されていなければBStartからBIncrementずつ広げ、長期接地圧を地耐力以下にする（広げても下がらなければそこまで）
+					bool sizeB = design && !fg.LObject.Info.ContainsKey("B");
+					if (sizeB) fg.B = fg.BStart;
+					for (float gp = float.MaxValue; (fg.GpLong = (fg.NlSum + fg.WySum + fg.Wfu + fg.Wd) / fg.Af) > Footing.SoilCapacity && sizeB && fg.GpLong < gp; fg.B += fg.BIncrement) gp = fg.GpLong;
+					if (sizeB) fg.LObject.Info.Set("B", fg.B.ToString());
 					fg.wb = fg.GpLong * fg.B / 1000f - fg.Weight;
 				}
 				SetStress(fg);
