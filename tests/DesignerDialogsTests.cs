@@ -129,6 +129,10 @@ namespace Tests
 				Assert.Equal(WallTypeEnum.Bearing.ToString(), wall.Tag);
 				Assert.Equal("7", wall.Info["NL"]);
 				Assert.Equal("2", wall.Info["NSRightPlus"]);
+				// the minus values' boxes are hidden in 壁構造: nothing is stored that 長期軸力 would convert
+				Assert.False(wall.Info.ContainsKey("NSLeftMinus"));
+				Assert.False(wall.Info.ContainsKey("NSRightMinus"));
+				Assert.Equal(7f, new Wall(fd, Plan(wall), wall).NL);
 
 				LineObject wall4 = new LineObject(new PointF(0, 0), new PointF(0, 3640));
 				wall4.Tag = WallTypeEnum.NativeBearing.ToString();
@@ -178,30 +182,6 @@ namespace Tests
 				Edit(fv, f => Find<TextBox>(f, "txtWidth").Text = "900");
 				Assert.Equal("900", hole.Info["Width"]);
 			}
-		}
-
-		[Fact]
-		public void WallDialogStoresNoValueOfItsHiddenEmptyBoxes()
-		{
-			Fd fd = new Fd();
-			fd.Structure = "壁構造";   // the minus values' boxes are hidden
-			LineObject wall = new LineObject(new PointF(0, 0), new PointF(3640, 0));
-			wall.Layer = LayerEnum.Wall1.ToString();
-			using (frmDesigner designer = new frmDesigner(fd))
-			{
-				frmWall fw = new frmWall(fd, designer);
-				fw.Object = wall;
-				Edit(fw, f =>
-				{
-					Find<ComboBox>(f, "cboType").Text = "耐力壁";
-					Find<TextBox>(f, "txtNL").Text = "7";
-					Find<TextBox>(f, "txtNSLeftPlus").Text = "1";
-					Find<TextBox>(f, "txtNSRightPlus").Text = "2";
-				});
-			}
-			Assert.False(wall.Info.ContainsKey("NSLeftMinus"));
-			Assert.False(wall.Info.ContainsKey("NSRightMinus"));
-			Assert.Equal(7f, new Wall(fd, Plan(wall), wall).NL);   // read as 長期軸力 reads it
 		}
 	}
 }
