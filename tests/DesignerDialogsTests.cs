@@ -82,6 +82,50 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void FootingDialogKeepsEachStripFootingsBaseBarCoverForTheDesign()
+		{
+			Footing.FootingType = "布基礎";
+			Fd fd = new Fd();
+			LineObject first = new LineObject(new PointF(0, 0), new PointF(3640, 0));
+			LineObject second = new LineObject(new PointF(0, 3640), new PointF(3640, 3640));
+			foreach (LineObject l in new[] { first, second })
+			{
+				l.Layer = LayerEnum.LineFooting.ToString();
+				l.Info.Set("Type", "布基礎");
+				l.Info.Set("Shape", FootingShapeEnum.NunoTi.ToString());
+			}
+			DrawingPanel dp = Plan(first);
+			dp.Lines.Add(second);
+			try
+			{
+				using (frmDesigner designer = new frmDesigner(fd))
+				using (frmFooting form = new frmFooting(fd, new Footing(), designer))
+				{
+					// the main window hands the one panel each line clicked in 編集
+					C1FlexGridEx fg = Find<C1FlexGridEx>(form, "fg");
+					Func<LineObject, int> select = l =>
+					{
+						form.LObject = l;
+						int row = 1;
+						while (fg[row, "F_Item"].ToString() != "cl(ﾍﾞｰｽ筋芯)") row++;
+						return row;
+					};
+					form.Show();
+					fg[select(first), "F_Value"] = "90";
+					Find<Button>(form, "btnUpdate").PerformClick();
+					fg[select(second), "F_Value"] = "60";
+					Find<Button>(form, "btnUpdate").PerformClick();
+					Assert.Equal("90", fg[select(first), "F_Value"]);
+					Assert.Equal(90f, new Footing(fd, dp, first).cl);
+				}
+			}
+			finally
+			{
+				Footing.FootingType = "べた基礎";
+			}
+		}
+
 		/// <summary>Opens the dialog on the object as the main window's edit does, then sets and presses 更新.</summary>
 		private static void Edit(Form form, Action<Form> set)
 		{

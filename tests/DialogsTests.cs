@@ -241,6 +241,8 @@ namespace Tests
 					}
 					using (frmInfo info = new frmInfo(new Fd()))
 					{
+						// a 2-storey CSV import hands in one value per floor; the template holds four
+						info.WindX = info.WindY = info.QuakeX = info.QuakeY = new float[] { 1f, 2f };
 						info.Show();
 						typeof(frmInfo).GetMethod("LoadData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(info, new object[] { file });
 						Assert.Equal(new object[] { "ﾃｽﾄ邸", "ﾃｽﾄ邸 基礎計算書", "壁構造", 2, "べた基礎", 200f, "ﾃｽﾄ用の設計方針" },

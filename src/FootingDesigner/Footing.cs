@@ -286,8 +286,9 @@ namespace FootingDesigner
             if (((Hashtable)m_LObject.Info).ContainsKey("BIncrement")) m_BIncrement = Convert.ToSingle(((Hashtable)m_LObject.Info)["BIncrement"]);
             
             // "B" may hold non-numeric text. In that case it is skipped and the default full width
-            // of 450 stays.
+            // of 450 stays. The panel stores an emptied cl as "", which likewise keeps the default.
             if (((Hashtable)m_LObject.Info).ContainsKey("B")) if (Information.IsNumeric(((Hashtable)m_LObject.Info)["B"])) m_B = Convert.ToSingle(((Hashtable)m_LObject.Info)["B"]);
+            if (((Hashtable)m_LObject.Info).ContainsKey("cl")) if (Information.IsNumeric(((Hashtable)m_LObject.Info)["cl"])) m_cl = Convert.ToSingle(((Hashtable)m_LObject.Info)["cl"]);
 
             
             if (((Hashtable)m_LObject.Info).ContainsKey("B1")) m_B1 = Convert.ToSingle(((Hashtable)m_LObject.Info)["B1"]);

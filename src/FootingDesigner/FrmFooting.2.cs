@@ -241,13 +241,13 @@ namespace FootingDesigner
                             // would throw.
                             if (dr["F_Value"].ToString() != string.Empty)
                             {
-                                m_LObject.Info.Set("cl(ﾍﾞｰｽ筋芯)", dr["F_Value"].ToString());
+                                m_LObject.Info.Set("cl", dr["F_Value"].ToString());
 
                                 m_Fg.cl = Convert.ToSingle(dr["F_Value"]);
                             }
                             else
                             {
-                                m_LObject.Info.Set("cl(ﾍﾞｰｽ筋芯)", "");
+                                m_LObject.Info.Set("cl", "");
                             }
                         }
                         else if (dr["F_Item"].ToString() == "主筋(上)")
@@ -645,8 +645,6 @@ namespace FootingDesigner
 							row++;
 							dr = m_Table.NewRow();
 							dr["F_Item"] = "cl(ﾍﾞｰｽ筋芯)";
-                            // This row reads the line's "cl" key, while the getter writes the row
-                            // back under the key "cl(ﾍﾞｰｽ筋芯)".
                             if (m_LObject.Info.ContainsKey("cl"))
                             {
                                 dr["F_Value"] = m_LObject.Info["cl"].ToString();

@@ -659,10 +659,10 @@ public bool Cancel {
 
 		public float[] WindX {
 			set {
-				// The array is kept by reference and reaches the grid only when AddRecord runs (at
-				// Load or after LoadData), so set it before the form is shown. It must be at least
-				// as long as the story count, or the getter overruns it.
-				m_WindX = value;
+				// The values fill the dialog's four floors (a longer array gives its first four) and
+				// reach the grid only when AddRecord runs (at Load or after LoadData), so set them
+				// before the form is shown.
+				Array.Copy(value, m_WindX, Math.Min(value.Length, m_WindX.Length));
 			}
 			// Rows for floors up to the story count, sorted by F_Floor, so dv[ii] is floor ii+1.
 			// Sorting the string column gives 1, 2, 3, 4 because each floor is one digit. Values
@@ -685,7 +685,7 @@ public bool Cancel {
 
 		public float[] WindY {
 			set {
-				m_WindY = value;
+				Array.Copy(value, m_WindY, Math.Min(value.Length, m_WindY.Length));
 			}
 			// Same rules as WindX, using the F_WindY column.
 			get {
@@ -705,7 +705,7 @@ public bool Cancel {
 
 		public float[] QuakeX {
 			set {
-				m_QuakeX = value;
+				Array.Copy(value, m_QuakeX, Math.Min(value.Length, m_QuakeX.Length));
 			}
 			// Same rules as WindX, using the F_QuakeX column.
 			get {
@@ -725,7 +725,7 @@ public bool Cancel {
 
 		public float[] QuakeY {
 			set {
-				m_QuakeY = value;
+				Array.Copy(value, m_QuakeY, Math.Min(value.Length, m_QuakeY.Length));
 			}
 			// Same rules as WindX, using the F_QuakeY column.
 			get {
