@@ -45,7 +45,7 @@ namespace FootingDesigner
             int endDigit1 = -1;
             for (int i = 0; i < code1.Length; i++)
             {
-                if (Information.IsNumeric(code1.Substring(i, 1)))
+                if (code1[i] >= '0' && code1[i] <= '9')
                 {
                     if (number1 == -1)
                     {
@@ -80,7 +80,7 @@ namespace FootingDesigner
             int endDigit2 = -1;
             for (int i = 0; i < code2.Length; i++)
             {
-                if (Information.IsNumeric(code2.Substring(i, 1)))
+                if (code2[i] >= '0' && code2[i] <= '9')
                 {
                     if (number2 == -1)
                     {
@@ -111,14 +111,17 @@ namespace FootingDesigner
                 // padded and compare as text.
                 string s1 = header1 + startDigit1.ToString("0000") + trailer1;
                 string s2 = header2 + startDigit2.ToString("0000") + trailer2;
-                // SortOrder is stored but never applied here, so descending order gives the same
-                // result as ascending.
-                return m_CompareInfo.CompareInfo.Compare(s1, s2, m_CompareOptions);
+                // Descending order swaps the operands, reversing the result.
+                return m_SortOrder == SortOrder.Descending
+                    ? m_CompareInfo.CompareInfo.Compare(s2, s1, m_CompareOptions)
+                    : m_CompareInfo.CompareInfo.Compare(s1, s2, m_CompareOptions);
             }
             else
             {
                 // If either code has no digits, both are compared as whole strings.
-                return m_CompareInfo.CompareInfo.Compare(code1, code2, m_CompareOptions);
+                return m_SortOrder == SortOrder.Descending
+                    ? m_CompareInfo.CompareInfo.Compare(code2, code1, m_CompareOptions)
+                    : m_CompareInfo.CompareInfo.Compare(code1, code2, m_CompareOptions);
             }
         }
         #endregion
