@@ -626,12 +626,13 @@ namespace FootingDesigner
                             shortReduction = Convert.ToSingle(dr["F_Value"]) / 100;
                     }
 
-                    // Roof pitch is given in tenths (rise per 10), so 1.5 * roofPitch / 10 is the
-                    // shape factor's argument in radians. A pitch of 3 gives cos(0.45) ≈ 0.900 and
-                    // a factor of about 0.949; a flat roof gives 1.
-                    var cb = (float)Math.Sqrt(Math.Cos(1.5 * roofPitch / 10));
-                    // With 30 cm of snow at 20 N/cm/m2 and a factor of 0.949, the load is 30 * 20
-                    // * 0.949 ≈ 569.4 N/m2 before rounding.
+                    // Roof pitch is given in tenths (rise per 10), so Atan(roofPitch / 10) is the
+                    // roof angle in radians and 1.5 times it is the shape factor's argument. A
+                    // pitch of 3 gives cos(0.437) ≈ 0.906 and a factor of about 0.952; a flat
+                    // roof gives 1, and angles above 60 degrees give 0.
+                    var cb = (float)Math.Sqrt(Math.Max(0.0, Math.Cos(1.5 * Math.Atan(roofPitch / 10))));
+                    // With 30 cm of snow at 20 N/cm/m2 and a factor of 0.952, the load is 30 * 20
+                    // * 0.952 ≈ 571.1 N/m2 before rounding.
                     output = vb * qb * cb;
 
                     // Rounds up to the next multiple of 10, and always adds 10 even when the value
