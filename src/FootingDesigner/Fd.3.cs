@@ -695,6 +695,10 @@ namespace FootingDesigner
 							items.Remove(item);
 							items.AddRange(subtracted.ToList());
 						}
+						else if (item.IsDuplicate(fg.Canti))
+						{
+							items.Remove(item);
+						}
 					}
 				}
 
