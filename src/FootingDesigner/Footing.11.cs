@@ -95,7 +95,7 @@ namespace FootingDesigner
                 // width.
                 if (m_CobbleStoneThickness > 0)
                 {
-                    PointF P = new PointF(m_Origin.X - m_b / 2 - m_LevelingConcreteExtLength, m_Origin.Y - m_h2 - m_LevelingConcreteThickness);
+                    PointF P = new PointF(m_Origin.X - m_B1 / 2 - m_LevelingConcreteExtLength, m_Origin.Y - m_h2 - m_LevelingConcreteThickness);
                     SizeF S = new SizeF(m_B1 + 2 * m_LevelingConcreteExtLength, m_CobbleStoneThickness);
                     drawing.AddRectangle(m_Layer, m_LineType, P, S, RectangleDiagonalEnum.ALL, string.Empty);
 
@@ -358,18 +358,19 @@ namespace FootingDesigner
                         drawing.AddDimension(layer, DimensionSideEnum.LEFT, 2, p1, p2, (m_h1 + m_h2).ToString(), this.m_TextStyle, textHeight, outside);
                     }
 
-                    // The right-side dimensions in these two branches are also skipped whenever
-                    // their computed length is not positive. For example, m_h2 = 1500 and m_h3 =
-                    // 1000 give m_h3 - m_h2 = -500, so no dimension is drawn.
-                    if (m_h1 + m_h2 - m_h3 > 0)
+                    // Level 1 on the right measures from the origin line up to the raised slope
+                    // top when it lies above the origin, else splits at the origin when the top
+                    // of m_t lies above it. For example, m_h2 = 1500, m_h3 = 1000, m_dh = 0 and
+                    // m_t = 200 leave both below the origin, so only level 2 closes with 300.
+                    if (m_h3 - m_h2 + m_dh > 0)
                     {
                         p1 = new PointF(m_Origin.X + m_b, m_Origin.Y + 0);
-                        p2 = new PointF(m_Origin.X + m_b, m_Origin.Y + m_h3 - m_h2);
-                        var txt = (m_h3 - m_h2).ToString();
-                        if (m_h3 - m_h2 > 0)
+                        p2 = new PointF(m_Origin.X + m_b, m_Origin.Y + m_h3 - m_h2 + m_dh);
+                        var txt = (m_h3 - m_h2 + m_dh).ToString();
+                        if (m_h3 - m_h2 + m_dh > 0)
                             drawing.AddDimension(layer, DimensionSideEnum.RIGHT, 1, p1, p2, txt, this.m_TextStyle, textHeight, outside);
                     }
-                    else if (m_h1 + m_h2 - m_h3 - m_t > 0 && m_h1 + m_h2 - m_h3 <= 0)
+                    else if (m_h3 + m_dh + m_t - m_h2 > 0)
                     {
                         p1 = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3 + m_dh);
                         p2 = new PointF(m_Origin.X + m_b, m_Origin.Y + 0);
@@ -406,7 +407,7 @@ namespace FootingDesigner
                     }
                     // This closes the right column from the top of m_t down to the origin level.
                     // It is drawn only when that span is positive.
-                    if (m_h1 + m_h2 - m_h3 - m_t < 0)
+                    if (m_h2 - m_h3 - m_dh - m_t > 0)
                     {
                         p1 = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3 + m_dh + m_t);
                         p2 = new PointF(m_Origin.X + m_b, m_Origin.Y + 0);
