@@ -87,7 +87,7 @@ namespace FootingDesigner
                     // Add Cobble Stone
                     if (m_CobbleStoneThickness > 0)
                     {
-                        PointF offsetPoint = new PointF(m_Origin.X - m_b / 2 - m_LevelingConcreteExtLength,
+                        PointF offsetPoint = new PointF(m_Origin.X - m_B1 / 2 - m_LevelingConcreteExtLength,
                                                         m_Origin.Y - m_h2 - m_LevelingConcreteThickness);
                         SizeF size = new SizeF(m_B1 + 2 * m_LevelingConcreteExtLength,
                                                m_CobbleStoneThickness);
@@ -378,10 +378,10 @@ namespace FootingDesigner
                                                  (-m_h1).ToString(), m_TextStyle, dimTxtHeight, dimTxtLocation);
                             }
                         }
-                        // The right-side chain at x = +m_b depends on where the ground lies
+                        // The right-side chain at x = +m_b depends on where the origin line lies
                         // relative to the top of m_h3 and of m_t. Each piece is drawn only when
                         // its labelled length is positive.
-                        if (m_h1 + m_h2 - m_h3 > 0)
+                        if (m_h3 - m_h2 > 0)
                         {
                             spt = new PointF(m_Origin.X + m_b, m_Origin.Y);
                             ept = new PointF(m_Origin.X + m_b, m_Origin.Y + m_h3 - m_h2);
@@ -389,11 +389,10 @@ namespace FootingDesigner
                             if (m_h3 - m_h2 > 0) dwg.AddDimension(layerName, DimensionSideEnum.RIGHT, 1, spt, ept,
                                              dim, m_TextStyle, dimTxtHeight, dimTxtLocation);
                         }
-                        else if (m_h1 + m_h2 - m_h3 - m_t > 0 &&
-                            m_h1 + m_h2 - m_h3 <= 0)
+                        else if (m_h3 + m_t - m_h2 > 0)
                         {
-                            // The ground here is at or below the top of m_h3, so the span splits
-                            // into origin-to-m_h3 and origin-to-(m_h3 + m_t).
+                            // The origin line lies between the top of m_h3 and the top of m_t, so
+                            // the span splits into m_h3-to-origin and origin-to-(m_h3 + m_t).
                             spt = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3);
                             ept = new PointF(m_Origin.X + m_b, m_Origin.Y);
                             String dim = (m_h2 - m_h3).ToString();
@@ -419,9 +418,9 @@ namespace FootingDesigner
                             dwg.AddDimension(layerName, DimensionSideEnum.RIGHT, 2, spt, ept,
                                              m_t.ToString(), m_TextStyle, dimTxtHeight, dimTxtLocation);
                         }
-                        // The ground lies below the top of m_t, so the gap from there down to the
-                        // origin is labelled m_h2 - m_h3 - m_t.
-                        if (m_h1 + m_h2 - m_h3 - m_t < 0)
+                        // The top of m_t lies below the origin line, so the gap from there up to
+                        // the origin is labelled m_h2 - m_h3 - m_t.
+                        if (m_h2 - m_h3 - m_t > 0)
                         {
                             spt = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3 + m_t);
                             ept = new PointF(m_Origin.X + m_b, m_Origin.Y);
