@@ -489,7 +489,7 @@ namespace FootingDesigner
 				}
 				else
 				{
-					if ( pitch>StirrupPitchMax ) pitch=StirrupPitchMax;
+					pitch=StirrupPitchMax;
 				}
 			}
 			else
