@@ -345,8 +345,8 @@ namespace FootingDesigner
                         drawing.AddDimension(layer, DimensionSideEnum.West, 2, pt1, pt2, (m_h1 + m_h2).ToString(), m_TextStyle, th, tl);
                     }
 
-                    // height : h1 + h2 - h3
-                    if (m_h1 + m_h2 - m_h3 > 0F)
+                    // height : h3 - h2
+                    if (m_h3 - m_h2 > 0F)
                     {
                         // This is shown only when the slab top step m_Origin.Y - m_h2 + m_h3 lies
                         // above the origin line.
@@ -355,7 +355,7 @@ namespace FootingDesigner
                         string ss = (m_h3 - m_h2).ToString();
                         if (m_h3 - m_h2 > 0F) drawing.AddDimension(layer, DimensionSideEnum.East, 1, pt1, pt2, ss, m_TextStyle, th, tl);
                     }
-                    else if (m_h1 + m_h2 - m_h3 - m_t > 0F && m_h1 + m_h2 - m_h3 <= 0F)
+                    else if (m_h3 + m_t - m_h2 > 0F)
                     {
                         pt1 = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3);
                         pt2 = new PointF(m_Origin.X + m_b, m_Origin.Y);
@@ -386,8 +386,8 @@ namespace FootingDesigner
                         drawing.AddDimension(layer, DimensionSideEnum.East, 2, pt1, pt2, m_t.ToString(), m_TextStyle, th, tl);
                     }
 
-                    // height : h1 + h2 - h3 - t                
-                    if (m_h1 + m_h2 - m_h3 - m_t < 0F)
+                    // height : h2 - h3 - t
+                    if (m_h2 - m_h3 - m_t > 0F)
                     {
                         pt1 = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3 + m_t);
                         pt2 = new PointF(m_Origin.X + m_b, m_Origin.Y);
