@@ -82,7 +82,7 @@ namespace FootingDesigner {
 				for (int i = 0; i < s1.Length; i++) {
 					// Each character is tested on its own, so a sign or decimal point never joins
 					// the run.
-					if (Information.IsNumeric(s1.Substring(i, 1)) == true) {
+					if (s1[i] >= '0' && s1[i] <= '9') {
 						if (startNum1 == -1) {
 							startNum1 = i;
 							endNum1 = i;
@@ -113,7 +113,7 @@ namespace FootingDesigner {
 				int endNum2 = -1;
 
 				for (int i = 0; i < s2.Length; i++) {
-					if (Information.IsNumeric(s2.Substring(i, 1)) == true) {
+					if (s2[i] >= '0' && s2[i] <= '9') {
 						if (startNum2 == -1) {
 							startNum2 = i;
 							endNum2 = i;
@@ -141,11 +141,11 @@ namespace FootingDesigner {
 					// Both codes are rebuilt with the first digit run zero-padded to four places,
 					// so "A9" and "A10" compare as "A0009" and "A0010" and 9 sorts before 10.
 					// Longer numbers keep their own width.
-					return m_CompareInfo.CompareInfo.Compare(s11, s22, m_CompareOptions);
+					return (m_SortOrder == SortOrder.Ascending ? 1 : -1) * m_CompareInfo.CompareInfo.Compare(s11, s22, m_CompareOptions);
 				}
 				else {
 					// If either code has no digit, the raw codes are compared as they are.
-					return m_CompareInfo.CompareInfo.Compare(s1, s2, m_CompareOptions);
+					return (m_SortOrder == SortOrder.Ascending ? 1 : -1) * m_CompareInfo.CompareInfo.Compare(s1, s2, m_CompareOptions);
 				}
 			}
 			else {
