@@ -491,6 +491,11 @@ namespace FootingDesigner
                                         mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                     }
                                 }
+                                else if (!mainBar.Contains(F_Value))
+                                {
+                                    Check_Renamed = false;
+                                    mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
+                                }
                             }
 
                             break;
@@ -511,6 +516,11 @@ namespace FootingDesigner
                                             Check_Renamed = false;
                                             mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                         }
+                                    }
+                                    else if (!mainBar.Contains(F_Value))
+                                    {
+                                        Check_Renamed = false;
+                                        mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                     }
                                 }
                                 else
