@@ -641,6 +641,11 @@ namespace FootingDesigner
                             err.SetError(txtUpperMainBar, "n-Dxxの形式で入力して下さい。");
                         }
                     }
+                    else
+                    {
+                        blnResult = false;
+                        err.SetError(txtUpperMainBar, "n-Dxxの形式で入力して下さい。");
+                    }
                 }
             }
 
@@ -662,6 +667,11 @@ namespace FootingDesigner
                             blnResult = false;
                             err.SetError(txtLowerMainBar, "n-Dxxの形式で入力して下さい。");
                         }
+                    }
+                    else
+                    {
+                        blnResult = false;
+                        err.SetError(txtLowerMainBar, "n-Dxxの形式で入力して下さい。");
                     }
                 }
             }
