@@ -855,9 +855,9 @@ namespace FootingDesigner
                         if(m_ConcentratedLoad != null && m_ConcentratedLoad.Count > 0)
                         {
                             sb.Append(" -Σ(1 / 2 x Wt x lt x l) = ");
-                            // The printed length here is in mm, unlike the l that the moment
-                            // actually used, which is in metres.
-                            sb.Append("-1 / 2 x " + m_w.ToString("0.000") + " x " + m_Length.ToString("0.000") + "²\r\n");
+                            // The printed length here is in metres, the same as the l that the
+                            // moment actually used.
+                            sb.Append("-1 / 2 x " + m_w.ToString("0.000") + " x " + (m_Length / 1000).ToString("0.000") + "²\r\n");
                             sb.Append("            ");
 
                             for (int i = 0; i < m_ConcentratedLoad.Count; i++)
@@ -915,7 +915,7 @@ namespace FootingDesigner
                         if (m_ConcentratedLoad != null && m_ConcentratedLoad.Count > 0)
                         {
                             sb.Append(" -Σ(1 / 2 x Wt x lt x l) = ");
-                            sb.Append("-1 / 2 x " + m_w.ToString("0.000") + " x " + m_Length.ToString("0.000") + "²\r\n");
+                            sb.Append("-1 / 2 x " + m_w.ToString("0.000") + " x " + (m_Length / 1000).ToString("0.000") + "²\r\n");
                             sb.Append("            ");
 
                             for (int i = 0; i < m_ConcentratedLoad.Count; i++)
@@ -965,7 +965,7 @@ namespace FootingDesigner
                     if (m_ConcentratedLoad != null && m_ConcentratedLoad.Count > 0)
                     {
                         sb.Append(" + Σ(1 / 2 x Wt x lt) = ");
-                        sb.Append(m_w.ToString("0.000") + " x " + m_Length.ToString("0.000") + "\r\n");
+                        sb.Append(m_w.ToString("0.000") + " x " + (m_Length / 1000).ToString("0.000") + "\r\n");
                         sb.Append("          ");
 
                         for (int i = 0; i < m_ConcentratedLoad.Count; i++)
