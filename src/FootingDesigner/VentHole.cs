@@ -519,7 +519,7 @@ namespace FootingDesigner
 
 				if(vh.LowerMainBar!=lfg.LowerMainBar)
 					return false;
-				if(vh.Stirrup!=lfg.Stirrup)
+				if(vh.LineFooting.Stirrup!=lfg.Stirrup)
 					return false;
 				if(vh.MidBar!=lfg.MidBar)
 					return false;
@@ -557,7 +557,7 @@ namespace FootingDesigner
 					return false;
 				if(vh.LowerMainBar!=lfg.LowerMainBar)
 					return false;
-				if(vh.Stirrup!=lfg.Stirrup)
+				if(vh.LineFooting.Stirrup!=lfg.Stirrup)
 					return false;
 				if(vh.MidBar!=lfg.MidBar)
 					return false;
@@ -627,8 +627,8 @@ namespace FootingDesigner
 		/// <returns>比較結果(-1、0、または 1)</returns>
 		public int Compare(VentHole ventHole1,VentHole ventHole2)
 		{
-			// Sorting by code takes precedence: when CompareCode is set, the position settings and
-			// SortOrder are never consulted, so code sorting is always ascending.
+			// Sorting by code takes precedence: when CompareCode is set, the position settings are
+			// never consulted.
 			PointObject vh1=ventHole1.Object;
 			PointObject vh2=ventHole2.Object;
 
@@ -649,9 +649,8 @@ namespace FootingDesigner
 				int ei1=-1;
 				for(int i=0;i<code1.Length;i++)
 				{
-					// Each character is tested separately, so a run holds only characters that
-					// IsNumeric accepts one at a time.
-					if(Information.IsNumeric(code1.Substring(i,1)))
+					// Each character is tested separately, so a run holds only the digits 0 to 9.
+					if(code1[i]>='0' && code1[i]<='9')
 					{
 						if(si1==-1)
 						{
@@ -693,7 +692,7 @@ namespace FootingDesigner
 				int ei2=-1;
 				for(int i=0;i<code2.Length;i++)
 				{
-					if(Information.IsNumeric(code2.Substring(i,1)))
+					if(code2[i]>='0' && code2[i]<='9')
 					{
 						if(si2==-1)
 						{
@@ -731,12 +730,12 @@ namespace FootingDesigner
 					string s2=left2 + ci2.ToString("0000") + right2;
 					// The ja-JP comparison ignores kana type, so hiragana and katakana spellings
 					// of the same code compare equal.
-					return m_CompareInfo.CompareInfo.Compare(s1 ,s2, m_CompareOptions);
+					return (m_SortOrder==System.Windows.Forms.SortOrder.Ascending ? 1 : -1)*m_CompareInfo.CompareInfo.Compare(s1 ,s2, m_CompareOptions);
 				}
 				else
 				{
 					// 数値を含めないで比較
-					return m_CompareInfo.CompareInfo.Compare(code1 ,code2, m_CompareOptions);
+					return (m_SortOrder==System.Windows.Forms.SortOrder.Ascending ? 1 : -1)*m_CompareInfo.CompareInfo.Compare(code1 ,code2, m_CompareOptions);
 				}
 			}
 			
