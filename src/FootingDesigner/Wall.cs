@@ -204,9 +204,10 @@ namespace FootingDesigner {
 
             m_Length = m_Object.GetLength();
 
-            // This is true for FrameBearing, NativeBearing and any tag containing "Bearing". It is
-            // false for a tag that matches only "耐力壁", even though Type is then Bearing.
-            m_IsBearing = m_Object.Tag.IndexOf("Bearing") != -1;
+            // This is true for FrameBearing, NativeBearing and any tag containing "Bearing" or
+            // "耐力壁". It is false for a tag that matches neither, even though Type may then be Bearing.
+            m_IsBearing = m_Object.Tag.IndexOf("Bearing") != -1 ||
+                          m_Object.Tag.IndexOf("耐力壁") != -1;
 
             m_Bottom = Footing.StandardHeight;
             // The wall height is always 2400, measured up from the standard footing height.
