@@ -585,6 +585,21 @@ namespace FootingDesigner
 				}
 			}
 
+			if (rdoPitch.Visible && rdoPitch.Checked)
+			{
+				if (!Microsoft.VisualBasic.Information.IsNumeric(txtStart.Text))
+				{
+					ok = false;
+					err.SetError(txtStart, "数値を入力して下さい。");
+				}
+
+				if (!Microsoft.VisualBasic.Information.IsNumeric(cboPitch.Text))
+				{
+					ok = false;
+					err.SetError(cboPitch, "数値を入力して下さい。");
+				}
+			}
+
 			return ok;
 		}
 
