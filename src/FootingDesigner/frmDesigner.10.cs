@@ -773,8 +773,8 @@ namespace FootingDesigner
 				sb5=new StringBuilder();
 				// Per-floor values are joined with "|" in floor order. For example, heights 2900
 				// and 2800 give "2900|2800". These arrays exist only if the floor-count row was
-				// read.
-				for (int i=0; i<floornumber; i++)
+				// read; without it the per-floor keys are left unset, so the defaults apply.
+				for (int i=0; floorheight!=null && i<floornumber; i++)
 				{
 					sb1.Append(floorheight[i].ToString());
 					sb4.Append(windx[i].ToString());
@@ -790,11 +790,14 @@ namespace FootingDesigner
 						sb3.Append("|");
 					}
 				}
-				this.dp.JobInfo.Set("FloorHeight", sb1.ToString());
-				this.dp.JobInfo.Set("QuakeX", sb2.ToString());
-				this.dp.JobInfo.Set("QuakeY", sb3.ToString());
-				this.dp.JobInfo.Set("WindX", sb4.ToString());
-				this.dp.JobInfo.Set("WindY", sb5.ToString());
+				if (floorheight!=null)
+				{
+					this.dp.JobInfo.Set("FloorHeight", sb1.ToString());
+					this.dp.JobInfo.Set("QuakeX", sb2.ToString());
+					this.dp.JobInfo.Set("QuakeY", sb3.ToString());
+					this.dp.JobInfo.Set("WindX", sb4.ToString());
+					this.dp.JobInfo.Set("WindY", sb5.ToString());
+				}
 				// The grid lines are redrawn only when both drawing-area dimensions were given and
 				// are nonzero.
 				if(rawx != 0 && rawy != 0)
