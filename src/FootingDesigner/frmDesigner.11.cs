@@ -570,7 +570,7 @@ namespace FootingDesigner
 					throw(new FileNotFoundException("ﾌｧｲﾙが見つかりません。" , fileName));
 				}
 
-				wFs = new FileStream(fileName , FileMode.Open);
+				wFs = new FileStream(fileName , FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				wTr = new XmlTextReader(wFs);
 				// Turning off the resolver stops the reader from fetching DTDs or external
 				// entities named in the file.
