@@ -671,6 +671,7 @@ namespace FootingDesigner
             m_h1Changed = false;
             m_h2Changed = false;
             m_h3Changed = false;
+            m_dhChanged = false;
             m_B1Changed = false;
             m_B2Changed = false;
             m_BsChanged = false;

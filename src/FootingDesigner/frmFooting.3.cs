@@ -242,6 +242,42 @@ namespace FootingDesigner
 								else
 									m_MultiLObjects[i].Info.Remove("cb");
 							}
+							if (m_ShapeChanged || m_dhChanged)
+							{
+								string filter = "F_Item = 'dh'";
+								DataRow[] rows = m_Table.Select(filter,string.Empty,DataViewRowState.CurrentRows);
+								if (rows.Length != 0)
+									m_MultiLObjects[i].Info.Set("dh",rows[0]["F_Value"].ToString());
+								else
+									m_MultiLObjects[i].Info.Remove("dh");
+							}
+							if (m_ShapeChanged || m_ktChanged)
+							{
+								string filter = "F_Item = 'kt(かぶり)'";
+								DataRow[] rows = m_Table.Select(filter,string.Empty,DataViewRowState.CurrentRows);
+								if (rows.Length != 0)
+									m_MultiLObjects[i].Info.Set("kt",rows[0]["F_Value"].ToString());
+								else
+									m_MultiLObjects[i].Info.Remove("kt");
+							}
+							if (m_ShapeChanged || m_kbChanged)
+							{
+								string filter = "F_Item = 'kb(かぶり)'";
+								DataRow[] rows = m_Table.Select(filter,string.Empty,DataViewRowState.CurrentRows);
+								if (rows.Length != 0)
+									m_MultiLObjects[i].Info.Set("kb",rows[0]["F_Value"].ToString());
+								else
+									m_MultiLObjects[i].Info.Remove("kb");
+							}
+							if (m_ShapeChanged || m_clChanged)
+							{
+								string filter = "F_Item = 'cl(ﾍﾞｰｽ筋芯)'";
+								DataRow[] rows = m_Table.Select(filter,string.Empty,DataViewRowState.CurrentRows);
+								if (rows.Length != 0)
+									m_MultiLObjects[i].Info.Set("cl",rows[0]["F_Value"].ToString());
+								else
+									m_MultiLObjects[i].Info.Remove("cl");
+							}
 							if (m_ShapeChanged || m_UpperMainBarChanged)
 							{
 								string filter = "F_Item = '主筋(上)'";
