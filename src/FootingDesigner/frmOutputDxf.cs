@@ -306,6 +306,7 @@ namespace FootingDesigner {
                     }
                     // Reached only when every row was processed, including the rows skipped by the
                     // overwrite choice.
+                    m_Cancel = false;
                     this.Close();
                 }
 
