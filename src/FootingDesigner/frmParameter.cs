@@ -180,7 +180,15 @@ namespace FootingDesigner
             }
 
             //保存
-            this.SaveData();
+            try
+            {
+                this.SaveData();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             //ﾌｫｰﾑを閉じる
             this.m_Cancel = false;
@@ -344,10 +352,10 @@ namespace FootingDesigner
                     case "CobbleStoneThickness": //割栗厚(mm)を設定します。
                         this.sts.Items[0].Text = "割栗厚(mm)を設定します。";
                         break;
-                    case "SlabStandardThickness": //標準ｽﾗﾌﾞ厚(mm)を設定します。
+                    case "StandardThickness": //標準ｽﾗﾌﾞ厚(mm)を設定します。
                         this.sts.Items[0].Text = "標準ｽﾗﾌﾞ厚(mm)を設定します。";
                         break;
-                    case "SlabStandardLevel": //標準ｽﾗﾌﾞ天端ﾚﾍﾞﾙ(GL+)を設定します。
+                    case "StandardLevel": //標準ｽﾗﾌﾞ天端ﾚﾍﾞﾙ(GL+)を設定します。
                         this.sts.Items[0].Text = "標準ｽﾗﾌﾞ天端ﾚﾍﾞﾙ(GL+)を設定します。";
                         break;
                     case "SlabBarMaxPitch": //ｽﾗﾌﾞ筋ﾋﾟｯﾁの最大値(mm)を設定します。
@@ -854,8 +862,8 @@ namespace FootingDesigner
             }
             catch (Exception ex)
             {
-                // Same suffix pattern, e.g. "...(frmParameter.SaveData)". btnOk_Click does not
-                // catch this. If it is thrown, m_Cancel stays true and the form stays open.
+                // Same suffix pattern, e.g. "...(frmParameter.SaveData)". btnOk_Click shows this
+                // message. If it is thrown, m_Cancel stays true and the form stays open.
                 throw new ApplicationException(ex.Message + "(" + this.Name + ".SaveData)");
             }
         }
@@ -1784,7 +1792,7 @@ namespace FootingDesigner
                             dr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                         }
                         break;
-                    case "SlabBarPitchRound": //ｽﾗﾌﾞ筋ﾋﾟｯﾁの丸め寸法(mm)を設定します。
+                    case "SlabPitchRound": //ｽﾗﾌﾞ筋ﾋﾟｯﾁの丸め寸法(mm)を設定します。
                         if (Information.IsNumeric(dr["F_Value"]))
                         {
                             float val = Convert.ToSingle(dr["F_Value"]);
@@ -1800,14 +1808,14 @@ namespace FootingDesigner
                             dr.SetColumnError("F_Value", "1～100の範囲で数値を入力して下さい。");
                         }
                         break;
-                    case "SlabBarMin": //ｽﾗﾌﾞ筋最小径を設定します。
+                    case "SlabMinBar": //ｽﾗﾌﾞ筋最小径を設定します。
                         if (dr["F_Value"].ToString() == string.Empty)
                         {
                             flag = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
-                    case "SlabBarMax": //ｽﾗﾌﾞ筋最大径を設定します。
+                    case "SlabMaxBar": //ｽﾗﾌﾞ筋最大径を設定します。
                         if (dr["F_Value"].ToString() == string.Empty)
                         {
                             flag = false;
