@@ -227,8 +227,13 @@ namespace FootingDesigner
 						p2 = new PointF(bp.X + scale * m_Fd.DrawingArea.Width + 5f, bp.Y);
 						if( f.IsVertical ) p2 = new PointF(bp.X + scale * m_Fd.DrawingArea.Height + 5f, bp.Y);
 						// Reuses the last grid pen, so the ground line is drawn light grey
-						// dash-dot. If GetBaseLines returned no untagged line, xPen is still null
-						// here.
+						// dash-dot. If GetBaseLines returned no untagged line, a pen of the same
+						// style is created here.
+						if( xPen == null )
+						{
+							xPen = new Pen(Color.LightGray, 0.1f);
+							xPen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
+						}
 						g.DrawLine(xPen, p1, p2);
 						
 						
