@@ -494,8 +494,8 @@ namespace FootingDesigner
 				else if (p.IndexOf("軸力図") != -1 || p.IndexOf("柱・壁配置図") != -1)
 				{
 					// With a frame structure, the plan is drawn twice, first with plus and then
-					// with m_Minus set. m_Minus is never set back to false in the code shown, so a
-					// later pass through this item draws only the minus version.
+					// with m_Minus set. m_Minus is set back to false once the minus version has
+					// been drawn.
 					Boolean plus = !m_Minus;
 					OutputPlan(g,plus);
 					m_CurrentPage++;
@@ -511,6 +511,7 @@ namespace FootingDesigner
 					}
 					else
 					{
+						m_Minus = false;
 						if (m_CurrentIndex < m_OutputItems.Length - 1)
 						{
 							m_CurrentIndex++;
@@ -682,16 +683,26 @@ namespace FootingDesigner
 					{
 						if (!m_Fd.UseSpanTable) OutputCheckVentHole(g);
 						else OutputCheck4GoVentHole(g);
-						// The last "人通口" stage only counts a page and asks for more while m_Break
-						// is true. Once it finishes, m_CurrentIndex does not advance here, so this
-						// item ends the job whatever follows it in m_OutputItems.
+						// The last "人通口" stage asks for more while m_Break is true. Once it
+						// finishes, m_CurrentIndex advances to the next item.
+						m_CurrentPage++;
+						g.DrawString(m_CurrentPage.ToString(), fn, sd, m_PagePosition);
+						if (!(m_Pages).Contains(m_OutputItems[m_CurrentIndex])) m_Pages.Set(m_OutputItems[m_CurrentIndex], m_CurrentPage);
+						if (!(m_ItemPage).ContainsKey(p)) m_ItemPage.Set(p, m_CurrentPage);
 						if (m_Break)
 						{
-							m_CurrentPage++;
-							g.DrawString(m_CurrentPage.ToString(), fn, sd, m_PagePosition);
-							if (!(m_Pages).Contains(m_OutputItems[m_CurrentIndex])) m_Pages.Set(m_OutputItems[m_CurrentIndex], m_CurrentPage);
-							if (!(m_ItemPage).ContainsKey(p)) m_ItemPage.Set(p, m_CurrentPage);
 							e.HasMorePages = true;
+						}
+						else
+						{
+							if (m_CurrentIndex < m_OutputItems.Length - 1)
+							{
+								m_CurrentIndex++;
+								m_ProcIndex = 0;
+								m_ProcSubIndex = 0;
+								m_ProcItem = string.Empty;
+								e.HasMorePages = true;
+							}
 						}
 					}
 				}
