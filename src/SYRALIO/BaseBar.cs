@@ -134,9 +134,8 @@ namespace SYRALIO
                     }
                 }              
                 
-                // The start is shifted by -m in X only, so the overlap is right only for bars
-                // running along X.
-                OpenGLX.DrawPipe(m_Radius, L, Color4, start.X - m, start.Y, start.Z, xr, yr, zr, np);
+                // The start is shifted by -m in Y for bars running along Y, and in X otherwise.
+                OpenGLX.DrawPipe(m_Radius, L, Color4, start.X - (xr == -90 ? 0 : m), start.Y - (xr == -90 ? m : 0), start.Z, xr, yr, zr, np);
 
                 if (m_HasHook)
                 {
