@@ -1139,11 +1139,10 @@ namespace SYRALIO
 
 				//left face
 				GL.Begin(BeginMode.Quads);
-			    // The side normals are picked from two fixed axes depending on whether Sy equals
-			    // Ey. They do not follow the actual rotation angle.
-			    if (Sy == Ey) GL.Normal3(-Vector3.UnitX);
-			    else GL.Normal3(-Vector3.UnitY);
+			    // The side normals are computed from each face's corner order, so they follow the
+			    // actual rotation angle.
                 points = this.LeftFace;
+			    GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1152,9 +1151,8 @@ namespace SYRALIO
 
 				//front face
 				GL.Begin(BeginMode.Quads);
-				if(Sy == Ey) GL.Normal3(-Vector3.UnitY);
-				else GL.Normal3(Vector3.UnitX);
                 points = this.FrontFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1163,9 +1161,8 @@ namespace SYRALIO
 
 				//right face
 				GL.Begin(BeginMode.Quads);
-			    if (Sy == Ey) GL.Normal3(Vector3.UnitX);
-			    else GL.Normal3(Vector3.UnitY);
                 points = this.RightFace;
+			    GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1174,9 +1171,8 @@ namespace SYRALIO
 
 				//back face
 				GL.Begin(BeginMode.Quads);
-			    if (Sy == Ey) GL.Normal3(Vector3.UnitY);
-			    else GL.Normal3(-Vector3.UnitX);
                 points = this.BackFace;
+			    GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1239,9 +1235,9 @@ namespace SYRALIO
 
 				//top face
 				GL.Begin(BeginMode.Quads);
-				// No normals are set for the haunch faces, so whatever normal was last given to GL
-				// applies to them.
+				// Each haunch face gets a normal computed from its own corner order.
 				points = this.LeftHaunchTopFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1251,6 +1247,7 @@ namespace SYRALIO
 				//vertical face
 				GL.Begin(BeginMode.Quads);
                 points = this.LeftHaunchVerticalFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1260,6 +1257,7 @@ namespace SYRALIO
 				//inclined face
 				GL.Begin(BeginMode.Quads);
 				points = this.LeftHaunchInclinedFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1269,6 +1267,7 @@ namespace SYRALIO
 				//start face
 				GL.Begin(BeginMode.Triangles);
 				points = this.LeftHaunchStartFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1278,6 +1277,7 @@ namespace SYRALIO
 				//end face
 				GL.Begin(BeginMode.Triangles);
 				points = this.LeftHaunchEndFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1332,6 +1332,7 @@ namespace SYRALIO
 				//top face
 				GL.Begin(BeginMode.Quads);
 				points = this.RightHaunchTopFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1341,6 +1342,7 @@ namespace SYRALIO
 				//vertical face
 				GL.Begin(BeginMode.Quads);
 				points = this.RightHaunchVerticalFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1350,6 +1352,7 @@ namespace SYRALIO
 				//inclined face
 				GL.Begin(BeginMode.Quads);
 				points = this.RightHaunchInclinedFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1359,6 +1362,7 @@ namespace SYRALIO
 				//start face
 				GL.Begin(BeginMode.Triangles);
 				points = this.RightHaunchStartFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
@@ -1368,6 +1372,7 @@ namespace SYRALIO
 				//end face
 				GL.Begin(BeginMode.Triangles);
 				points = this.RightHaunchEndFace;
+				GL.Normal3(OpenGLX.GetNormal(points));
 				for(int i = 0;i < points.Length;i++)
 				{
 					GL.Vertex3(points[i].X,points[i].Y,points[i].Z);
