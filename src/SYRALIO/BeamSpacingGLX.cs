@@ -167,9 +167,8 @@ namespace SYRALIO
                 // The left 135° hook starts on the arc at 225°, which is -X and -Z from the first
                 // point.
                 Point3D sp2 = new Point3D(m_Point[0].X - m_BendR * cs, m_Point[0].Y, m_Point[0].Z - m_BendR * sn);
-                // The Y and Z here come from m_Point[0] and not from sp2, so the hook tip's Z does
-                // not include the bend offset.
-                Point3D ep2 = new Point3D(sp2.X + m_HookLengthLeft * sn, m_Point[0].Y, m_Point[0].Z - m_HookLengthLeft * cs);
+                // The Y and Z here come from sp2, so the hook tip's Z includes the bend offset.
+                Point3D ep2 = new Point3D(sp2.X + m_HookLengthLeft * sn, sp2.Y, sp2.Z - m_HookLengthLeft * cs);
 
                 // Drawn from the tip back to the bend so that CloseStart caps the free tip.
                 PipeGLX po = new PipeGLX(ep2, sp2, m_D, m_Color, false, false);
@@ -257,10 +256,10 @@ namespace SYRALIO
                 float cs = (float)0.707107;
                 float sn = cs;
 
-                // This must match sp2 and ep2 in GetVertices135_135 exactly, including the Z taken
-                // from m_Point[0], or the cap will float off the hook tip.
+                // This must match sp2 and ep2 in GetVertices135_135 exactly, or the cap will float
+                // off the hook tip.
                 Point3D sp2 = new Point3D(m_Point[0].X - m_BendR * cs, m_Point[0].Y, m_Point[0].Z - m_BendR * sn);
-                Point3D ep2 = new Point3D(sp2.X + m_HookLengthLeft * sn, m_Point[0].Y, m_Point[0].Z - m_HookLengthLeft * cs);
+                Point3D ep2 = new Point3D(sp2.X + m_HookLengthLeft * sn, sp2.Y, sp2.Z - m_HookLengthLeft * cs);
 
                 PipeGLX po = new PipeGLX(ep2, sp2, m_D, m_Color, false, false);
                 po.CloseStart = true;
