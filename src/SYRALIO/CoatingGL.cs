@@ -674,12 +674,12 @@ namespace SYRALIO
                         PointF b3 = new PointF(this.m_Vertexes[0].X + this.m_T / 2, currentY);
                         PointF b4 = new PointF(this.m_Vertexes[0].X + this.m_T / 2, nextY);
 
-                        // Finds an opening that lies wholly inside this grid cell. The cell bounds
+                        // Finds an opening that covers this whole grid cell. The cell bounds
                         // come from the sorted edges of every opening, so an opening covers one or
-                        // more whole cells. The test only matches a cell that contains the whole
-                        // opening, though. When no opening matches, Find returns
+                        // more whole cells. The test matches every cell lying inside the
+                        // opening. When no opening matches, Find returns
                         // default(RectangleF), which equals RectangleF.Empty.
-                        RectangleF open = opens.Find(o => currentY <= this.m_Vertexes[0].Y + o.Left && this.m_Vertexes[0].Y + o.Right <= nextY && currentZ <= this.m_Vertexes[0].Z + o.Top - o.Height && this.m_Vertexes[0].Z + o.Top <= nextZ);
+                        RectangleF open = opens.Find(o => this.m_Vertexes[0].Y + o.Left <= currentY && nextY <= this.m_Vertexes[0].Y + o.Right && this.m_Vertexes[0].Z + o.Top - o.Height <= currentZ && nextZ <= this.m_Vertexes[0].Z + o.Top);
                         if (angle != 0F)
                         {
                             b1 = ThreeD.Rotate2D(b1, line.Bottom, angle);
@@ -757,28 +757,28 @@ namespace SYRALIO
                             face1[1] = new Point3D(b1.X, b1.Y, currentZ);
                             face1[2] = new Point3D(b1.X, b1.Y, nextZ);
                             face1[3] = new Point3D(b3.X, b3.Y, nextZ);
-                            this.m_Faces.Add(face1);
+                            if (currentY == this.m_Vertexes[0].Y + open.Left) this.m_Faces.Add(face1);
 
                             Point3D[] face2 = new Point3D[4];
                             face2[0] = new Point3D(b2.X, b2.Y, currentZ);
                             face2[1] = new Point3D(b4.X, b4.Y, currentZ);
                             face2[2] = new Point3D(b4.X, b4.Y, nextZ);
                             face2[3] = new Point3D(b2.X, b2.Y, nextZ);
-                            this.m_Faces.Add(face2);
+                            if (nextY == this.m_Vertexes[0].Y + open.Right) this.m_Faces.Add(face2);
 
                             Point3D[] face3 = new Point3D[4];
                             face3[0] = new Point3D(b1.X, b1.Y, currentZ);
                             face3[1] = new Point3D(b2.X, b2.Y, currentZ);
                             face3[2] = new Point3D(b4.X, b4.Y, currentZ);
                             face3[3] = new Point3D(b3.X, b3.Y, currentZ);
-                            this.m_Faces.Add(face3);
+                            if (currentZ == this.m_Vertexes[0].Z + open.Top - open.Height) this.m_Faces.Add(face3);
 
                             Point3D[] face4 = new Point3D[4];
                             face4[0] = new Point3D(b3.X, b3.Y, nextZ);
                             face4[1] = new Point3D(b1.X, b1.Y, nextZ);
                             face4[2] = new Point3D(b2.X, b2.Y, nextZ);
                             face4[3] = new Point3D(b4.X, b4.Y, nextZ);
-                            this.m_Faces.Add(face4);
+                            if (nextZ == this.m_Vertexes[0].Z + open.Top) this.m_Faces.Add(face4);
                         }
                     }
                 }
