@@ -185,8 +185,8 @@ namespace SYRALIO
 						vertices[2] = new Point3D( m_Start.X + boardWidth / 2, m_Start.Y - offest - rectHeight,	0 );	// NE
 						vertices[3] = new Point3D( m_Start.X + boardWidth / 2, m_Start.Y - offest ,					0 );	// SE
 					}
-					// Texture2D is switched on here and not switched off again in this method, so
-					// geometry drawn afterwards stays textured until a caller disables it.
+					// Texture2D is switched on here and switched off again once the board has been
+					// drawn, so the marker circle and later geometry are not textured.
 					GL.Enable( EnableCap.Texture2D );
 					GL.Hint( HintTarget.PerspectiveCorrectionHint, HintMode.Nicest );
 
@@ -219,6 +219,8 @@ namespace SYRALIO
 						GL.TexCoord2(1, 1 ); GL.Vertex3( vertices[2].X, vertices[2].Y, vertices[2].Z );
 						GL.TexCoord2(1, 0 ); GL.Vertex3( vertices[3].X, vertices[3].Y, vertices[3].Z );
 					GL.End();
+					GL.Disable( EnableCap.Texture2D );
+					GL.DeleteTexture( id );
 
 					// 円
 					float offs = 200;
@@ -333,16 +335,17 @@ namespace SYRALIO
 			get{ return m_Vertexes; }
 		}
 		/// <summary>
-		/// The bottom face is the top outline lowered by T, kept in the same vertex order, so under
-		/// a shared winding rule the two faces point the same way.
+		/// The bottom face is the top outline lowered by T, in reverse vertex order, so under
+		/// a shared winding rule the two faces point opposite ways.
 		/// </summary>
 		public Point3D[] BottomFace{
 			get{ 
 				Point3D[] bottomFace = new Point3D[m_Vertexes.Length];
 				for( int i = 0; i < m_Vertexes.Length; i++ ){
-					bottomFace[i] = new Point3D( m_Vertexes[i].X, 
-						m_Vertexes[i].Y, 
-						m_Vertexes[i].Z - m_T );
+					int k = m_Vertexes.Length - 1 - i;
+					bottomFace[i] = new Point3D( m_Vertexes[k].X, 
+						m_Vertexes[k].Y, 
+						m_Vertexes[k].Z - m_T );
 				}
 				return bottomFace;
 			}
@@ -533,6 +536,7 @@ namespace SYRALIO
 				// 上面の頂点
 				//-------------
 				GL.Begin(BeginMode.Quads);
+				GL.Normal3( OpenGLX.GetNormal( this.TopFace ) );
 				for( int i = 0; i < this.TopFace.Length; i++ ){
 					GL.Vertex3( this.TopFace[i].X, this.TopFace[i].Y, this.TopFace[i].Z );
 				}
@@ -542,6 +546,7 @@ namespace SYRALIO
 				// 下面の頂点
 				//-------------
 				GL.Begin(BeginMode.Quads);
+				GL.Normal3( OpenGLX.GetNormal( this.BottomFace ) );
 				for( int i = 0; i < this.BottomFace.Length; i++ ){
 					GL.Vertex3( this.BottomFace[i].X, this.BottomFace[i].Y, this.BottomFace[i].Z );
 				}
