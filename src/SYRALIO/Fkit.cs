@@ -98,6 +98,9 @@ namespace SYRALIO
 						}
 					}
 				}
+				if (section == "基準スパン長") ReadSpan(lstData);
+				else if (section == "RC梁断面") ReadRcBeamSection(lstData);
+				else if (section == "大梁配置") ReadBeams(lstData, "Z01");
 				return n;
 			}
 			catch (Exception e)
