@@ -682,7 +682,7 @@ namespace SYRALIO
 				member = member.Replace( "2-", String.Empty );
                 string[] s = member.Split('+');
                 MoldSteel m0 = new MoldSteel(s[0], m_MoldSteelTable, m_OpeningStudTable, m_LintelTable, m_ColumnTable);         // 鋼材
-                MoldSteel m1 = new MoldSteel(s[0], m_MoldSteelTable, m_OpeningStudTable, m_LintelTable, m_ColumnTable);
+                MoldSteel m1 = new MoldSteel(s[s.Length - 1], m_MoldSteelTable, m_OpeningStudTable, m_LintelTable, m_ColumnTable);
 
                 // For a 3.0 m span, a is 4 / 3 ≈ 1.33. A span of 0 makes a infinite.
                 float a = 4.0F / length;				// 2点集中荷重
@@ -2254,7 +2254,7 @@ namespace SYRALIO
 					return;
 
 				float height = System.Convert.ToSingle( units[0] );
-				float width = System.Convert.ToSingle( units[0] );
+				float width = System.Convert.ToSingle( units[1] );
 
 				// shape chooses the direction of each leg from point. A shape other than the four
 				// corners draws nothing.
@@ -2324,7 +2324,7 @@ namespace SYRALIO
 					return;
 
 				float height = System.Convert.ToSingle( units[0] );
-				float width = System.Convert.ToSingle( units[0] );
+				float width = System.Convert.ToSingle( units[1] );
 
 				if( shape == PointShapeEnum.RightUp )
 				{	// 右上コーナー「L」
