@@ -357,15 +357,16 @@ namespace SYRALIO
                             double sMag1 = System.Math.Sqrt(vaX1 * vaX1 + vaY1 * vaY1 + vaZ1 * vaZ1);
                             double sMag2 = System.Math.Sqrt(vaX2 * vaX2 + vaY2 * vaY2 + vaZ2 * vaZ2);
                             // The value held in "cos" is the angle between the two bar directions
-                            // in radians, not a cosine. A zero-length bar makes it NaN.
-                            double cos = System.Math.Acos(sPro / (sMag1 * sMag2));
+                            // in radians, not a cosine. A zero-length bar makes it NaN; a ratio
+                            // rounded past 1 for collinear bars is held at 1, giving 0.
+                            double cos = System.Math.Acos(System.Math.Min(1.0, sPro / (sMag1 * sMag2)));
                             // This is the setback from the joint to where the arc meets the bar, r
-                            // / tan(θ/2). With r = 20: θ = 90° gives 20, and θ = 60° gives about
-                            // 34.6. Parallel bars (θ = 0) make tan zero and the setback infinite.
-                            float delta = bendR / (float)System.Math.Tan(cos / 2);
+                            // · tan(θ/2). With r = 20: θ = 90° gives 20, and θ = 60° gives about
+                            // 11.5. Parallel bars (θ = 0) make tan zero and the setback zero.
+                            float delta = bendR * (float)System.Math.Tan(cos / 2);
                             // tan(π/2 − θ/2) equals 1 / tan(θ/2), so this gives the same setback
-                            // as the line above, written as a product for angles past 90°.
-                            if (cos > System.Math.PI / 2) delta = bendR * (float)System.Math.Tan(System.Math.PI / 2 - cos / 2);
+                            // as the line above, written as a quotient for angles past 90°.
+                            if (cos > System.Math.PI / 2) delta = bendR / (float)System.Math.Tan(System.Math.PI / 2 - cos / 2);
                             // A negative extension moves the start toward the end by delta.
                             bar.Start = bar.GetExtendedPoint(true, -delta);
                         }
@@ -382,9 +383,9 @@ namespace SYRALIO
                             double sMag1 = System.Math.Sqrt(vaX1 * vaX1 + vaY1 * vaY1 + vaZ1 * vaZ1);
                             double sMag2 = System.Math.Sqrt(vaX2 * vaX2 + vaY2 * vaY2 + vaZ2 * vaZ2);
                             // The same angle as above, measured between this bar and the next one.
-                            double cos = System.Math.Acos(sPro / (sMag1 * sMag2));
-                            float delta = bendNx / (float)System.Math.Tan(cos / 2);
-                            if (cos > System.Math.PI / 2) delta = bendNx * (float)System.Math.Tan(System.Math.PI / 2 - cos / 2);
+                            double cos = System.Math.Acos(System.Math.Min(1.0, sPro / (sMag1 * sMag2)));
+                            float delta = bendNx * (float)System.Math.Tan(cos / 2);
+                            if (cos > System.Math.PI / 2) delta = bendNx / (float)System.Math.Tan(System.Math.PI / 2 - cos / 2);
                             // The end is pulled back toward the start by the setback at the next
                             // joint.
                             bar.End = bar.GetExtendedPoint(false, -delta);
@@ -500,8 +501,9 @@ namespace SYRALIO
         {
             try
             {
-                // This always builds the two rectangular hook caps and reads m_Corner, even when
-                // the hoop is circular.
+                // A circular hoop has no caps. Otherwise this builds the two rectangular hook
+                // caps.
+                if (m_IsCircleColumn) return new System.Collections.Generic.List<float>();
                 return GetRectangleBandEndVbo();
             }
             catch (Exception ex)
@@ -560,15 +562,10 @@ namespace SYRALIO
                 t1 = new TaurusGLX(m_Corner[0], m_BendR, m_D, m_Color, 0, 0, 0, 180f, 270f, false, false, 12, 12);
                 vertices.AddRange(t1.GetVertices());
 
-                // w is the length of the leg that climbs by one bar diameter. angle is its slope,
-                // for example w = 500 and D = 13 give about 1.49°.
-                float w = m_Corner[3].Y - m_Corner[0].Y;
-                float angle = (float)System.Math.Atan(m_D / w);
-                float cosAngle = (float)System.Math.Cos(angle);
                 p1 = new Point3D(m_Corner[0].X - m_BendR, m_Corner[0].Y, m_Corner[0].Z);
                 // From here on every point is raised by m_D in Z, so the second lap over corner 2
                 // sits on top of the first instead of passing through it.
-                p2 = new Point3D(m_Corner[3].X - m_BendR, m_Corner[3].Y / cosAngle, m_Corner[3].Z + m_D);
+                p2 = new Point3D(m_Corner[3].X - m_BendR, m_Corner[3].Y, m_Corner[3].Z + m_D);
 
                 pipe = new PipeGLX(p1, p2, m_D, m_Color, false, false, 12);
                 vertices.AddRange(pipe.GetVertices());
@@ -679,11 +676,8 @@ namespace SYRALIO
                 t1 = new TaurusGLX(m_Corner[0], m_BendR, m_D, m_Color, 0, 0, 0, 180f, 270f, false, false, 12, 12);
                 vertices.AddRange(t1.GetVbo());
 
-                float w = m_Corner[3].Y - m_Corner[0].Y;
-                float angle = (float)System.Math.Atan(m_D / w);
-                float cosAngle = (float)System.Math.Cos(angle);
                 p1 = new Point3D(m_Corner[0].X - m_BendR, m_Corner[0].Y, m_Corner[0].Z);
-                p2 = new Point3D(m_Corner[3].X - m_BendR, m_Corner[3].Y / cosAngle, m_Corner[3].Z + m_D);
+                p2 = new Point3D(m_Corner[3].X - m_BendR, m_Corner[3].Y, m_Corner[3].Z + m_D);
 
                 pipe = new PipeGLX(p1, p2, m_D, m_Color, false, false, 12);
                 vertices.AddRange(pipe.GetVbo());
