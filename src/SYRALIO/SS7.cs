@@ -442,14 +442,17 @@ namespace SYRALIO
 
                 // Read() only ever knows a section is complete when the next "name=" line arrives,
                 // so the lines gathered in lst are dispatched to the reader for the previous
-                // section name. A section that is still open at end of file is never dispatched,
-                // because nothing is processed after the loop ends.
-                while (sr.Peek() != -1)
+                // section name. A section that is still open at end of file is dispatched by one
+                // last pass that treats end of file as a "name=" line.
+                bool eof = false;
+                while (!eof)
                 {
-                    lineCnt++;
+                    eof = (sr.Peek() == -1);
+                    if (eof && sectionName == "HEADER") break;
+                    if (!eof) lineCnt++;
                     // Blank lines are counted in lineCnt but are skipped otherwise, so they
                     // neither end a section nor reach the readers.
-                    string line = sr.ReadLine().Trim();
+                    string line = eof ? "name=" : sr.ReadLine().Trim();
                     if (line != string.Empty)
                     {
                         if (line.IndexOf("name=") != -1)
@@ -530,6 +533,7 @@ namespace SYRALIO
                             // dispatched. Clearing it earlier would hand every reader an empty
                             // list.
                             lst.Clear();
+                            if (eof) break;
                             string[] arr = line.Split(',');
                             // This assumes the "name=" entry is the first comma-separated field on
                             // the header line. Any text before "name=" in that field stays in
@@ -781,6 +785,7 @@ namespace SYRALIO
                                     p2 = new PointF(spanX, 10000.0f);
                                     lx = new LineObject(p1, p2, arr[1]);
                                     m_BaseLineX.Add(lx);
+                                    m_Xmax = spanX;
                                 }
 
                                 // Y軸位置配列生成
@@ -795,6 +800,7 @@ namespace SYRALIO
                                     p2 = new PointF(10000.0f, spanY);
                                     ly = new LineObject(p1, p2, arr[8]);
                                     m_BaseLineY.Add(ly);
+                                    m_Ymax = spanY;
                                 }
                             }
                             else
@@ -810,9 +816,8 @@ namespace SYRALIO
                                     LineObject lx = new LineObject(p1, p2, arr[1]);
                                     m_BaseLineX.Add(lx);
 
-                                    // m_Xmax and m_Ymax are updated only in this branch. When the
-                                    // file has exactly one span, they stay at 0 even though the
-                                    // seeding step created a line at spanX.
+                                    // m_Xmax and m_Ymax are first set by the seeding step and are
+                                    // extended here as later rows add lines.
                                     if (p1.X > m_Xmax)
                                         m_Xmax = p1.X;
                                 }
