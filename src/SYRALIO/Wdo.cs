@@ -93,6 +93,7 @@ namespace SYRALIO
 
 		//【General4】
 		private DataTable m_DeadLoad = null;
+		private DataRow[] m_OtherDeadLoad = new DataRow[14];
 		
 		//【General5】
 		private bool m_IsWindAreaSame = false;
@@ -1038,7 +1039,7 @@ namespace SYRALIO
 					// Lines 11 to 24 hold up to 14 "other" loads. A name before a single ':'
 					// becomes F_Name. Otherwise the name is "その他" followed by 1 to 14, based on
 					// the line position, not on the order number. Debug later looks these rows up
-					// by their position among the "その他" rows.
+					// by the same line position.
 					for(int i=11;i<=24;i++)						//その他
 					{		
 						if(lst[i].Trim()!=string.Empty)
@@ -1052,6 +1053,7 @@ namespace SYRALIO
 							dr["F_Detail"]=lst[i];
 							dr["F_Order"]=order.ToString("00");
 							this.m_DeadLoad.Rows.Add(dr);
+							this.m_OtherDeadLoad[i-11]=dr;
 						}
 					}
 				}
@@ -1630,8 +1632,8 @@ namespace SYRALIO
 				dr["F_Order"]=order.ToString("00");
 				this.m_LiveLoad.Rows.Add(dr);
 
-				// Exactly one of the 3rd-floor or 2nd-floor rows is added, never both. A
-				// three-storey building therefore gets no 2nd-floor row here.
+				// A 3rd-floor row is added for three storeys, and a 2nd-floor row for two or
+				// more storeys.
 				if(this.m_NofStories==3)
 				{				
 					order++;										
@@ -1645,7 +1647,7 @@ namespace SYRALIO
 					dr["F_Order"]=order.ToString("00");
 					this.m_LiveLoad.Rows.Add(dr);
 				}
-				if(this.m_NofStories==2)
+				if(this.m_NofStories>=2)
 				{				
 					order++;										
 					dr=this.m_LiveLoad.NewRow();
@@ -2537,9 +2539,7 @@ namespace SYRALIO
 				sw.WriteLine("");
 				sw.WriteLine("【TAIRYOKU_KABE】耐力壁");
 				// The storey lists are printed for NofStories, plus one for a penthouse. The loops
-				// below use size+1, so with three storeys and a penthouse they index m_Posts[4]
-				// and m_RoofBeams[4], which are beyond their 4-element arrays, and raise an
-				// exception.
+				// below use size+1, limited to the length of m_Posts and m_RoofBeams.
 				int size=this.m_NofStories;
 				if(this.m_HasPentHouse) size++;
 				for(int i=0;i<size;i++)
@@ -2585,7 +2585,7 @@ namespace SYRALIO
 				}
 				sw.WriteLine("");
 				sw.WriteLine("【TSUKA】束");
-				for(int i=0;i<size+1;i++)
+				for(int i=0;i<size+1 && i<this.m_Posts.Length;i++)
 				{
 					int idx=i+1;
 					sw.WriteLine("  "+idx.ToString()+"階");
@@ -2609,7 +2609,7 @@ namespace SYRALIO
 				}
 				sw.WriteLine("");
 				sw.WriteLine("【HARI】屋根梁");
-				for(int i=0;i<size+1;i++)
+				for(int i=0;i<size+1 && i<this.m_RoofBeams.Length;i++)
 				{
 					int idx=i+1;
 					sw.WriteLine("  "+idx.ToString()+"階");
@@ -2631,15 +2631,10 @@ namespace SYRALIO
 						string loadString=j.LoadString;
 						if(loadString.IndexOf("その他")!=-1)
 						{
-							// A load named "その他N" is resolved to the Nth "その他" dead-load row in
-							// F_Order order. This only matches the number when no earlier
-							// other-load line was blank.
+							// A load named "その他N" is resolved to the dead-load row read from the
+							// Nth other-load line, whether or not earlier other-load lines were blank.
 							int theNumber=Convert.ToInt32(loadString.Replace("その他",""));
-							
-							string search="F_Type = 'その他'";
-							string sort="F_Order";
-							results = this.m_DeadLoad.Select(search, sort, DataViewRowState.CurrentRows);
-							loadString=results[theNumber-1]["F_Name"].ToString();
+							loadString=this.m_OtherDeadLoad[theNumber-1]["F_Name"].ToString();
 						}
 						if(j.IsHorizontal) sw.WriteLine("    "+j.PointString+", 水平方向, 荷重:"+loadString);
 
