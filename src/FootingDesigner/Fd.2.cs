@@ -187,7 +187,7 @@ namespace FootingDesigner
 
                 ds = new DataSet("FootingDesigner");
 
-                fs = new FileStream(fileName, FileMode.Open);
+                fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 xtr = new XmlTextReader(fs);
                 xtr.XmlResolver = null;
                 ds.ReadXml(xtr);

@@ -1607,7 +1607,7 @@ public bool Cancel {
 			XmlTextReader xmlTextReader1 = null;
 			try {
 				DS = new DataSet("FootingDesigner");
-				fs = new FileStream(fileName, FileMode.Open);
+				fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				xmlTextReader1 = new XmlTextReader(fs);
 				// With no resolver, a DTD or external entity named in the file is not fetched
 				// while reading.
