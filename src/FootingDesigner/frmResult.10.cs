@@ -270,11 +270,16 @@ namespace FootingDesigner
 							}
 						}
 						// Ground line across the whole plan length in the beam's direction, drawn
-						// with the dash-dot pen left from the grid lines.
+						// with the dash-dot pen left from the grid lines, or a new one of that style.
 						p1 = new PointF( startPos.X - 5 , startPos.Y );
 						p2 = new PointF( startPos.X + rate3 * m_Fd.DrawingArea.Width + 5 , startPos.Y );
 						if( footing.IsVertical )
 							p2 = new PointF( startPos.X + rate3 * m_Fd.DrawingArea.Height + 5 , startPos.Y );
+						if( pen == null )
+						{
+							pen = new Pen( Color.LightGray , 0.1f );
+							pen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
+						}
 						g.DrawLine( pen , p1 , p2 );
 
 						//基礎梁・地中梁
