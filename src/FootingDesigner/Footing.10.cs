@@ -399,7 +399,7 @@ namespace FootingDesigner
 					
 					//tk, tv, h (Right Half)
 
-					if (m_h1 + m_h2 - m_h3 > 0.0f)
+					if (m_h3 - m_h2 > 0.0f)
 					{
 						p1 = new PointF(m_Origin.X + m_b, m_Origin.Y);
 						p2 = new PointF(m_Origin.X + m_b, m_Origin.Y + m_h3 - m_h2);
@@ -408,7 +408,7 @@ namespace FootingDesigner
 						// shown only when the top is above it.
 						if (m_h3 - m_h2 > 0.0f) dwg.AddDimension(layerName, DimensionSideEnum.Right, 1, p1, p2, sHeight, this.m_TextStyle,  arrowSize, textAlign);
 					}
-					else if ((m_h1 + m_h2 - m_h3 - m_t > 0.0f) && m_h1 + m_h2 - m_h3 <= 0.0f)
+					else if (m_h3 + m_t - m_h2 > 0.0f)
 					{
 						p1 = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3);
 						p2 = new PointF(m_Origin.X + m_b, m_Origin.Y);
@@ -435,7 +435,7 @@ namespace FootingDesigner
 						dwg.AddDimension(layerName, DimensionSideEnum.Right, 2, p1, p2, m_t.ToString(), this.m_TextStyle, arrowSize, textAlign);
 					}
 
-					if (m_h1 + m_h2 - m_h3 - m_t < 0.0f)
+					if (m_h2 - m_h3 - m_t > 0.0f)
 					{
 						p1 = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3 + m_t);
 						p2 = new PointF(m_Origin.X + m_b, m_Origin.Y);

@@ -315,7 +315,7 @@ namespace FootingDesigner
 						}
 					}
 
-					if ((m_h1 + m_h2 - m_h3 > 0))
+					if (m_h3 - m_h2 > 0)
 					{
 						sp = new PointF(m_Origin.X + m_b, m_Origin.Y);
 						ep = new PointF(m_Origin.X + m_b, m_Origin.Y + m_h3 - m_h2);
@@ -323,7 +323,7 @@ namespace FootingDesigner
 						if ((m_h3 - m_h2) > 0) drawing.AddDimension(layer, DimensionSideEnum.Right, 1, sp, ep,
 							s, m_TextStyle, textHeight, location);
 					}
-					else if (m_h1 + m_h2 - m_h3 - m_t > 0 && (m_h1 + m_h2 - m_h3 <= 0))
+					else if (m_h3 + m_t - m_h2 > 0)
 					{
 						sp = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3);
 						ep = new PointF(m_Origin.X + m_b, m_Origin.Y);
@@ -352,9 +352,8 @@ namespace FootingDesigner
 							m_t.ToString(), m_TextStyle, textHeight, location);
 					}
 
-					// When the slope plus m_t rises above the top, only a positive m_h2 - m_h3 -
-					// m_t is shown.
-					if ((m_h1 + m_h2 - m_h3 - m_t < 0))
+					// Shown when the top of m_t lies below the origin line.
+					if (m_h2 - m_h3 - m_t > 0)
 					{
 						sp = new PointF(m_Origin.X + m_b, m_Origin.Y - m_h2 + m_h3 + m_t);
 						ep = new PointF(m_Origin.X + m_b, m_Origin.Y);
