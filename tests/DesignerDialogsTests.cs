@@ -126,6 +126,49 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void FootingDialogWritesAnEditedValueIntoEachOfSeveralSelectedFootings()
+		{
+			Fd fd = new Fd();
+			LineObject first = new LineObject(new PointF(0, 0), new PointF(3640, 0));
+			LineObject second = new LineObject(new PointF(0, 3640), new PointF(3640, 3640));
+			DrawingPanel dp = Plan(first);
+			dp.Lines.Add(second);
+			try
+			{
+				using (frmDesigner designer = new frmDesigner(fd))
+				using (frmFooting form = new frmFooting(fd, new Footing(), designer))
+				{
+					C1FlexGridEx fg = Find<C1FlexGridEx>(form, "fg");
+					form.Show();
+					foreach ((string type, FootingShapeEnum shape, string item, string key, string value) in new[] {
+						("べた基礎", FootingShapeEnum.BetaId, "dh", "dh", "150"), ("布基礎", FootingShapeEnum.NunoTi, "cl(ﾍﾞｰｽ筋芯)", "cl", "90") })
+					{
+						Footing.FootingType = type;
+						foreach (LineObject l in new[] { first, second })
+						{
+							l.Layer = LayerEnum.LineFooting.ToString();
+							l.Info.Set("Type", type);
+							l.Info.Set("Shape", shape.ToString());
+						}
+						// as frmDesigner.dp_LineSelected opens it for several lines
+						form.IsMulti = true;
+						form.LObject = first;
+						form.MultiLObjects = dp.Lines;
+						int row = 1;
+						while (fg[row, "F_Item"].ToString() != item) row++;
+						fg[row, "F_Value"] = value;
+						Find<Button>(form, "btnUpdate").PerformClick();
+						Assert.Equal(new object[] { value, value }, new[] { first.Info[key], second.Info[key] });
+					}
+				}
+			}
+			finally
+			{
+				Footing.FootingType = "べた基礎";
+			}
+		}
+
 		/// <summary>Opens the dialog on the object as the main window's edit does, then sets and presses 更新.</summary>
 		private static void Edit(Form form, Action<Form> set)
 		{

@@ -158,11 +158,24 @@ namespace Tests
 					Pump(500);
 					// "全て" starts the pages over from the cover
 					Find<ComboBox>(result, "cboItem").SelectedIndex = 0;
-					int pages = LayOut(Find<PrintPreviewControl>(result, "prv").Document);
+					PrintPreviewControl prv = Find<PrintPreviewControl>(result, "prv");
+					int pages = LayOut(prv.Document);
 					// one page each up to the plan, the slab list and its checks (new pages at <<転倒及び短期の検討>> and
 					// <<配筋>>), the beam and vent hole lists, the beam check and the vent hole check's heading
 					Assert.Equal(14, pages);
+					// every page laid out is numbered and counted, the last one too
+					Assert.Equal(pages + 1, prv.Rows);
 					Assert.Equal("・基礎梁の検討でNGが出ています。(Y1通り X1～X2)\r\n", result.Message);
+					// with grid lines that have no names, the beam checks of both structures still draw their ground line
+					foreach (LineObject baseLine in dp.BaseLines) baseLine.Name = string.Empty;
+					ComboBox item = Find<ComboBox>(result, "cboItem");
+					foreach (string structure in new[] { "壁構造", "軸組構造" })
+					{
+						fd.Structure = structure;
+						item.SelectedIndex = 0;
+						item.SelectedItem = "  2.3 基礎梁の検討";
+						Assert.Equal(4, LayOut(prv.Document));
+					}
 					Assert.DoesNotContain(messages.Texts, t => t != new InvalidPrinterException(new PrinterSettings()).Message);
 
 					((ToolStripMenuItem)Find<MenuStrip>(result, "mnu").Items["mnuFile"]).DropDownItems["mnuPrint"].PerformClick();
@@ -210,6 +223,21 @@ namespace Tests
 					Assert.Equal(Footing.GetBarWeight("D13") * Convert.ToSingle(d13[3], CultureInfo.InvariantCulture) * Convert.ToInt32(d13[5]), Convert.ToSingle(d13[7], CultureInfo.InvariantCulture), 3);
 					float slabBars = rows.Where(r => r[0] == "ｽﾗﾌﾞ筋").Sum(r => Convert.ToSingle(r[7], CultureInfo.InvariantCulture));
 					Assert.Equal(slabBars, Convert.ToSingle(rows[Array.FindLastIndex(rows, r => r[0] == "ｽﾗﾌﾞ筋") + 1][7], CultureInfo.InvariantCulture), 3);
+				}
+				// two alike openings without a stirrup of their own are one group, numbered after the footing
+				foreach (float x in new[] { 1000f, 2600f })
+				{
+					PointObject hole = new PointObject(new PointF(x, 0));
+					hole.Layer = LayerEnum.VentHole.ToString();
+					hole.Name = Fd.GetPointName(hole);
+					hole.Info.Set("Width", "600");
+					hole.Info.Set("Height", "350");
+					dp.Points.Add(hole);
+				}
+				using (frmFootingList list = new frmFootingList(fd, dp))
+				{
+					list.Show();
+					Assert.Equal(new[] { "002", "002" }, list.Table.Rows.Cast<DataRow>().Where(r => (string)r["F_Type"] == "人通口").Select(r => r["F_Number"]));
 				}
 				Assert.Single(messages.Texts);
 			}
@@ -268,7 +296,7 @@ namespace Tests
 		{
 			Fd fd = new Fd();
 			fd.ReadParameter();
-			float sgRc = Footing.SgRc;
+			float sgRc = Footing.SgRc, thickness = Slab.StandardThickness;
 			using (MessageBoxes messages = new MessageBoxes())
 			using (frmParameter form = new frmParameter(fd))
 			{
@@ -276,20 +304,30 @@ namespace Tests
 				{
 					form.Show();
 					C1FlexGridEx fg = Find<C1FlexGridEx>(form, "fg");
-					int row = Enumerable.Range(1, fg.Rows.Count - 1).Single(r => (string)fg[r, "F_Item"] == "SgRc");
+					Func<string, int> rowOf = item => Enumerable.Range(1, fg.Rows.Count - 1).Single(r => (string)fg[r, "F_Item"] == item);
+					int row = rowOf("SgRc"), round = rowOf("SlabPitchRound");
 					fg[row, "F_Value"] = "-1";
 					Find<Button>(form, "btnOk").PerformClick();
 					Pump(300);
 					Assert.Equal(new[] { "設定に不備があります。" }, messages.Texts);
 					Assert.Equal(sgRc, Footing.SgRc);
 					fg[row, "F_Value"] = (sgRc + 1f).ToString();
+					object roundValue = fg[round, "F_Value"];
+					fg[round, "F_Value"] = "abc";
+					Find<Button>(form, "btnOk").PerformClick();
+					Pump(300);
+					Assert.Equal(new[] { "設定に不備があります。", "設定に不備があります。" }, messages.Texts);
+					fg[round, "F_Value"] = roundValue;
+					fg[rowOf("StandardThickness"), "F_Value"] = "200";
 					Find<Button>(form, "btnOk").PerformClick();
 					Assert.False(form.Cancel);
 					Assert.Equal(sgRc + 1f, Footing.SgRc);
+					Assert.Equal(200f, Slab.StandardThickness);
 				}
 				finally
 				{
 					Footing.SgRc = sgRc;
+					Slab.StandardThickness = thickness;
 				}
 			}
 		}

@@ -36,7 +36,10 @@ namespace Tests
 				Find<ComboBox>(form, "cboItem").Text = "根太 400";
 				Find<Button>(form, "btnAddItem").PerformClick();
 				// the snow items the designer reads are offered
-				Find<C1FlexGridEx>(form, "fgSnow")[1, "F_Value"] = "30";
+				C1FlexGridEx snow = Find<C1FlexGridEx>(form, "fgSnow");
+				snow[1, "F_Value"] = "30";
+				snow[2, "F_Value"] = "20";
+				snow[3, "F_Value"] = "10";
 				Find<Button>(form, "btnOk").PerformClick();
 				Assert.False(form.Cancel);
 				// frmDesigner.mnuLoad_Click reads the snow values from fd's table before it stores the dialog's
@@ -51,6 +54,8 @@ namespace Tests
 			Assert.Equal(0f, fd.GetDeadLoad("床B"));
 			Assert.Equal("30", fd.SnowLoadTable.Select("F_Item = '垂直積雪量(cm)'")[0]["F_Value"]);
 			Assert.Equal(5, fd.SnowLoadTable.Rows.Count);
+			// 30 cm x 20 N/cm/m2 x sqrt(cos(1.5 x 45°)) = 371 N/m2, rounded up to 380
+			Assert.Equal(380f, fd.GetSnowLoad());
 			string file = Path.GetTempFileName();
 			fd.WriteLoadTable(file);
 			File.Delete(file);

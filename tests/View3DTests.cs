@@ -1,7 +1,9 @@
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FootingDesigner;
+using OpenTK.Graphics.OpenGL;
 using Xunit;
 
 namespace Tests
@@ -27,6 +29,10 @@ namespace Tests
                         if (bmp.GetPixel(x, y).ToArgb() != Color.LightGray.ToArgb()) drawn++;
                 // more than 1% of the frame differs from the control's background
                 Assert.True(drawn * 4 > bmp.Width * bmp.Height / 100, drawn.ToString());
+                // the grid line names are drawn as textures, which are switched off and deleted afterwards
+                ((OpenTK.GLControl)glc).MakeCurrent();
+                Assert.False(GL.IsEnabled(EnableCap.Texture2D));
+                Assert.DoesNotContain(Enumerable.Range(1, 100), id => GL.IsTexture(id));
             }
         }
     }
