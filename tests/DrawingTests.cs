@@ -54,7 +54,7 @@ namespace Tests
         [Fact]
         public void WriteDxf_WritesMergedRotatedEntitiesDimensionsAndFrame()
         {
-            // As Footing.7 does: a part drawn horizontally, rotated, then merged into the sheet.
+            // As Footing.Drawing.cs does: a part drawn horizontally, rotated, then merged into the sheet.
             Drawing part = new Drawing();
             part.AddLine("BODY", "CONTINUOUS", new PointF(0, 0), new PointF(100, 0));
             part.AddRectangle("OUTLINE", "HIDDEN", new PointF(0, 100), new SizeF(200, 50), RectangleDiagonalEnum.RD_Main, LineTypeEnum.Unknown.ToString());
