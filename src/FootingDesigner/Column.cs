@@ -47,9 +47,9 @@ namespace FootingDesigner
             m_Bottom = Footing.StandardHeight;
             m_Top = m_Bottom + 2400;
             // Info must be a Hashtable; missing load keys leave the loads at 0.
-            if (((Hashtable)m_Object.Info).ContainsKey("NL")) m_NL = Convert.ToSingle(((Hashtable)m_Object.Info)["NL"]);
-            if (((Hashtable)m_Object.Info).ContainsKey("NSPlus")) m_NSPlus = Convert.ToSingle(((Hashtable)m_Object.Info)["NSPlus"]);
-            if (((Hashtable)m_Object.Info).ContainsKey("NSMinus")) m_NSMinus = Convert.ToSingle(((Hashtable)m_Object.Info)["NSMinus"]);
+            if (m_Object.Info.ContainsKey("NL")) m_NL = Convert.ToSingle(m_Object.Info["NL"]);
+            if (m_Object.Info.ContainsKey("NSPlus")) m_NSPlus = Convert.ToSingle(m_Object.Info["NSPlus"]);
+            if (m_Object.Info.ContainsKey("NSMinus")) m_NSMinus = Convert.ToSingle(m_Object.Info["NSMinus"]);
         }
         #endregion
         #region Property

@@ -275,10 +275,10 @@ namespace FootingDesigner
                             ept2 = new PointF(m_Origin.X + ept2.X, m_Origin.Y + ept2.Y);
                             dwg.AddLine(layerName, lineType, spt, ept);
                             dwg.AddLine(layerName, lineType, spt2, ept2);
-                            // Info is cast to Hashtable. StartClose and EndClose cap the matching
-                            // end of the outline with a short cross line.
-                            if (((Hashtable)lo.Info).ContainsKey("StartClose")) dwg.AddLine(layerName, lineType, spt, spt2);
-                            if (((Hashtable)lo.Info).ContainsKey("EndClose")) dwg.AddLine(layerName, lineType, ept, ept2);
+                            // StartClose and EndClose cap the matching end of the outline with a
+                            // short cross line.
+                            if (lo.Info.ContainsKey("StartClose")) dwg.AddLine(layerName, lineType, spt, spt2);
+                            if (lo.Info.ContainsKey("EndClose")) dwg.AddLine(layerName, lineType, ept, ept2);
                         }
                         else
                         {

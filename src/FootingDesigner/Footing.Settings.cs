@@ -771,8 +771,8 @@ namespace FootingDesigner
                         drawing.AddLine(layer, l, s3, s4);
 
                         // 立ち上がっている部分
-                        if (((Hashtable)lo.Info).ContainsKey("StartClose")) drawing.AddLine(layer, l, s1, s3);
-                        if (((Hashtable)lo.Info).ContainsKey("EndClose")) drawing.AddLine(layer, l, s2, s4);
+                        if (lo.Info.ContainsKey("StartClose")) drawing.AddLine(layer, l, s1, s3);
+                        if (lo.Info.ContainsKey("EndClose")) drawing.AddLine(layer, l, s2, s4);
                     }
                     else
                     {

@@ -253,75 +253,75 @@ namespace FootingDesigner
             m_IsBottomOuter = (location == PolygonLocationEnum.PG_BOTTOM_LEFT || location == PolygonLocationEnum.PG_LEFT);
 
             // --- 記号
-            if (((Hashtable)m_LObject.Info).ContainsKey("Code")) m_Code = ((Hashtable)m_LObject.Info)["Code"].ToString();
+            if (m_LObject.Info.ContainsKey("Code")) m_Code = m_LObject.Info["Code"].ToString();
 
             // --- タイプ
-            if (((Hashtable)m_LObject.Info).ContainsKey("Type")) m_Type = ((Hashtable)m_LObject.Info)["Type"].ToString();
+            if (m_LObject.Info.ContainsKey("Type")) m_Type = m_LObject.Info["Type"].ToString();
 
             // --- タイプ別寸法情報
-            if (((Hashtable)m_LObject.Info).ContainsKey("Shape"))
+            if (m_LObject.Info.ContainsKey("Shape"))
             {
                 // Enum.Parse throws if the stored shape name is not a FootingShapeEnum member, so
                 // the constructor fails rather than falling back to BetaL.
-                m_Shape = (FootingShapeEnum)Enum.Parse(typeof(FootingShapeEnum), ((Hashtable)m_LObject.Info)["Shape"].ToString());
+                m_Shape = (FootingShapeEnum)Enum.Parse(typeof(FootingShapeEnum), m_LObject.Info["Shape"].ToString());
                 // Any shape whose name contains "_W" is treated as double-reinforced. The same
                 // test picks the H stirrup shape below, so the two stay in step.
                 m_IsDouble = (m_Shape.ToString().IndexOf("_W") != -1);
             }
             // Only the presence of the key matters here; the stored value is ignored, so a key
             // holding false still turns cantilever reinforcement on.
-            m_IsCanti = (((Hashtable)m_LObject.Info).ContainsKey("IsCanti"));
+            m_IsCanti = (m_LObject.Info.ContainsKey("IsCanti"));
             // Presence alone excludes this footing from the checks, whatever value the key holds.
-            m_Except = (((Hashtable)m_LObject.Info).ContainsKey("Except"));
+            m_Except = (m_LObject.Info.ContainsKey("Except"));
 
 
             // Convert.ToSingle throws on a non-numeric entry for these keys, unlike "B" below,
             // which is guarded.
-            if (((Hashtable)m_LObject.Info).ContainsKey("b")) m_b = Convert.ToSingle(((Hashtable)m_LObject.Info)["b"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("h1")) m_h1 = Convert.ToSingle(((Hashtable)m_LObject.Info)["h1"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("h2")) m_h2 = Convert.ToSingle(((Hashtable)m_LObject.Info)["h2"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("h3")) m_h3 = Convert.ToSingle(((Hashtable)m_LObject.Info)["h3"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("dh")) m_dh = Convert.ToSingle(((Hashtable)m_LObject.Info)["dh"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("BStart")) m_BStart = Convert.ToSingle(((Hashtable)m_LObject.Info)["BStart"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("BIncrement")) m_BIncrement = Convert.ToSingle(((Hashtable)m_LObject.Info)["BIncrement"]);
+            if (m_LObject.Info.ContainsKey("b")) m_b = Convert.ToSingle(m_LObject.Info["b"]);
+            if (m_LObject.Info.ContainsKey("h1")) m_h1 = Convert.ToSingle(m_LObject.Info["h1"]);
+            if (m_LObject.Info.ContainsKey("h2")) m_h2 = Convert.ToSingle(m_LObject.Info["h2"]);
+            if (m_LObject.Info.ContainsKey("h3")) m_h3 = Convert.ToSingle(m_LObject.Info["h3"]);
+            if (m_LObject.Info.ContainsKey("dh")) m_dh = Convert.ToSingle(m_LObject.Info["dh"]);
+            if (m_LObject.Info.ContainsKey("BStart")) m_BStart = Convert.ToSingle(m_LObject.Info["BStart"]);
+            if (m_LObject.Info.ContainsKey("BIncrement")) m_BIncrement = Convert.ToSingle(m_LObject.Info["BIncrement"]);
             
             // "B" may hold non-numeric text. In that case it is skipped and the default full width
             // of 450 stays. The panel stores an emptied cl as "", which likewise keeps the default.
-            if (((Hashtable)m_LObject.Info).ContainsKey("B")) if (Information.IsNumeric(((Hashtable)m_LObject.Info)["B"])) m_B = Convert.ToSingle(((Hashtable)m_LObject.Info)["B"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("cl")) if (Information.IsNumeric(((Hashtable)m_LObject.Info)["cl"])) m_cl = Convert.ToSingle(((Hashtable)m_LObject.Info)["cl"]);
+            if (m_LObject.Info.ContainsKey("B")) if (Information.IsNumeric(m_LObject.Info["B"])) m_B = Convert.ToSingle(m_LObject.Info["B"]);
+            if (m_LObject.Info.ContainsKey("cl")) if (Information.IsNumeric(m_LObject.Info["cl"])) m_cl = Convert.ToSingle(m_LObject.Info["cl"]);
 
             
-            if (((Hashtable)m_LObject.Info).ContainsKey("B1")) m_B1 = Convert.ToSingle(((Hashtable)m_LObject.Info)["B1"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("B2")) m_B2 = Convert.ToSingle(((Hashtable)m_LObject.Info)["B2"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("t")) m_t = Convert.ToSingle(((Hashtable)m_LObject.Info)["t"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("DeltaS")) m_DeltaS = Convert.ToSingle(((Hashtable)m_LObject.Info)["DeltaS"]);
-            if (((Hashtable)m_LObject.Info).ContainsKey("ct")) ctString = ((Hashtable)m_LObject.Info)["ct"].ToString();
-            if (((Hashtable)m_LObject.Info).ContainsKey("cb")) cbString = ((Hashtable)m_LObject.Info)["cb"].ToString();
+            if (m_LObject.Info.ContainsKey("B1")) m_B1 = Convert.ToSingle(m_LObject.Info["B1"]);
+            if (m_LObject.Info.ContainsKey("B2")) m_B2 = Convert.ToSingle(m_LObject.Info["B2"]);
+            if (m_LObject.Info.ContainsKey("t")) m_t = Convert.ToSingle(m_LObject.Info["t"]);
+            if (m_LObject.Info.ContainsKey("DeltaS")) m_DeltaS = Convert.ToSingle(m_LObject.Info["DeltaS"]);
+            if (m_LObject.Info.ContainsKey("ct")) ctString = m_LObject.Info["ct"].ToString();
+            if (m_LObject.Info.ContainsKey("cb")) cbString = m_LObject.Info["cb"].ToString();
 
             // --- 主筋(上側)
-            if (((Hashtable)m_LObject.Info).ContainsKey("UpperMainBar")) m_UpperMainBar = ((Hashtable)m_LObject.Info)["UpperMainBar"].ToString();
+            if (m_LObject.Info.ContainsKey("UpperMainBar")) m_UpperMainBar = m_LObject.Info["UpperMainBar"].ToString();
 
             // --- 主筋(下側)
-            if (((Hashtable)m_LObject.Info).ContainsKey("LowerMainBar")) m_LowerMainBar = ((Hashtable)m_LObject.Info)["LowerMainBar"].ToString();
+            if (m_LObject.Info.ContainsKey("LowerMainBar")) m_LowerMainBar = m_LObject.Info["LowerMainBar"].ToString();
 
 
             // --- オプションの中バー
-            if (((Hashtable)m_LObject.Info).ContainsKey("MidBar")) m_MidBar = ((Hashtable)m_LObject.Info)["MidBar"].ToString(); else m_MidBar = string.Empty;
+            if (m_LObject.Info.ContainsKey("MidBar")) m_MidBar = m_LObject.Info["MidBar"].ToString(); else m_MidBar = string.Empty;
 
             // --- スターラップ
-            if (((Hashtable)m_LObject.Info).ContainsKey("Stirrup")) m_Stirrup = ((Hashtable)m_LObject.Info)["Stirrup"].ToString();
+            if (m_LObject.Info.ContainsKey("Stirrup")) m_Stirrup = m_LObject.Info["Stirrup"].ToString();
 
             // --- 根太を伝達する配筋
-            if (((Hashtable)m_LObject.Info).ContainsKey("TransmitBar")) m_TransmitBar = ((Hashtable)m_LObject.Info)["TransmitBar"].ToString(); else m_TransmitBar = string.Empty;
+            if (m_LObject.Info.ContainsKey("TransmitBar")) m_TransmitBar = m_LObject.Info["TransmitBar"].ToString(); else m_TransmitBar = string.Empty;
 
             // --- ベースバー筋
-            if (((Hashtable)m_LObject.Info).ContainsKey("BaseBar")) m_BaseBar = ((Hashtable)m_LObject.Info)["BaseBar"].ToString();
+            if (m_LObject.Info.ContainsKey("BaseBar")) m_BaseBar = m_LObject.Info["BaseBar"].ToString();
 
             // --- スターラップの長さ
-            if (((Hashtable)m_LObject.Info).ContainsKey("StirrupLength")) m_StirrupLength = Convert.ToSingle(((Hashtable)m_LObject.Info)["StirrupLength"]); else m_StirrupLength = this.GetStirrupLength();
+            if (m_LObject.Info.ContainsKey("StirrupLength")) m_StirrupLength = Convert.ToSingle(m_LObject.Info["StirrupLength"]); else m_StirrupLength = this.GetStirrupLength();
 
             // --- ベースバー筋の長さ
-            if (((Hashtable)m_LObject.Info).ContainsKey("BaseBarLength")) m_BaseBarLength = Convert.ToSingle(((Hashtable)m_LObject.Info)["BaseBarLength"]); else m_BaseBarLength = this.GetBaseBarLength();
+            if (m_LObject.Info.ContainsKey("BaseBarLength")) m_BaseBarLength = Convert.ToSingle(m_LObject.Info["BaseBarLength"]); else m_BaseBarLength = this.GetBaseBarLength();
 
             // --- スターラップの形状
             if (m_Shape == FootingShapeEnum.BetaL) m_StirrupShape = LinearBarShapeEnum.R;

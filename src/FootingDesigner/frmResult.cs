@@ -848,7 +848,7 @@ namespace FootingDesigner
 					
 					if(m_Pages.Contains(m_Selected[i]))
 					{
-						txt = ((Hashtable)m_Pages)[m_Selected[i]].ToString();
+						txt = m_Pages[m_Selected[i]].ToString();
 						SizeF sf = g.MeasureString(txt, m_Font);
 						// Page numbers are right-aligned so that their right edge falls at 160 mm
 						// from the left (20 + 140).
