@@ -295,7 +295,7 @@ namespace FootingDesigner
 
         public bool Check()
         {
-            bool Check_Renamed = true;
+            bool ok = true;
             Fd.ClearErrIcon(err, this);
             Fd.ClearGridErr(m_Table);
             string[] mainBar = new[] { "D10", "D13", "D16", "D19", "D22", "D25" };
@@ -305,20 +305,20 @@ namespace FootingDesigner
             {
                 if (rdoBeta.Checked)
                 {
-                    Check_Renamed = false;
+                    ok = false;
                     err.SetError(rdoBeta, "物件情報で選択した基礎種別と異なります。");
                 }
             }
             else if (rdoNuno.Checked)
             {
-                Check_Renamed = false;
+                ok = false;
                 err.SetError(rdoNuno, "物件情報で選択した基礎種別と異なります。");
             }
 
             // 底版形状の選択なしはｴﾗｰ
             if (cboShape.SelectedIndex == -1)
             {
-                Check_Renamed = false;
+                ok = false;
                 err.SetError(cboShape, "選択して下さい。");
             }
 
@@ -344,7 +344,7 @@ namespace FootingDesigner
                         {
                             if (!Information.IsNumeric(F_Value))
                             {
-                                Check_Renamed = false;
+                                ok = false;
                                 mydr.SetColumnError("F_Value", "数値を入力して下さい。");
                             }
 
@@ -362,13 +362,13 @@ namespace FootingDesigner
                             {
                                 if (Convert.ToSingle(F_Value) < 0f)
                                 {
-                                    Check_Renamed = false;
+                                    ok = false;
                                     mydr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                                 }
                             }
                             else
                             {
-                                Check_Renamed = false;
+                                ok = false;
                                 mydr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                             }
 
@@ -392,13 +392,13 @@ namespace FootingDesigner
                             {
                                 if (Convert.ToSingle(F_Value) <= 0f)
                                 {
-                                    Check_Renamed = false;
+                                    ok = false;
                                     mydr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                                 }
                             }
                             else
                             {
-                                Check_Renamed = false;
+                                ok = false;
                                 mydr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                             }
 
@@ -415,13 +415,13 @@ namespace FootingDesigner
                             {
                                 if (Convert.ToSingle(F_Value) < 40f)
                                 {
-                                    Check_Renamed = false;
+                                    ok = false;
                                     mydr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                                 }
                             }
                             else
                             {
-                                Check_Renamed = false;
+                                ok = false;
                                 mydr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                             }
 
@@ -435,13 +435,13 @@ namespace FootingDesigner
                             {
                                 if (Convert.ToSingle(F_Value) < 60f)
                                 {
-                                    Check_Renamed = false;
+                                    ok = false;
                                     mydr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                                 }
                             }
                             else
                             {
-                                Check_Renamed = false;
+                                ok = false;
                                 mydr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
 
@@ -462,13 +462,13 @@ namespace FootingDesigner
                                         var m = Regex.Match(word[0], @"^[1-9][0-9]*$");
                                         if (!m.Success || !mainBar.Contains(word[1]))
                                         {
-                                            Check_Renamed = false;
+                                            ok = false;
                                             mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                         }
                                     }
                                     else
                                     {
-                                        Check_Renamed = false;
+                                        ok = false;
                                         mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                     }
                                 }
@@ -487,13 +487,13 @@ namespace FootingDesigner
                                     var m = Regex.Match(word[0], @"^[1-9][0-9]*$");
                                     if (!m.Success || !mainBar.Contains(word[1]))
                                     {
-                                        Check_Renamed = false;
+                                        ok = false;
                                         mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                     }
                                 }
                                 else if (!mainBar.Contains(F_Value))
                                 {
-                                    Check_Renamed = false;
+                                    ok = false;
                                     mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                 }
                             }
@@ -513,19 +513,19 @@ namespace FootingDesigner
                                         var m = Regex.Match(word[0], @"^[1-9][0-9]*$");
                                         if (!m.Success || !mainBar.Contains(word[1]))
                                         {
-                                            Check_Renamed = false;
+                                            ok = false;
                                             mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                         }
                                     }
                                     else if (!mainBar.Contains(F_Value))
                                     {
-                                        Check_Renamed = false;
+                                        ok = false;
                                         mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                     }
                                 }
                                 else
                                 {
-                                    Check_Renamed = false;
+                                    ok = false;
                                     mydr.SetColumnError("F_Value", "n-Dxxの形式で入力して下さい。");
                                 }
                             }
@@ -543,7 +543,7 @@ namespace FootingDesigner
                                     value = F_Value.Substring(0, pos);
                                 if (!mainBar.Contains(value))
                                 {
-                                    Check_Renamed = false;
+                                    ok = false;
                                     mydr.SetColumnError("F_Value", "D10, D13, D16, D19, D22, D25のいずれかを入力して下さい。");
                                 }
 
@@ -551,7 +551,7 @@ namespace FootingDesigner
                             }
                             else
                             {
-                                Check_Renamed = false;
+                                ok = false;
                                 mydr.SetColumnError("F_Value", "D10, D13, D16, D19, D22, D25のいずれかを入力して下さい。");
                             }
 
@@ -570,7 +570,7 @@ namespace FootingDesigner
                                         value = F_Value.Substring(0, pos);
                                     if (!mainBar.Contains(value))
                                     {
-                                        Check_Renamed = false;
+                                        ok = false;
                                         mydr.SetColumnError("F_Value", "D10, D13, D16, D19, D22, D25のいずれかを入力して下さい。");
                                     }
 
@@ -578,7 +578,7 @@ namespace FootingDesigner
                                 }
                                 else
                                 {
-                                    Check_Renamed = false;
+                                    ok = false;
                                     mydr.SetColumnError("F_Value", "D10, D13, D16, D19, D22, D25のいずれかを入力して下さい。");
                                 }
                             }
@@ -593,7 +593,7 @@ namespace FootingDesigner
             {
                 if (h1 + h2 != t + h3)
                 {
-                    Check_Renamed = false;
+                    ok = false;
                     err.SetError(lblParameter, "h1+h2=t+h3となるよう入力して下さい。");
                 }
             }
@@ -603,12 +603,12 @@ namespace FootingDesigner
             {
                 if (stirrup != baseBar)
                 {
-                    Check_Renamed = false;
+                    ok = false;
                     err.SetError(lblParameter, "ｽﾀｰﾗｯﾌﾟとﾍﾞｰｽ筋を合わせて下さい。");
                 }
             }
 
-            return Check_Renamed;
+            return ok;
         }
 
         #endregion
