@@ -197,16 +197,22 @@ namespace Tests
         [Fact]
         public void FkitReadsGridAndGirders()
         {
-            // The girders are the last section and run to the end of the file.
+            // A section is handed over when the next "name=" line comes or the file ends.
             var fk = new Fkit(Write("ObjectsTests.fkit.csv",
                 "HEADER", "Version,1.2", "Title,Test",
                 "name=基準スパン長", "<data>", "X1－X2,6000", "X2－X3,5000", "Y1－Y2,4550",
-                "name=大梁配置", "<data>", "Z01,X1-Y1-Y2,G1,0", "Z01,Y2-X2-X3,G2,0", "Z02,X1-Y1-Y2,G9,0", "Z01,X9-Y1-Y2,G8,0"));
+                "name=大梁配置", "<data>", "Z01,X1-Y1-Y2,G1,0", "Z01,Y2-X2-X3,G2,0", "Z02,X1-Y1-Y2,G9,0", "Z01,X9-Y1-Y2,G8,0",
+                "name=END"));
             fk.Read();
             Assert.Equal(new[] { "G1", "G2" }, fk.Beams.Select(b => b.Name));
             Assert.Equal(new[] { P(0, 0), P(0, 4550) }, new[] { fk.Beams[0].Start, fk.Beams[0].End });
             Assert.Equal(new[] { P(6000, 4550), P(11000, 4550) }, new[] { fk.Beams[1].Start, fk.Beams[1].End });
             Assert.Equal("Z01", fk.Beams[1].Info["Level"]);
+
+            var last = new Fkit(Write("ObjectsTests.fkitlast.csv", "HEADER", "Version,1.2", "Title,Test",
+                "name=基準スパン長", "<data>", "X1－X2,6000", "Y1－Y2,4550", "name=大梁配置", "<data>", "Z01,X1-Y1-Y2,G1,0"));
+            last.Read();
+            Assert.Equal(new[] { "G1" }, last.Beams.Select(b => b.Name));
         }
 
         [Fact]
@@ -216,7 +222,8 @@ namespace Tests
                 "HEADER", "Version,1.0", "Title,SS7 test",
                 "name=構造スパン", "<data>", "X1,X2,6000,,,,,Y1,Y2,4550,,,", "X2,X3,5000,,,,,Y2,Y3,3640,,,",
                 "name=柱部材断面情報", "<data>", "1,X1,Y1,C1,H,H-200x100,,,", "1,X3,Y3,C2,BX,BX-300*300,,,", "2,X2,Y2,C3,BX,BX-300*300,,,",
-                "name=鉛直ブレース部材断面情報", "<data>", "1,X1,Y1,Y2,L-65x6,V1,,,,", "1,Y2,X1,X2,L-75x6,V2,,,,"));
+                "name=鉛直ブレース部材断面情報", "<data>", "1,X1,Y1,Y2,L-65x6,V1,,,,", "1,Y2,X1,X2,L-75x6,V2,,,,",
+                "name=END"));
             ss.Read();
             Assert.Equal(new[] { "X1", "X2", "X3" }, ss.BaseLineX.Select(l => l.Name));
             Assert.Equal(new[] { 0f, 4550f, 8190f }, ss.BaseLineY.Select(l => l.Sy));
