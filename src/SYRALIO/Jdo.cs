@@ -935,7 +935,7 @@ namespace SYRALIO
 				int sn=Convert.ToInt32(section.Substring(section.Length-1));	
 				int n=Convert.ToInt32(lst[0]);
 				// Each wall takes two lines after the count line. The second line is read for its
-				// joint code only when the ratio is non-zero, but it is always skipped.
+				// joint code only when nl is non-zero, but it is always skipped.
 				for(int i=0; i<n*2; i+=2)
 				{
 					string[] s=lst[i+1].Replace("  " ," ").Split();
@@ -946,15 +946,15 @@ namespace SYRALIO
 					int y2=Convert.ToInt32(s[3]);
 					// Grid numbers in the file are 1-based and count only named grid lines; 0 or a
 					// number beyond the list throws.
-					float ab=m_BaseLineX[x1-1].Sx;
-					float ah=m_BaseLineY[y1-1].Sy;
-					float dx=m_BaseLineX[x2-1].Sx;
-					float dy=m_BaseLineY[y2-1].Sy;
-					PointF ptA=new PointF(ab,ah);
-					PointF ptD=new PointF(dx,dy);
+					float xA=m_BaseLineX[x1-1].Sx;
+					float yA=m_BaseLineY[y1-1].Sy;
+					float xD=m_BaseLineX[x2-1].Sx;
+					float yD=m_BaseLineY[y2-1].Sy;
+					PointF ptA=new PointF(xA,yA);
+					PointF ptD=new PointF(xD,yD);
                     
-					float sLen=Convert.ToSingle(s[4]);
-					float ratio=Convert.ToSingle(s[5]);
+					float ratio=Convert.ToSingle(s[4]);
+					float nl=Convert.ToSingle(s[5]);
 					bool isExt= (s[6]=="1");
 					
 					int lHard=Convert.ToInt32(s[7]);
@@ -966,31 +966,31 @@ namespace SYRALIO
 
 					//Record2
 					string jCode=string.Empty;
-					if(ratio!=0)
+					if(nl!=0)
 					{
 						s=lst[i+2].Replace("  "," ").Split();
 						jCode=s[0];
 					}
-					KWall w=new KWall(sn,ptA,ptD,sLen,distance,lHard,rHard,jCode,ratio,isExt);
+					KWall w=new KWall(sn,ptA,ptD,ratio,distance,lHard,rHard,jCode,nl,isExt);
 					m_Walls[sn-1].Add(w);
 
 					//範囲更新
-					if(ab<m_Xmin)
-						m_Xmin=ab;
-					if(dx<m_Xmin)
-						m_Xmin=dx;
-					if(ab>m_Xmax)
-						m_Xmax=ab;
-					if(dx>m_Xmax)
-						m_Xmax=dx;
-					if(ah<m_Ymin)
-						m_Ymin=ah;
-					if(dy<m_Ymin)
-						m_Ymin=dy;
-					if(ah>m_Ymax)
-						m_Ymax=ah;
-					if(dy>m_Ymax)
-						m_Ymax=dy;
+					if(xA<m_Xmin)
+						m_Xmin=xA;
+					if(xD<m_Xmin)
+						m_Xmin=xD;
+					if(xA>m_Xmax)
+						m_Xmax=xA;
+					if(xD>m_Xmax)
+						m_Xmax=xD;
+					if(yA<m_Ymin)
+						m_Ymin=yA;
+					if(yD<m_Ymin)
+						m_Ymin=yD;
+					if(yA>m_Ymax)
+						m_Ymax=yA;
+					if(yD>m_Ymax)
+						m_Ymax=yD;
 				}
 			}
 			catch(Exception ex)
@@ -1017,47 +1017,47 @@ namespace SYRALIO
 					int y1=Convert.ToInt32(s[1]);
 					int x2=Convert.ToInt32(s[2]);
 					int y2=Convert.ToInt32(s[3]);
-					float ab=m_BaseLineX[x1-1].Sx;
-					float ah=m_BaseLineY[y1-1].Sy;
-					float dx=m_BaseLineX[x2-1].Sx;
-					float dy=m_BaseLineY[y2-1].Sy;
-					PointF ptA=new PointF(ab,ah);
-					PointF ptD=new PointF(dx,dy);
+					float xA=m_BaseLineX[x1-1].Sx;
+					float yA=m_BaseLineY[y1-1].Sy;
+					float xD=m_BaseLineX[x2-1].Sx;
+					float yD=m_BaseLineY[y2-1].Sy;
+					PointF ptA=new PointF(xA,yA);
+					PointF ptD=new PointF(xD,yD);
                     
-					float len=Convert.ToSingle(s[4]);
+					float nl=Convert.ToSingle(s[4]);
 					
 					int lHard=Convert.ToInt32(s[5]);
 					int rHard=Convert.ToInt32(s[6]);
 					
 					//Record2
 					string jCode=string.Empty;
-					// Here the fifth field is a length rather than a ratio. A zero length also
-					// means the second line carries no joint code.
-					if(len!=0)
+					// Here the fifth field is nl, the long-term axial force, rather than a ratio. A
+					// zero nl also means the second line carries no joint code.
+					if(nl!=0)
 					{
 						s=lst[i+2].Replace("  "," ").Split();
 						jCode=s[0];
 					}
-					KWall w=new KWall(sn,ptA,ptD,lHard,rHard,jCode,len);
+					KWall w=new KWall(sn,ptA,ptD,lHard,rHard,jCode,nl);
 					m_Walls[sn-1].Add(w);
 
 					//範囲更新
-					if(ab<m_Xmin)
-						m_Xmin=ab;
-					if(dx<m_Xmin)
-						m_Xmin=dx;
-					if(ab>m_Xmax)
-						m_Xmax=ab;
-					if(dx>m_Xmax)
-						m_Xmax=dx;
-					if(ah<m_Ymin)
-						m_Ymin=ah;
-					if(dy<m_Ymin)
-						m_Ymin=dy;
-					if(ah>m_Ymax)
-						m_Ymax=ah;
-					if(dy>m_Ymax)
-						m_Ymax=dy;
+					if(xA<m_Xmin)
+						m_Xmin=xA;
+					if(xD<m_Xmin)
+						m_Xmin=xD;
+					if(xA>m_Xmax)
+						m_Xmax=xA;
+					if(xD>m_Xmax)
+						m_Xmax=xD;
+					if(yA<m_Ymin)
+						m_Ymin=yA;
+					if(yD<m_Ymin)
+						m_Ymin=yD;
+					if(yA>m_Ymax)
+						m_Ymax=yA;
+					if(yD>m_Ymax)
+						m_Ymax=yD;
 				}
 			}
 			catch(Exception ex)
