@@ -1969,7 +1969,7 @@ namespace SYRALIO
 					int hw=Convert.ToInt32(wk[4]);
 					bool isFC=wk[5]=="-1";
 					float nl=Convert.ToSingle(wk[6]);
-					float section2=1000*Convert.ToSingle(wk[7]);
+					float bucklingLength=1000*Convert.ToSingle(wk[7]);
 					float hosa=Convert.ToSingle(wk[8]);
 					int bucklingID=Convert.ToInt32(wk[9]);
 					string n2=string.Empty;
@@ -1979,7 +1979,7 @@ namespace SYRALIO
 						n2=wk[0];
 					}
 					//baseLineは1からは始まっていないので、
-					KColumn hasira=new KColumn(n,point,width,height,hw,section2,hosa,bucklingID,n2,nl,isFC);
+					KColumn hasira=new KColumn(n,point,width,height,hw,bucklingLength,hosa,bucklingID,n2,nl,isFC);
 					this.m_Columns[n-1].Add(hasira);
 					//描画領域サイズの計算
 					if(x2<this.m_Xmin) this.m_Xmin=x2;
@@ -2188,14 +2188,14 @@ namespace SYRALIO
 					PointF end=new PointF(x4,y4);
 					//ﾃﾞｰﾀ部の解析
 					wk=lst[i+2].Replace("  "," ").Split();
-					float hosa=Convert.ToSingle(wk[0]);
+					float nl=Convert.ToSingle(wk[0]);
 					// The value applies only to a wall that already exists, so the wall section
 					// for this storey must come earlier in the file. If no wall matches, the value
 					// is dropped silently.
 					KWall theWall=this.m_Walls[n-1].Find(delegate(KWall w){return w.IsMatch(start,end);});
 					if(theWall!=null)
 					{
-						theWall.NL=hosa;
+						theWall.NL=nl;
 					}
 				}			
 			}
@@ -2226,13 +2226,13 @@ namespace SYRALIO
 					PointF point=new PointF(x2,y2);
 					//ﾃﾞｰﾀ部の解析
 					wk=lst[i+2].Replace("  "," ").Split();
-					float hosa=Convert.ToSingle(wk[0]);
+					float nl=Convert.ToSingle(wk[0]);
 					// Only the first column at the point is updated. If no column matches, the
 					// value is dropped.
 					KColumn theColumn=this.m_Columns[n-1].Find(delegate(KColumn c){return (c.Point.Equals(point));});
 					if(theColumn!=null)
 					{
-						theColumn.NL=hosa;
+						theColumn.NL=nl;
 					}
 				}			
 			}
