@@ -318,8 +318,8 @@ namespace SYRALIO
 								if (Microsoft.VisualBasic.Information.IsNumeric(data[44])) kbu = Convert.ToSingle(data[44]);
 								float kbl = 0;
 								if (Microsoft.VisualBasic.Information.IsNumeric(data[45])) kbl = Convert.ToSingle(data[45]);
-								int sean = 0;
-								if (Microsoft.VisualBasic.Information.IsNumeric(data[69])) sean = Convert.ToInt32(data[69]);
+								int sn = 0;
+								if (Microsoft.VisualBasic.Information.IsNumeric(data[69])) sn = Convert.ToInt32(data[69]);
 								string sName = data[70];
 								float pitch = 0;
 								if (Microsoft.VisualBasic.Information.IsNumeric(data[71])) pitch = Convert.ToSingle(data[71]);
@@ -338,7 +338,7 @@ namespace SYRALIO
 								// whenever it is positive, and the other stays 0.
 								if (dtu > 0) rc.dtUpper = dtu; else rc.kbUpper = kbu;
 								if (dtl > 0) rc.dtLower = dtl; else rc.kbLower = kbl;
-								rc.Stirrup = new Bar(sName, sStrength, sean, pitch);
+								rc.Stirrup = new Bar(sName, sStrength, sn, pitch);
 
 								m_RcBeamSections.Add(rc);
 							}
