@@ -267,8 +267,8 @@ namespace SYRALIO
                 float ret = EaveHeight;
 
                 // 棟高さ(1000mmと仮定)
-                float mazeH = 1000.0f;
-                ret += mazeH;
+                float ridgeHeight = 1000.0f;
+                ret += ridgeHeight;
                 return ret;
             }
         }
