@@ -212,12 +212,12 @@ namespace SYRALIO
             {
                 // The penthouse count is added only when it is positive, so a negative value read
                 // from the file cannot shorten the array.
-                int num = m_NofStories;
+                int floorCount = m_NofStories;
                 if (m_NofPenthouse > 0)
-                    num += m_NofPenthouse;
+                    floorCount += m_NofPenthouse;
 
-                float[] ret = new float[num];
-                for (int i = 0; i < num; i++)
+                float[] ret = new float[floorCount];
+                for (int i = 0; i < floorCount; i++)
                 {
                     string floor = (i + 1).ToString();
                     // Floors are looked up by names "1", "2" and so on, up to storeys plus
@@ -282,12 +282,12 @@ namespace SYRALIO
             {
                 // The total area uses the same floor range as FloorHeight, so basement floors are
                 // never included.
-                int num = m_NofStories;
+                int floorCount = m_NofStories;
                 if (m_NofPenthouse > 0)
-                    num += m_NofPenthouse;
+                    floorCount += m_NofPenthouse;
 
                 float ret = 0.0f;
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < floorCount; i++)
                 {
                     string floor = (i + 1).ToString();
                     FloorInfo info = this.m_FloorInfo.Find((f) => f.Name == floor);
@@ -305,12 +305,12 @@ namespace SYRALIO
         {
             get
             {
-                int num = m_NofStories;
+                int floorCount = m_NofStories;
                 if (m_NofPenthouse > 0)
-                    num += m_NofPenthouse;
+                    floorCount += m_NofPenthouse;
 
-                float[] ret = new float[num];
-                for (int i = 0; i < num; i++)
+                float[] ret = new float[floorCount];
+                for (int i = 0; i < floorCount; i++)
                 {
                     string floor = (i + 1).ToString();
                     FloorInfo info = this.m_FloorInfo.Find((f) => f.Name == floor);
@@ -328,12 +328,12 @@ namespace SYRALIO
         {
             get
             {
-                int num = m_NofStories;
+                int floorCount = m_NofStories;
                 if (m_NofPenthouse > 0)
-                    num += m_NofPenthouse;
+                    floorCount += m_NofPenthouse;
 
-                float[] ret = new float[num];
-                for (int i = 0; i < num; i++)
+                float[] ret = new float[floorCount];
+                for (int i = 0; i < floorCount; i++)
                 {
                     string floor = (i + 1).ToString();
                     FloorInfo info = this.m_FloorInfo.Find((f) => f.Name == floor);
@@ -351,12 +351,12 @@ namespace SYRALIO
         {
             get
             {
-                int num = m_NofStories;
+                int floorCount = m_NofStories;
                 if (m_NofPenthouse > 0)
-                    num += m_NofPenthouse;
+                    floorCount += m_NofPenthouse;
 
-                float[] ret = new float[num];
-                for (int i = 0; i < num; i++)
+                float[] ret = new float[floorCount];
+                for (int i = 0; i < floorCount; i++)
                 {
                     string floor = (i + 1).ToString();
                     FloorInfo info = this.m_FloorInfo.Find((f) => f.Name == floor);
@@ -374,12 +374,12 @@ namespace SYRALIO
         {
             get
             {
-                int num = m_NofStories;
+                int floorCount = m_NofStories;
                 if (m_NofPenthouse > 0)
-                    num += m_NofPenthouse;
+                    floorCount += m_NofPenthouse;
 
-                float[] ret = new float[num];
-                for (int i = 0; i < num; i++)
+                float[] ret = new float[floorCount];
+                for (int i = 0; i < floorCount; i++)
                 {
                     string floor = (i + 1).ToString();
                     FloorInfo info = this.m_FloorInfo.Find((f) => f.Name == floor);
