@@ -304,93 +304,93 @@ namespace SYRALIO
         {
             List<float> vertices = new List<float>();
 
-            Point3D[] array = this.TopFace;
-            Vector3 nA = OpenGLX.GetNormal(array);
-            for (int i = 0; i < array.Length; i++)
+            Point3D[] topFace = this.TopFace;
+            Vector3 topNormal = OpenGLX.GetNormal(topFace);
+            for (int i = 0; i < topFace.Length; i++)
             {
-                vertices.Add(array[i].X);
-                vertices.Add(array[i].Y);
-                vertices.Add(array[i].Z);
+                vertices.Add(topFace[i].X);
+                vertices.Add(topFace[i].Y);
+                vertices.Add(topFace[i].Z);
                 if (isVbo)
                 {
-                    vertices.Add(nA.X);
-                    vertices.Add(nA.Y);
-                    vertices.Add(nA.Z);
+                    vertices.Add(topNormal.X);
+                    vertices.Add(topNormal.Y);
+                    vertices.Add(topNormal.Z);
                 }
             }
 
-            Point3D[] array2 = this.BottomFace;
-            Vector3 nB = OpenGLX.GetNormal(array2);
-            for (int i = 0; i < array2.Length; i++)
+            Point3D[] bottomFace = this.BottomFace;
+            Vector3 bottomNormal = OpenGLX.GetNormal(bottomFace);
+            for (int i = 0; i < bottomFace.Length; i++)
             {
-                vertices.Add(array2[i].X);
-                vertices.Add(array2[i].Y);
-                vertices.Add(array2[i].Z);
+                vertices.Add(bottomFace[i].X);
+                vertices.Add(bottomFace[i].Y);
+                vertices.Add(bottomFace[i].Z);
                 if (isVbo)
                 {
-                    vertices.Add(nB.X);
-                    vertices.Add(nB.Y);
-                    vertices.Add(nB.Z);
+                    vertices.Add(bottomNormal.X);
+                    vertices.Add(bottomNormal.Y);
+                    vertices.Add(bottomNormal.Z);
                 }
             }
 
-            Point3D[] array3 = this.LeftFace;
-            Vector3 nC = OpenGLX.GetNormal(array3);
-            for (int i = 0; i < array3.Length; i++)
+            Point3D[] leftFace = this.LeftFace;
+            Vector3 leftNormal = OpenGLX.GetNormal(leftFace);
+            for (int i = 0; i < leftFace.Length; i++)
             {
-                vertices.Add(array3[i].X);
-                vertices.Add(array3[i].Y);
-                vertices.Add(array3[i].Z);
+                vertices.Add(leftFace[i].X);
+                vertices.Add(leftFace[i].Y);
+                vertices.Add(leftFace[i].Z);
                 if (isVbo)
                 {
-                    vertices.Add(nC.X);
-                    vertices.Add(nC.Y);
-                    vertices.Add(nC.Z);
+                    vertices.Add(leftNormal.X);
+                    vertices.Add(leftNormal.Y);
+                    vertices.Add(leftNormal.Z);
                 }
             }
 
-            Point3D[] array4 = this.FrontFace;
-            Vector3 nD = OpenGLX.GetNormal(array4);
-            for (int i = 0; i < array4.Length; i++)
+            Point3D[] frontFace = this.FrontFace;
+            Vector3 frontNormal = OpenGLX.GetNormal(frontFace);
+            for (int i = 0; i < frontFace.Length; i++)
             {
-                vertices.Add(array4[i].X);
-                vertices.Add(array4[i].Y);
-                vertices.Add(array4[i].Z);
+                vertices.Add(frontFace[i].X);
+                vertices.Add(frontFace[i].Y);
+                vertices.Add(frontFace[i].Z);
                 if (isVbo)
                 {
-                    vertices.Add(nD.X);
-                    vertices.Add(nD.Y);
-                    vertices.Add(nD.Z);
+                    vertices.Add(frontNormal.X);
+                    vertices.Add(frontNormal.Y);
+                    vertices.Add(frontNormal.Z);
                 }
             }
 
-            Point3D[] array5 = this.RightFace;
-            Vector3 nE = OpenGLX.GetNormal(array5);
-            for (int i = 0; i < array5.Length; i++)
+            Point3D[] rightFace = this.RightFace;
+            Vector3 rightNormal = OpenGLX.GetNormal(rightFace);
+            for (int i = 0; i < rightFace.Length; i++)
             {
-                vertices.Add(array5[i].X);
-                vertices.Add(array5[i].Y);
-                vertices.Add(array5[i].Z);
+                vertices.Add(rightFace[i].X);
+                vertices.Add(rightFace[i].Y);
+                vertices.Add(rightFace[i].Z);
                 if (isVbo)
                 {
-                    vertices.Add(nE.X);
-                    vertices.Add(nE.Y);
-                    vertices.Add(nE.Z);
+                    vertices.Add(rightNormal.X);
+                    vertices.Add(rightNormal.Y);
+                    vertices.Add(rightNormal.Z);
                 }
             }
 
-            Point3D[] array6 = this.BackFace;
-            Vector3 nF = OpenGLX.GetNormal(array6);
-            for (int i = 0; i < array6.Length; i++)
+            Point3D[] backFace = this.BackFace;
+            Vector3 backNormal = OpenGLX.GetNormal(backFace);
+            for (int i = 0; i < backFace.Length; i++)
             {
-                vertices.Add(array6[i].X);
-                vertices.Add(array6[i].Y);
-                vertices.Add(array6[i].Z);
+                vertices.Add(backFace[i].X);
+                vertices.Add(backFace[i].Y);
+                vertices.Add(backFace[i].Z);
                 if (isVbo)
                 {
-                    vertices.Add(nF.X);
-                    vertices.Add(nF.Y);
-                    vertices.Add(nF.Z);
+                    vertices.Add(backNormal.X);
+                    vertices.Add(backNormal.Y);
+                    vertices.Add(backNormal.Z);
                 }
             }
 
