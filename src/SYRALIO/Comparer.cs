@@ -137,8 +137,8 @@ namespace SYRALIO
 		private System.Globalization.CultureInfo m_CompareInfo = new System.Globalization.CultureInfo("ja-JP");
 		private System.Globalization.CompareOptions m_CompareOptions = System.Globalization.CompareOptions.IgnoreKanaType;
 		private bool m_CompareY = true;
-		private bool m_ComopareLayer = false;
-		private bool m_ComopareTag = false;
+		private bool m_CompareLayer = false;
+		private bool m_CompareTag = false;
 		private System.Windows.Forms.SortOrder m_SortOrder = System.Windows.Forms.SortOrder.Ascending;
 
 		public PolygonSortComparer()
@@ -164,14 +164,14 @@ namespace SYRALIO
 
 		public bool CompareLayer
 		{
-			get { return m_ComopareLayer; }
-			set { m_ComopareLayer = value; }
+			get { return m_CompareLayer; }
+			set { m_CompareLayer = value; }
 		}
 
 		public bool CompareTag
 		{
-			get { return m_ComopareTag; }
-			set { m_ComopareTag = value; }
+			get { return m_CompareTag; }
+			set { m_CompareTag = value; }
 		}
 
 		public System.Windows.Forms.SortOrder SortOrder
@@ -190,11 +190,11 @@ namespace SYRALIO
 			int result = 0;
 			// Layer wins over Tag, and either one replaces the position comparison entirely; there
 			// is no positional tiebreak for equal text.
-			if (m_ComopareLayer)
+			if (m_CompareLayer)
 			{
 				result = m_CompareInfo.CompareInfo.Compare(p1.Layer, p2.Layer, m_CompareOptions);
 			}
-			else if (m_ComopareTag)
+			else if (m_CompareTag)
 			{
 				result = m_CompareInfo.CompareInfo.Compare(p1.Tag, p2.Tag, m_CompareOptions);
 			}
