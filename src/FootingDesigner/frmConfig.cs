@@ -266,40 +266,40 @@ namespace FootingDesigner
 		/// </summary>
 		private bool Check()
 		{
-			bool functionReturnValue = true;
+			bool ok = true;
 			//ﾒｯｾｰｼﾞのｸﾘｱ
 			Fd.ClearErrIcon(err, this);
 
 			if (txtCompanyName.Text.Trim() == string.Empty) {
-				functionReturnValue = false;
+				ok = false;
 				err.SetError(txtCompanyName, "入力して下さい。");
 			}
 			if (txtUser.Text.Trim() == string.Empty) {
-				functionReturnValue = false;
+				ok = false;
 				err.SetError(txtUser, "入力して下さい。");
 			}
 			// Folder errors are shown on the browse button, not on the text box.
 			if (txtJobFolder.Text.Trim() != string.Empty) {
 				if (!System.IO.Directory.Exists(txtJobFolder.Text)) {
 					err.SetError(btnJobFolder, "指定したﾌｫﾙﾀﾞが見つかりません。ﾌｫﾙﾀﾞを選択して下さい。");
-					functionReturnValue = false;
+					ok = false;
 				}
 			} else {
 				err.SetError(btnJobFolder, "ﾌｫﾙﾀﾞを選択して下さい。");
-				functionReturnValue = false;
+				ok = false;
 			}
 			if (txtDrawingFrameFolder.Text.Trim() != string.Empty) {
 				if (!System.IO.Directory.Exists(txtDrawingFrameFolder.Text)) {
 					err.SetError(btnDrawingFrameFolder, "指定したﾌｫﾙﾀﾞが見つかりません。ﾌｫﾙﾀﾞを選択して下さい。");
-					functionReturnValue = false;
+					ok = false;
 				}
 			}
 			if (cboCad.SelectedIndex == -1) {
 				err.SetError(cboCad, "選択して下さい。");
-				functionReturnValue = false;
+				ok = false;
 			}
 
-			return functionReturnValue;
+			return ok;
 		}
 	}
 }

@@ -955,10 +955,10 @@ namespace FootingDesigner
         /// <returns></returns>
         private bool Check()
         {
-            bool flag = true;
+            bool ok = true;
             Fd.ClearGridErr(this.m_Fd.ParameterTable); //ｴﾗｰ情報をｸﾘｱ
             // Also checks every table row, including rows hidden by the "F_Show = true" filter.
-            // flag is never set back to true, and the loop does not stop at the first failure, so
+            // ok is never set back to true, and the loop does not stop at the first failure, so
             // every failing row gets its own error text in one pass.
             for (int i = 0; i < this.m_Fd.ParameterTable.Rows.Count; i++)
             {
@@ -972,21 +972,21 @@ namespace FootingDesigner
                         // unchanged.
                         if (dr["F_Value"].ToString() == string.Empty)
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
                     case "SmallBar": //細径(D10～D16)鉄筋種別
                         if (dr["F_Value"].ToString() == string.Empty)
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
                     case "LargeBar": //太径(D19～)鉄筋種別
                         if (dr["F_Value"].ToString() == string.Empty)
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -999,13 +999,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val <= 0)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                         }
                         break;
@@ -1015,13 +1015,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val <= 0)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                         }
                         break;
@@ -1031,13 +1031,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val <= 0)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                         }
                         break;
@@ -1049,13 +1049,13 @@ namespace FootingDesigner
                             // 0.5 passes, while 0 and 1 both fail.
                             if (val <= 0 || 1 <= val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0～1の範囲で数値を入力して下さい。※推奨値:0.5");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0～1の範囲で数値を入力して下さい。※推奨値:0.5");
                         }
                         break;
@@ -1066,13 +1066,13 @@ namespace FootingDesigner
                             // Both ends are included: 1 and 4 pass, 0.9 and 4.1 fail.
                             if (val < 1 || 4 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "1～4の範囲で数値を入力して下さい。※推奨値:1");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "1～4の範囲で数値を入力して下さい。※推奨値:1");
                         }
                         break;
@@ -1082,13 +1082,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 1)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "1以上の数値を入力して下さい。※推奨値:4");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "1以上の数値を入力して下さい。※推奨値:4");
                         }
                         break;
@@ -1098,13 +1098,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 180)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "180以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "180以上の数値を入力して下さい。");
                         }
                         break;
@@ -1116,13 +1116,13 @@ namespace FootingDesigner
                             // 50～300 range is used for every pitch item.
                             if (val < 50 || 300 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1132,13 +1132,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 50 || 300 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1148,13 +1148,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 50 || 300 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1164,13 +1164,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 50 || 300 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1180,13 +1180,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 50 || 300 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1196,13 +1196,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 50 || 300 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1214,13 +1214,13 @@ namespace FootingDesigner
                             // message. 40 passes and 39 fails.
                             if (val < 40)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                         }
                         break;
@@ -1230,13 +1230,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -1246,13 +1246,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -1262,13 +1262,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 40)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                         }
                         break;
@@ -1278,13 +1278,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 40)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                         }
                         break;
@@ -1294,13 +1294,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -1310,13 +1310,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 40)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                         }
                         break;
@@ -1326,13 +1326,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -1342,13 +1342,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 40)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "40以上の数値を入力して下さい。");
                         }
                         break;
@@ -1358,13 +1358,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -1375,13 +1375,13 @@ namespace FootingDesigner
                             // Both ends are included: 20 and 100 pass, 19.5 fails.
                             if (val < 20 || 100 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "20～100の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "20～100の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1391,13 +1391,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 15)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "15以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "15以上の数値を入力して下さい。");
                         }
                         break;
@@ -1407,27 +1407,27 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 15)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "15以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "15以上の数値を入力して下さい。");
                         }
                         break;
                     case "MainBarMin": //主筋最小径
                         if (dr["F_Value"].ToString() == string.Empty)
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
                     case "MainBarMax": //主筋最大径
                         if (dr["F_Value"].ToString() == string.Empty)
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1439,13 +1439,13 @@ namespace FootingDesigner
                             // and 100 are both accepted.
                             if (val < 1 || 100 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "1～100の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "1～100の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1455,13 +1455,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 1 || 100 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "1～100の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "1～100の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1473,13 +1473,13 @@ namespace FootingDesigner
                             // though Convert.ToBoolean in SaveData would accept it.
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1489,13 +1489,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1505,13 +1505,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1521,13 +1521,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1537,13 +1537,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1555,13 +1555,13 @@ namespace FootingDesigner
                             // Any other text is stopped here, before it can make SaveData throw.
                             if (str != "Average" && str != "Peak")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1572,13 +1572,13 @@ namespace FootingDesigner
                             // Both ends are included: 1.0 and 2.0 pass, 2.1 fails.
                             if (val < 1 || 2 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "1～2の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "1～2の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1588,13 +1588,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1604,13 +1604,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1620,13 +1620,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1638,13 +1638,13 @@ namespace FootingDesigner
                             // be greater than 0.
                             if (val < 0)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                         }
                         break;
@@ -1654,13 +1654,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 0)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                         }
                         break;
@@ -1670,13 +1670,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 0)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                         }
                         break;
@@ -1686,13 +1686,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 50 || 300 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1702,13 +1702,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 50 || 300 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "50～300の範囲で数値を入力して下さい。");
                         }
                         break;
@@ -1718,13 +1718,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -1734,13 +1734,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -1750,13 +1750,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -1766,13 +1766,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -1782,13 +1782,13 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 0)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0以上の数値を入力して下さい。");
                         }
                         break;
@@ -1798,27 +1798,27 @@ namespace FootingDesigner
                             float val = Convert.ToSingle(dr["F_Value"]);
                             if (val < 1 || 100 < val)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "1～100の範囲で数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "1～100の範囲で数値を入力して下さい。");
                         }
                         break;
                     case "SlabMinBar": //ｽﾗﾌﾞ筋最小径を設定します。
                         if (dr["F_Value"].ToString() == string.Empty)
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
                     case "SlabMaxBar": //ｽﾗﾌﾞ筋最大径を設定します。
                         if (dr["F_Value"].ToString() == string.Empty)
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1828,13 +1828,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1847,13 +1847,13 @@ namespace FootingDesigner
                             // passes and 0 fails.
                             if (val <= 0)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                         }
                         break;
@@ -1863,13 +1863,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1879,13 +1879,13 @@ namespace FootingDesigner
                             string str = dr["F_Value"].ToString();
                             if (str != "True" && str != "False")
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "選択して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "選択して下さい。");
                         }
                         break;
@@ -1896,13 +1896,13 @@ namespace FootingDesigner
                             // 100 passes and 99 fails.
                             if (val < 100)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "100以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "100以上の数値を入力して下さい。");
                         }
                         break;
@@ -1920,13 +1920,13 @@ namespace FootingDesigner
                                 // A stock length of 1000 passes and 999 fails.
                                 if (val < 1000)
                                 {
-                                    flag = false;
+                                    ok = false;
                                     dr.SetColumnError("F_Value", "1000以上の数値を入力して下さい。");
                                 }
                             }
                             else
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "1000以上の数値を入力して下さい。");
                             }
                         }
@@ -1937,13 +1937,13 @@ namespace FootingDesigner
                                 float val = Convert.ToSingle(dr["F_Value"]);
                                 if (val <= 0)
                                 {
-                                    flag = false;
+                                    ok = false;
                                     dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                                 }
                             }
                             else
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                             }
                         }
@@ -1954,13 +1954,13 @@ namespace FootingDesigner
                                 float val = Convert.ToSingle(dr["F_Value"]);
                                 if (val <= 0)
                                 {
-                                    flag = false;
+                                    ok = false;
                                     dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                                 }
                             }
                             else
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                             }
                         }
@@ -1971,13 +1971,13 @@ namespace FootingDesigner
                                 float val = Convert.ToSingle(dr["F_Value"]);
                                 if (val <= 0)
                                 {
-                                    flag = false;
+                                    ok = false;
                                     dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                                 }
                             }
                             else
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                             }
                         }
@@ -1985,7 +1985,7 @@ namespace FootingDesigner
                 }
             }
             // True only when no row failed. btnOk_Click saves only on true.
-            return flag;
+            return ok;
         }
 
         #endregion

@@ -1959,7 +1959,7 @@ namespace FootingDesigner
         /// <returns>True(Ok):False(error)</returns>
         public bool Check()
         {
-            bool flag = true;
+            bool ok = true;
 
             // Earlier error marks are reset first, so only problems from this pass remain shown.
             Fd.ClearErrIcon(this.err, this);
@@ -1983,7 +1983,7 @@ namespace FootingDesigner
                         // Level only needs to be numeric. Zero and negative values pass.
                         if (!Information.IsNumeric(sValue))
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "数値を入力して下さい。");
                         }
                         break;
@@ -1993,7 +1993,7 @@ namespace FootingDesigner
                             float fT = System.Convert.ToSingle(sValue);
                             if (fT <= 0)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                             }
                             // With m_Fd.UseSpanTable, thickness decides the layout. t ≥ 200
@@ -2006,7 +2006,7 @@ namespace FootingDesigner
                                     // This error lands on the checkbox, not on the thickness row.
                                     if (!this.chkIsDouble.Checked)
                                     {
-                                        flag = false;
+                                        ok = false;
                                         this.err.SetError(this.chkIsDouble, "ｽﾊﾟﾝ表を使用する場合、ｽﾗﾌﾞ厚200mm以上であればﾀﾞﾌﾞﾙ配筋として下さい。");
                                     }
                                 }
@@ -2014,21 +2014,21 @@ namespace FootingDesigner
                                 {
                                     if (this.chkIsDouble.Checked)
                                     {
-                                        flag = false;
+                                        ok = false;
                                         this.err.SetError(this.chkIsDouble, "ｽﾊﾟﾝ表を使用する場合、ｽﾗﾌﾞ厚200mm未満であればﾀﾞﾌﾞﾙ配筋として下さい。");
                                     }
                                 }
                                 else
                                 {
                                     // This fails regardless of the double setting.
-                                    flag = false;
+                                    ok = false;
                                     this.err.SetError(this.chkIsDouble, "ｽﾊﾟﾝ表を使用する場合、ｽﾗﾌﾞ厚を150mm以上として下さい。");
                                 }
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "0より大きい数値を入力して下さい。");
                         }
                         break;
@@ -2043,13 +2043,13 @@ namespace FootingDesigner
                             // distances.
                             if (fCover < 60)
                             {
-                                flag = false;
+                                ok = false;
                                 dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                             }
                         }
                         else
                         {
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", "60以上の数値を入力して下さい。");
                         }
                         break;
@@ -2081,7 +2081,7 @@ namespace FootingDesigner
                                 if (j < barList.Count - 1) sb.Append(",");
                             }
 
-                            flag = false;
+                            ok = false;
                             dr.SetColumnError("F_Value", sb.ToString() + "のいずれかを入力して下さい。");
                         }
                         break;
@@ -2089,7 +2089,7 @@ namespace FootingDesigner
             }
 
             // True only when every row and the layout rule passed.
-            return flag;
+            return ok;
         }
         /// <summary>
         /// 使用中のリソースをすべてクリーンアップします。
