@@ -421,18 +421,18 @@ namespace FootingDesigner
 			this.tip.IsBalloon = true;
 			this.tm.Interval = 3000;
 			this.tm.Start();
-			float num = e.Result;
+			float value = e.Result;
 			if (this.dp.Mode == ModeEnum.MeasureArea)
 			{
-				num /= 1000000.0f;
+				value /= 1000000.0f;
 			}
-			string text = "0.000";
+			string format = "0.000";
 			// Values within 0.0001 above a whole number are shown without decimals, so 12.00005
-			// shows as "12" and 12.5 as "12.500". The test compares num with its truncation, so a
+			// shows as "12" and 12.5 as "12.500". The test compares value with its truncation, so a
 			// negative value always takes the decimal format.
-			if (num - (int)num < 0.0001f)
+			if (value - (int)value < 0.0001f)
 			{
-				text = "0";
+				format = "0";
 			}
 			switch (this.dp.Mode)
 			{
@@ -441,7 +441,7 @@ namespace FootingDesigner
 				// parallel, so no distance is shown.
 				if (e.Result >= 0f)
 				{
-					this.tip.SetToolTip(this.dp, "2線間距離 = " + num.ToString(text) + " mm");
+					this.tip.SetToolTip(this.dp, "2線間距離 = " + value.ToString(format) + " mm");
 				}
 				else
 				{
@@ -449,25 +449,25 @@ namespace FootingDesigner
 				}
 				break;
 			case ModeEnum.Measure2Points:
-				this.tip.SetToolTip(this.dp, "2点間距離 = " + num.ToString(text) + " mm");
+				this.tip.SetToolTip(this.dp, "2点間距離 = " + value.ToString(format) + " mm");
 				break;
 			case ModeEnum.MeasureAngle:
 				{
 					// The supplementary angle is shown in brackets as well, unless it equals the
 					// raw result, which holds only at 90°.
-					float num2 = 180f - num;
-					if (num2 != e.Result)
+					float supplement = 180f - value;
+					if (supplement != e.Result)
 					{
-						this.tip.SetToolTip(this.dp, "2線間角度 = " + num.ToString(text) + "°(" + num2.ToString(text) + "°)");
+						this.tip.SetToolTip(this.dp, "2線間角度 = " + value.ToString(format) + "°(" + supplement.ToString(format) + "°)");
 					}
 					else
 					{
-						this.tip.SetToolTip(this.dp, "2線間角度 = " + num.ToString(text) + "°");
+						this.tip.SetToolTip(this.dp, "2線間角度 = " + value.ToString(format) + "°");
 					}
 					break;
 				}
 			case ModeEnum.MeasureArea:
-				this.tip.SetToolTip(this.dp, "面積 = " + num.ToString(text) + " m2");
+				this.tip.SetToolTip(this.dp, "面積 = " + value.ToString(format) + " m2");
 				break;
 			}
 		}
