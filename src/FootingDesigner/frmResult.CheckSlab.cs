@@ -663,14 +663,14 @@ namespace FootingDesigner
                     // thickness to choose which table cells to box.
                     val = m_St.GetAdjustedValue(slab.Object.ShortLength, slab.Thickness);
                     location = m_Fd.GetSlabLocation(m_Dp, slab.Object);
-                    float num = val[0];
-                    float num2 = val[1];
-                    // num3 must equal the table top chosen above (79 for the upper half, 190 for
+                    float shortLength = val[0];
+                    float thickness = val[1];
+                    // tableTop must equal the table top chosen above (79 for the upper half, 190 for
                     // the lower half), or the boxes will miss their cells.
-                    float num3 = 79f;
+                    float tableTop = 79f;
 
                     if (i % 2 == 1)
-                        num3 = 190f;
+                        tableTop = 190f;
 
                     // Slabs at 2階部 are boxed in data rows 0 to 3 (offsets 2 to 5 × vPitch2). All
                     // other locations use rows 4 to 7 (offsets 6 to 9). Both directions' cells are
@@ -678,91 +678,91 @@ namespace FootingDesigner
                     if (location == "２階部") {
                         // Each short-length row accepts two values, for example 1820 or 2000. A
                         // value outside the listed pairs draws no box.
-                        if (num == 1820f || num == 2000f) {
+                        if (shortLength == 1820f || shortLength == 2000f) {
                             // A thickness of 150 boxes the first thickness pair (x 61 and 81). Any
                             // other thickness boxes the second pair (x 101 and 121).
-                            if (num2 == 150f) {
+                            if (thickness == 150f) {
                                 // The box is inset by 1 horizontally and 0.5 vertically inside its
                                 // 20 × vPitch2 cell. For example, an upper-half slab at 2階部 with
                                 // 2730 and 150 gets boxes at y = 79 + 3 × 4 + 0.5 = 91.5, height
                                 // 3.
-                                g.DrawRectangle(pen, 61f, num3 + (2f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                                g.DrawRectangle(pen, 81f, num3 + (2f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 61f, tableTop + (2f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 81f, tableTop + (2f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                             }
                             else {
-                                g.DrawRectangle(pen, 101f, num3 + (2f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                                g.DrawRectangle(pen, 121f, num3 + (2f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 101f, tableTop + (2f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 121f, tableTop + (2f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                             }
                         }
-                        else if (num == 2730f || num == 3000f) {
-                            if (num2 == 150f) {
-                                g.DrawRectangle(pen, 61f, num3 + (3f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                                g.DrawRectangle(pen, 81f, num3 + (3f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                        else if (shortLength == 2730f || shortLength == 3000f) {
+                            if (thickness == 150f) {
+                                g.DrawRectangle(pen, 61f, tableTop + (3f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 81f, tableTop + (3f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                             }
                             else {
-                                g.DrawRectangle(pen, 101f, num3 + (3f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                                g.DrawRectangle(pen, 121f, num3 + (3f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 101f, tableTop + (3f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 121f, tableTop + (3f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                             }
                         }
-                        else if (num == 3640f || num == 4000f) {
-                            if (num2 == 150f) {
-                                g.DrawRectangle(pen, 61f, num3 + (4f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                                g.DrawRectangle(pen, 81f, num3 + (4f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                        else if (shortLength == 3640f || shortLength == 4000f) {
+                            if (thickness == 150f) {
+                                g.DrawRectangle(pen, 61f, tableTop + (4f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 81f, tableTop + (4f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                             }
                             else {
-                                g.DrawRectangle(pen, 101f, num3 + (4f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                                g.DrawRectangle(pen, 121f, num3 + (4f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 101f, tableTop + (4f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 121f, tableTop + (4f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                             }
                         }
-                        else if (num == 4550f || num == 5000f) {
-                            if (num2 == 150f) {
-                                g.DrawRectangle(pen, 61f, num3 + (5f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                                g.DrawRectangle(pen, 81f, num3 + (5f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                        else if (shortLength == 4550f || shortLength == 5000f) {
+                            if (thickness == 150f) {
+                                g.DrawRectangle(pen, 61f, tableTop + (5f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 81f, tableTop + (5f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                             }
                             else {
-                                g.DrawRectangle(pen, 101f, num3 + (5f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                                g.DrawRectangle(pen, 121f, num3 + (5f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 101f, tableTop + (5f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                                g.DrawRectangle(pen, 121f, tableTop + (5f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                             }
                         }
                     }
-                    else if (num == 1820f || num == 2000f) {
-                        if (num2 == 150f) {
-                            g.DrawRectangle(pen, 61f, num3 + (6f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                            g.DrawRectangle(pen, 81f, num3 + (6f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                    else if (shortLength == 1820f || shortLength == 2000f) {
+                        if (thickness == 150f) {
+                            g.DrawRectangle(pen, 61f, tableTop + (6f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 81f, tableTop + (6f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                         }
                         else {
-                            g.DrawRectangle(pen, 101f, num3 + (6f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                            g.DrawRectangle(pen, 121f, num3 + (6f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 101f, tableTop + (6f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 121f, tableTop + (6f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                         }
                     }
-                    else if (num == 2730f || num == 3000f) {
-                        if (num2 == 150f) {
-                            g.DrawRectangle(pen, 61f, num3 + (7f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                            g.DrawRectangle(pen, 81f, num3 + (7f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                    else if (shortLength == 2730f || shortLength == 3000f) {
+                        if (thickness == 150f) {
+                            g.DrawRectangle(pen, 61f, tableTop + (7f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 81f, tableTop + (7f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                         }
                         else {
-                            g.DrawRectangle(pen, 101f, num3 + (7f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                            g.DrawRectangle(pen, 121f, num3 + (7f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 101f, tableTop + (7f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 121f, tableTop + (7f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                         }
                     }
-                    else if (num == 3640f || num == 4000f) {
-                        if (num2 == 150f) {
-                            g.DrawRectangle(pen, 61f, num3 + (8f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                            g.DrawRectangle(pen, 81f, num3 + (8f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                    else if (shortLength == 3640f || shortLength == 4000f) {
+                        if (thickness == 150f) {
+                            g.DrawRectangle(pen, 61f, tableTop + (8f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 81f, tableTop + (8f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                         }
                         else {
-                            g.DrawRectangle(pen, 101f, num3 + (8f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                            g.DrawRectangle(pen, 121f, num3 + (8f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 101f, tableTop + (8f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 121f, tableTop + (8f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                         }
                     }
-                    else if (num == 4550f || num == 5000f) {
-                        if (num2 == 150f) {
-                            g.DrawRectangle(pen, 61f, num3 + (9f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                            g.DrawRectangle(pen, 81f, num3 + (9f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                    else if (shortLength == 4550f || shortLength == 5000f) {
+                        if (thickness == 150f) {
+                            g.DrawRectangle(pen, 61f, tableTop + (9f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 81f, tableTop + (9f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                         }
                         else {
-                            g.DrawRectangle(pen, 101f, num3 + (9f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
-                            g.DrawRectangle(pen, 121f, num3 + (9f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 101f, tableTop + (9f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
+                            g.DrawRectangle(pen, 121f, tableTop + (9f * vPitch2) + 0.5f, 18f, vPitch2 - 1f);
                         }
                     }
 
