@@ -45,11 +45,11 @@ namespace FootingDesigner
             this.m_FormVentHole.HideUpdateButton = true;
             // This is a placeholder object at the origin on the vent hole layer. It carries the
             // default vent hole width and height from Footing.VentHoleSize into the panel.
-            PointObject pointObject1 = new PointObject(PointF.Empty);
-            pointObject1.Layer = LayerEnum.VentHole.ToString();
-            pointObject1.Info.Set((object) "Width", (object) Footing.VentHoleSize.Width);
-            pointObject1.Info.Set((object) "Height", (object) Footing.VentHoleSize.Height);
-            this.m_FormVentHole.Object = pointObject1;
+            PointObject ventHole = new PointObject(PointF.Empty);
+            ventHole.Layer = LayerEnum.VentHole.ToString();
+            ventHole.Info.Set((object) "Width", (object) Footing.VentHoleSize.Width);
+            ventHole.Info.Set((object) "Height", (object) Footing.VentHoleSize.Height);
+            this.m_FormVentHole.Object = ventHole;
             // CloseForms receives the panel that is about to be shown, and is called before Show.
             this.CloseForms(this.m_FormVentHole);
             this.m_FormVentHole.Show();
@@ -64,9 +64,9 @@ namespace FootingDesigner
             this.m_FormColumn.Owner = this;
             this.m_FormColumn.Location = this.PointToScreen(new Point(this.dp.Left + this.dp.Width - this.m_FormColumn.Width, this.dp.Top));
             this.m_FormColumn.HideUpdateButton = true;
-            PointObject pointObject2 = new PointObject(PointF.Empty);
-            pointObject2.Layer = LayerEnum.Column1.ToString();
-            this.m_FormColumn.Object = pointObject2;
+            PointObject column = new PointObject(PointF.Empty);
+            column.Layer = LayerEnum.Column1.ToString();
+            this.m_FormColumn.Object = column;
             this.CloseForms(this.m_FormColumn);
             this.m_FormColumn.Show();
             break;
@@ -93,10 +93,10 @@ namespace FootingDesigner
             this.m_FormSlabArea.HideUpdateButton = true;
             // The template polygon has four vertices, all at (0,0), until drawing supplies real
             // points.
-            PointF[] points1 = new PointF[4];
-            PolygonObject polygonObject1 = new PolygonObject(points1);
-            polygonObject1.Layer = LayerEnum.SlabArea.ToString();
-            this.m_FormSlabArea.Object = polygonObject1;
+            PointF[] slabAreaPoints = new PointF[4];
+            PolygonObject slabArea = new PolygonObject(slabAreaPoints);
+            slabArea.Layer = LayerEnum.SlabArea.ToString();
+            this.m_FormSlabArea.Object = slabArea;
             this.CloseForms(this.m_FormSlabArea);
             this.m_FormSlabArea.Show();
             break;
@@ -117,10 +117,10 @@ namespace FootingDesigner
             this.m_FormFloor.Owner = this;
             this.m_FormFloor.Location = this.PointToScreen(new Point(this.dp.Left + this.dp.Width - this.m_FormFloor.Width, this.dp.Top));
             this.m_FormFloor.HideUpdateButton = true;
-            PointF[] points2 = new PointF[4];
-            PolygonObject polygonObject2 = new PolygonObject(points2);
-            polygonObject2.Layer = LayerEnum.Floor1.ToString();
-            this.m_FormFloor.Object = polygonObject2;
+            PointF[] floorPoints = new PointF[4];
+            PolygonObject floor = new PolygonObject(floorPoints);
+            floor.Layer = LayerEnum.Floor1.ToString();
+            this.m_FormFloor.Object = floor;
             this.CloseForms(this.m_FormFloor);
             this.m_FormFloor.Show();
             break;
