@@ -139,18 +139,18 @@ namespace FootingDesigner {
         float yshift = 1.5f * pdst;     //文字のシフト量
         spt = new PointF(-tt / 2, h);
         ept = new PointF(tt / 2, h);
-        string disp = "b";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Above, DimTextLocationEnum.Middle,
+        string text = "b";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Above, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, -ho);             //B1
         ept = new PointF(-tt / 2 + b1, -ho);        //B1
-        disp = "B1";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
+        text = "B1";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2 + b1, -ho);        //B2
         ept = new PointF(-tt / 2 + b1 + b2, -ho);   //B2
-        disp = "B2";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
+        text = "B2";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         // The t and h3 dimensions are placed at x=3*tt=450, the right end of the step lines, so
         // they stand clear of the section.
@@ -158,49 +158,49 @@ namespace FootingDesigner {
         // Spans B from the step face, which does not match a drawn edge here; the label only marks
         // the thickness.
         ept = new PointF(3 * tt, B + h1t - ho);
-        disp = "t";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
+        text = "t";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(3 * tt, -ho);
         ept = new PointF(3 * tt, h1t - ho);
-        disp = "h3";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
+        text = "h3";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, 0);
         ept = new PointF(-tt / 2, h);
-        disp = "h1";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
+        text = "h1";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
           pdst, 2 * yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, -ho);
         ept = new PointF(-tt / 2, 0);
-        disp = "h2";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
+        text = "h2";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
           pdst, 2 * yshift, LayerEnum.Dimension.ToString());
         // The choice between bar-centre (ct, cb) and cover (kt, kb) labels must match the rows
         // added to the table below, so both places test the same flag.
         if (Footing.UseBarCenter) {
           spt = new PointF(tt / 2, cbarbtm);
           ept = new PointF(tt / 2, h);
-          disp = "ct";
-          this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
+          text = "ct";
+          this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
             pdst, yshift, LayerEnum.Dimension.ToString());
           spt = new PointF(tt / 2, -ho);
           ept = new PointF(tt / 2, cbartp);
-          disp = "cb";
-          this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
+          text = "cb";
+          this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
             pdst, yshift, LayerEnum.Dimension.ToString());
         } else {
           // Cover dimensions go on the left of the right edge, inside the section, while centre
           // dimensions go on the right.
           spt = new PointF(tt / 2, h - btmcvr);
           ept = new PointF(tt / 2, h);
-          disp = "kt";
-          this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
+          text = "kt";
+          this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
             pdst, yshift, LayerEnum.Dimension.ToString());
           spt = new PointF(tt / 2, -ho);
           ept = new PointF(tt / 2, -ho + tpcvr);
-          disp = "kb";
-          this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
+          text = "kb";
+          this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
             pdst, yshift, LayerEnum.Dimension.ToString());
         }
         #endregion コメント
@@ -418,68 +418,68 @@ namespace FootingDesigner {
         float yshift = 1.5f * pdst;     //文字のシフト量
         spt = new PointF(-tt / 2, h);
         ept = new PointF(tt / 2, h);
-        string disp = "b";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Above, DimTextLocationEnum.Middle,
+        string text = "b";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Above, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(-B / 2, -ho);                  //B1
         ept = new PointF(B / 2, -ho);                   //B1
-        disp = "B1";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
+        text = "B1";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         // The B2 dimensions are symmetric pairs on each side of the central B1 span; both carry
         // the same label.
         spt = new PointF(-B / 2 - B1, -ho);             //B2 
         ept = new PointF(-B / 2, -ho);                  //B2
-        disp = "B2";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
+        text = "B2";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(B / 2, -ho);                   //B2 
         ept = new PointF(B / 2 + B1, -ho);               //B2
-        disp = "B2";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
+        text = "B2";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         // The right-side dimensions sit at x=3*B=450, just beyond the 375 half-width.
         spt = new PointF(3 * B, h1t - ho);
         ept = new PointF(3 * B, B + h1t - ho);
-        disp = "t";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
+        text = "t";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(3 * B, -ho);
         ept = new PointF(3 * B, h1t - ho);
-        disp = "h3";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
+        text = "h3";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
           pdst, yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, 0);
         ept = new PointF(-tt / 2, h);
-        disp = "h1";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
+        text = "h1";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
           pdst, 2 * yshift, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, -ho);
         ept = new PointF(-tt / 2, 0);
-        disp = "h2";
-        this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
+        text = "h2";
+        this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
           pdst, 2 * yshift, LayerEnum.Dimension.ToString());
         if (Footing.UseBarCenter) {
           spt = new PointF(tt / 2, cbarbtm);
           ept = new PointF(tt / 2, h);
-          disp = "ct";
-          this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
+          text = "ct";
+          this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
             pdst, yshift, LayerEnum.Dimension.ToString());
           spt = new PointF(tt / 2, -ho);
           ept = new PointF(tt / 2, cbartp);
-          disp = "cb";
-          this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
+          text = "cb";
+          this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
             pdst, yshift, LayerEnum.Dimension.ToString());
         } else {
           spt = new PointF(tt / 2, h - btmcvr);
           ept = new PointF(tt / 2, h);
-          disp = "kt";
-          this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
+          text = "kt";
+          this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
             pdst, yshift, LayerEnum.Dimension.ToString());
           spt = new PointF(tt / 2, -ho);
           ept = new PointF(tt / 2, -ho + tpcvr);
-          disp = "kb";
-          this.dp.Dimensions.Add(spt, ept, disp, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
+          text = "kb";
+          this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
             pdst, yshift, LayerEnum.Dimension.ToString());
         }
         #endregion コメント

@@ -279,96 +279,96 @@ namespace FootingDesigner
 
                 p1 = new System.Drawing.PointF(-B1 / 2, h1);
                 p2 = new System.Drawing.PointF(B1 / 2, h1);
-                string kkk = "b";
+                string text = "b";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Horizontal, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Horizontal, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2 + B2, -h2);
-                kkk = "B1";
+                text = "B1";
 
                 // B1 and B2 are labelled from the bottom corner along y = -h2. The B2 dimension
                 // covers the haunch run B3 (115 to 265), not the value of B2.
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2 + B2, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2 + B2 + B3, -h2);
-                kkk = "B2";
+                text = "B2";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 //根巻寸法
 
                 p1 = new System.Drawing.PointF(3f * B1, h3 - h2);
                 // The t dimension spans the wrap-around height B4, from -100 to 50, at x = 690.
                 p2 = new System.Drawing.PointF(3f * B1, B4 + h3 - h2);
-                kkk = "t";
+                text = "t";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(3f * B1, -h2);
                 p2 = new System.Drawing.PointF(3f * B1, h3 - h2);
-                kkk = "h3";
+                text = "h3";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, 0);
                 p2 = new System.Drawing.PointF(-B1 / 2, h1);
-                kkk = "h1";
+                text = "h1";
 
                 // The h1 and h2 dimensions split at y = 0, which is the origin between the two
                 // heights.
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2, 0);
-                kkk = "h2";
+                text = "h2";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
 
                 // フーチングB部　上端寸法
                 if (Footing.UseBarCenter)
                 {
                     p1 = new System.Drawing.PointF(B1 / 2, k1);
                     p2 = new System.Drawing.PointF(B1 / 2, h1);
-                    kkk = "ct";
+                    text = "ct";
 
-                    dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                     p1 = new System.Drawing.PointF(B1 / 2, -h2);
                     p2 = new System.Drawing.PointF(B1 / 2, k2);
-                    kkk = "cb";
+                    text = "cb";
 
-                    dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
                     p1 = new System.Drawing.PointF(B1 / 2, h1 - dt);
                     p2 = new System.Drawing.PointF(B1 / 2, h1);
-                    kkk = "kt";
+                    text = "kt";
 
-                    dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                     p1 = new System.Drawing.PointF(B1 / 2, -h2);
                     p2 = new System.Drawing.PointF(B1 / 2, -h2 + db);
-                    kkk = "kb";
+                    text = "kb";
 
-                    dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
                 }
 
                 p1 = new System.Drawing.PointF(-B1 / 2, k1);
                 p2 = new System.Drawing.PointF(-B1 / 2 + dt + 30, k1);
-                kkk = "cx";
+                text = "cx";
 
                 // Both cx dimensions carry the same label, one on each side, measured from the
                 // face to the bar centre: 80 each.
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(B1 / 2 - dt - 30, k1);
                 p2 = new System.Drawing.PointF(B1 / 2, k1);
-                kkk = "cx";
+                text = "cx";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
 
                 System.Data.DataRow dr;
@@ -735,54 +735,54 @@ namespace FootingDesigner
 
                 p1 = new System.Drawing.PointF(-B1 / 2, h1);
                 p2 = new System.Drawing.PointF(B1 / 2, h1);
-                string kkk = "b";
+                string text = "b";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Horizontal, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Horizontal, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, -h2);
                 // Here B1 is the full bottom width, from -115 to 115. The two B2 dimensions are
                 // the haunch runs B3 on each side.
                 p2 = new System.Drawing.PointF(B1 / 2, -h2);
-                kkk = "B1";
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                text = "B1";
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2 - B3, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2, -h2);
-                kkk = "B2";
+                text = "B2";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(B1 / 2, -h2);
                 p2 = new System.Drawing.PointF(B1 / 2 + B3, -h2);
-                kkk = "B2";
+                text = "B2";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 //根巻寸法
 
                 p1 = new System.Drawing.PointF(3f * B1, h3 - h2);
                 p2 = new System.Drawing.PointF(3f * B1, B4 + h3 - h2);
-                kkk = "t";
+                text = "t";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(3f * B1, -h2);
                 p2 = new System.Drawing.PointF(3f * B1, h3 - h2);
-                kkk = "h3";
+                text = "h3";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, 0);
                 p2 = new System.Drawing.PointF(-B1 / 2, h1);
-                kkk = "h1";
+                text = "h1";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2, 0);
-                kkk = "h2";
+                text = "h2";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
 
                 // フーチングB部　上端寸法
 
@@ -790,42 +790,42 @@ namespace FootingDesigner
                 {
                     p1 = new System.Drawing.PointF(B1 / 2, k1);
                     p2 = new System.Drawing.PointF(B1 / 2, h1);
-                    kkk = "ct";
+                    text = "ct";
 
-                    dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                     p1 = new System.Drawing.PointF(B1 / 2, -h2);
                     p2 = new System.Drawing.PointF(B1 / 2, k2);
-                    kkk = "cb";
+                    text = "cb";
 
-                    dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
                     p1 = new System.Drawing.PointF(B1 / 2, h1 - dt);
                     p2 = new System.Drawing.PointF(B1 / 2, h1);
-                    kkk = "kt";
+                    text = "kt";
 
-                    dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                     p1 = new System.Drawing.PointF(B1 / 2, -h2);
                     p2 = new System.Drawing.PointF(B1 / 2, -h2 + db);
-                    kkk = "kb";
+                    text = "kb";
 
-                    dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
                 }
 
                 p1 = new System.Drawing.PointF(-B1 / 2, k1);
                 p2 = new System.Drawing.PointF(-B1 / 2 + dt + 30, k1);
-                kkk = "cx";
+                text = "cx";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(B1 / 2 - dt - 30, k1);
                 p2 = new System.Drawing.PointF(B1 / 2, k1);
-                kkk = "cx";
+                text = "cx";
 
-                dp.Dimensions.Add(p1, p2, kkk, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
 
 
                 System.Data.DataRow dr;

@@ -194,49 +194,49 @@ namespace FootingDesigner
                 //b
                 point1 = new PointF(-b / 2f, h1);
                 point2 = new PointF(b / 2f, h1);
-                string macro = "b";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Horizontal, DimTextLocationEnum.Inside
+                string text = "b";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Horizontal, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //B1
                 point1 = new PointF(-B1 / 2f, -h2);
                 point2 = new PointF(B1 / 2f, -h2);
-                macro = "B1";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
+                text = "B1";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //B2
                 point1 = new PointF(B1 / 2f, -h2);
                 point2 = new PointF(B1 / 2f + B2, -h2);
-                macro = "B2";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
+                text = "B2";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //t
                 point1 = new PointF(3 * B1, h1 - t);
                 point2 = new PointF(3 * B1, h1);
-                macro = "t";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
+                text = "t";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //h3
                 point1 = new PointF(3 * B1, h1 - t - h3);
                 point2 = new PointF(3 * B1, h1 - t);
-                macro = "h3";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
+                text = "h3";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //h1 
                 point1 = new PointF(-B1 / 2f, 0);
                 point2 = new PointF(-B1 / 2f, h1);
-                macro = "h1";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
+                text = "h1";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
                             , baseLocateOfDim, 2f * textLocateOfDim, LayerEnum.Dimension.ToString());
                 //h2
                 point1 = new PointF(-B1 / 2f, -h2);
                 point2 = new PointF(-B1 / 2f, 0);
-                macro = "h2";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
+                text = "h2";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
                             , baseLocateOfDim, 2f * textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 // UseBarCenter picks the bar-centre labels ct/cb or the cover labels kt/kb. The
@@ -248,15 +248,15 @@ namespace FootingDesigner
                     //ct(レイヤー名は異なるけど主筋上面の位置を示す)
                     point1 = new PointF(B1 / 2f, ctMainBarUpper);
                     point2 = new PointF(B1 / 2f, h1);
-                    macro = "ct";
-                    dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
+                    text = "ct";
+                    dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
                                 , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                     //cb(レイヤー名は異なるけど主筋下面の位置を示す)
                     point1 = new PointF(B1 / 2f, -h2);
                     point2 = new PointF(B1 / 2f, cbMainBarLower);
-                    macro = "cb";
-                    dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
+                    text = "cb";
+                    dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
                                 , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
                 }
                 else
@@ -264,15 +264,15 @@ namespace FootingDesigner
                     //kt(主筋上面かぶり厚さ=鉄筋(DB)中心からコンクリート上面まで)
                     point1 = new PointF(B1 / 2f, h1 - kt);
                     point2 = new PointF(B1 / 2f, h1);
-                    macro = "kt";
-                    dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
+                    text = "kt";
+                    dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
                                 , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                     //kb(主筋下面かぶり厚さ=鉄筋(DB)(DB)中心からコンクリート下面まで)
                     point1 = new PointF(B1 / 2f, -h2);
                     point2 = new PointF(B1 / 2f, -h2 + kb);
-                    macro = "kb";
-                    dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
+                    text = "kb";
+                    dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
                                 , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
                 }
 
@@ -560,56 +560,56 @@ namespace FootingDesigner
                 //b
                 point1 = new PointF(-b / 2f, h1);
                 point2 = new PointF(b / 2f, h1);
-                string macro = "b";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Horizontal, DimTextLocationEnum.Inside
+                string text = "b";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Horizontal, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //B1
                 point1 = new PointF(-B1 / 2f, -h2);
                 point2 = new PointF(B1 / 2f, -h2);
-                macro = "B1";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
+                text = "B1";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //B2
                 point1 = new PointF(-B1 / 2f - B2, -h2);
                 point2 = new PointF(-B1 / 2f, -h2);
-                macro = "B2";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
+                text = "B2";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //B2
                 point1 = new PointF(B1 / 2f, -h2);
                 point2 = new PointF(B1 / 2f + B2, -h2);
-                macro = "B2";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
+                text = "B2";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //t
                 point1 = new PointF(3 * B1, h1 - t);
                 point2 = new PointF(3 * B1, h1);
-                macro = "t";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
+                text = "t";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //h3
                 point1 = new PointF(3 * B1, h1 - t - h3);
                 point2 = new PointF(3 * B1, h1 - t);
-                macro = "h3";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
+                text = "h3";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
                             , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 //h1 
                 point1 = new PointF(-B1 / 2f, 0);
                 point2 = new PointF(-B1 / 2f, h1);
-                macro = "h1";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
+                text = "h1";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
                             , baseLocateOfDim, 2f * textLocateOfDim, LayerEnum.Dimension.ToString());
                 //h2
                 point1 = new PointF(-B1 / 2f, -h2);
                 point2 = new PointF(-B1 / 2f, 0);
-                macro = "h2";
-                dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
+                text = "h2";
+                dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
                             , baseLocateOfDim, 2f * textLocateOfDim, LayerEnum.Dimension.ToString());
 
                 if (Footing.UseBarCenter)
@@ -617,15 +617,15 @@ namespace FootingDesigner
                     //ct (主筋上芯)
                     point1 = new PointF(B1 / 2f, ctMainBarUpper);
                     point2 = new PointF(B1 / 2f, h1);
-                    macro = "ct";
-                    dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
+                    text = "ct";
+                    dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
                                 , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                     //cb (主筋下芯)
                     point1 = new PointF(B1 / 2f, -h2);
                     point2 = new PointF(B1 / 2f, cbMainBarLower);
-                    macro = "cb";
-                    dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
+                    text = "cb";
+                    dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
                                 , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
                 }
                 else
@@ -633,15 +633,15 @@ namespace FootingDesigner
                     //kt(主筋上面かぶり)
                     point1 = new PointF(B1 / 2f, h1 - kt);
                     point2 = new PointF(B1 / 2f, h1);
-                    macro = "kt";
-                    dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
+                    text = "kt";
+                    dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
                                 , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
 
                     //kb(主筋下面かぶり)
                     point1 = new PointF(B1 / 2f, -h2);
                     point2 = new PointF(B1 / 2f, -h2 + kb);
-                    macro = "kb";
-                    dp.Dimensions.Add(point1, point2, macro, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
+                    text = "kb";
+                    dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
                                 , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
                 }
                 // Same rows in the same order as in DrawBetaLi. Both methods use one table, so it
