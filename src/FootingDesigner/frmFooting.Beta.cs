@@ -133,25 +133,25 @@ namespace FootingDesigner {
         this.dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
         this.dp.Dimensions.Color = Color.Green;
         //単位寸法タイプ
-        float pdst = 50;                //有効幅基を抜く距離
+        float offsetY = 50;             //有効幅基を抜く距離
         // Text shift is 1.5 times the offset, 75; the left-side h1 and h2 labels use twice that,
         // 150, so they clear the cover dimensions on the same side.
-        float yshift = 1.5f * pdst;     //文字のシフト量
+        float offsetX = 1.5f * offsetY; //文字のシフト量
         spt = new PointF(-tt / 2, h);
         ept = new PointF(tt / 2, h);
         string text = "b";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Above, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, -ho);             //B1
         ept = new PointF(-tt / 2 + b1, -ho);        //B1
         text = "B1";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2 + b1, -ho);        //B2
         ept = new PointF(-tt / 2 + b1 + b2, -ho);   //B2
         text = "B2";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         // The t and h3 dimensions are placed at x=3*tt=450, the right end of the step lines, so
         // they stand clear of the section.
         spt = new PointF(3 * tt, h1t - ho);
@@ -160,22 +160,22 @@ namespace FootingDesigner {
         ept = new PointF(3 * tt, B + h1t - ho);
         text = "t";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(3 * tt, -ho);
         ept = new PointF(3 * tt, h1t - ho);
         text = "h3";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, 0);
         ept = new PointF(-tt / 2, h);
         text = "h1";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
-          pdst, 2 * yshift, LayerEnum.Dimension.ToString());
+          offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, -ho);
         ept = new PointF(-tt / 2, 0);
         text = "h2";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
-          pdst, 2 * yshift, LayerEnum.Dimension.ToString());
+          offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
         // The choice between bar-centre (ct, cb) and cover (kt, kb) labels must match the rows
         // added to the table below, so both places test the same flag.
         if (Footing.UseBarCenter) {
@@ -183,12 +183,12 @@ namespace FootingDesigner {
           ept = new PointF(tt / 2, h);
           text = "ct";
           this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
-            pdst, yshift, LayerEnum.Dimension.ToString());
+            offsetY, offsetX, LayerEnum.Dimension.ToString());
           spt = new PointF(tt / 2, -ho);
           ept = new PointF(tt / 2, cbartp);
           text = "cb";
           this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
-            pdst, yshift, LayerEnum.Dimension.ToString());
+            offsetY, offsetX, LayerEnum.Dimension.ToString());
         } else {
           // Cover dimensions go on the left of the right edge, inside the section, while centre
           // dimensions go on the right.
@@ -196,12 +196,12 @@ namespace FootingDesigner {
           ept = new PointF(tt / 2, h);
           text = "kt";
           this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
-            pdst, yshift, LayerEnum.Dimension.ToString());
+            offsetY, offsetX, LayerEnum.Dimension.ToString());
           spt = new PointF(tt / 2, -ho);
           ept = new PointF(tt / 2, -ho + tpcvr);
           text = "kb";
           this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
-            pdst, yshift, LayerEnum.Dimension.ToString());
+            offsetY, offsetX, LayerEnum.Dimension.ToString());
         }
         #endregion コメント
         //寸法値登録
@@ -414,73 +414,73 @@ namespace FootingDesigner {
         this.dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
         this.dp.Dimensions.Color = Color.Green;
         //単位寸法タイプ
-        float pdst = 50;                //有効幅基を抜く距離
-        float yshift = 1.5f * pdst;     //文字のシフト量
+        float offsetY = 50;             //有効幅基を抜く距離
+        float offsetX = 1.5f * offsetY; //文字のシフト量
         spt = new PointF(-tt / 2, h);
         ept = new PointF(tt / 2, h);
         string text = "b";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Above, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(-B / 2, -ho);                  //B1
         ept = new PointF(B / 2, -ho);                   //B1
         text = "B1";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         // The B2 dimensions are symmetric pairs on each side of the central B1 span; both carry
         // the same label.
         spt = new PointF(-B / 2 - B1, -ho);             //B2 
         ept = new PointF(-B / 2, -ho);                  //B2
         text = "B2";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(B / 2, -ho);                   //B2 
         ept = new PointF(B / 2 + B1, -ho);               //B2
         text = "B2";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Below, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         // The right-side dimensions sit at x=3*B=450, just beyond the 375 half-width.
         spt = new PointF(3 * B, h1t - ho);
         ept = new PointF(3 * B, B + h1t - ho);
         text = "t";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(3 * B, -ho);
         ept = new PointF(3 * B, h1t - ho);
         text = "h3";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
-          pdst, yshift, LayerEnum.Dimension.ToString());
+          offsetY, offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, 0);
         ept = new PointF(-tt / 2, h);
         text = "h1";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
-          pdst, 2 * yshift, LayerEnum.Dimension.ToString());
+          offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
         spt = new PointF(-tt / 2, -ho);
         ept = new PointF(-tt / 2, 0);
         text = "h2";
         this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
-          pdst, 2 * yshift, LayerEnum.Dimension.ToString());
+          offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
         if (Footing.UseBarCenter) {
           spt = new PointF(tt / 2, cbarbtm);
           ept = new PointF(tt / 2, h);
           text = "ct";
           this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
-            pdst, yshift, LayerEnum.Dimension.ToString());
+            offsetY, offsetX, LayerEnum.Dimension.ToString());
           spt = new PointF(tt / 2, -ho);
           ept = new PointF(tt / 2, cbartp);
           text = "cb";
           this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Right, DimTextLocationEnum.Middle,
-            pdst, yshift, LayerEnum.Dimension.ToString());
+            offsetY, offsetX, LayerEnum.Dimension.ToString());
         } else {
           spt = new PointF(tt / 2, h - btmcvr);
           ept = new PointF(tt / 2, h);
           text = "kt";
           this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
-            pdst, yshift, LayerEnum.Dimension.ToString());
+            offsetY, offsetX, LayerEnum.Dimension.ToString());
           spt = new PointF(tt / 2, -ho);
           ept = new PointF(tt / 2, -ho + tpcvr);
           text = "kb";
           this.dp.Dimensions.Add(spt, ept, text, DimLayoutEnum.Left, DimTextLocationEnum.Middle,
-            pdst, yshift, LayerEnum.Dimension.ToString());
+            offsetY, offsetX, LayerEnum.Dimension.ToString());
         }
         #endregion コメント
         //寸法値登録

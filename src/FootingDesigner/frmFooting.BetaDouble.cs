@@ -272,16 +272,16 @@ namespace FootingDesigner
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
                 dp.Dimensions.Color = Color.Green;
 
-                float tatemax = 50;
-                // The dimension offsets are 50 and 75. The h1 and h2 lines pass 2 * yokomax = 150
+                float offsetY = 50;
+                // The dimension offsets are 50 and 75. The h1 and h2 lines pass 2 * offsetX = 150
                 // so that they clear the left-side labels.
-                float yokomax = 1.5f * tatemax;
+                float offsetX = 1.5f * offsetY;
 
                 p1 = new System.Drawing.PointF(-B1 / 2, h1);
                 p2 = new System.Drawing.PointF(B1 / 2, h1);
                 string text = "b";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Horizontal, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Horizontal, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2 + B2, -h2);
@@ -289,13 +289,13 @@ namespace FootingDesigner
 
                 // B1 and B2 are labelled from the bottom corner along y = -h2. The B2 dimension
                 // covers the haunch run B3 (115 to 265), not the value of B2.
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2 + B2, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2 + B2 + B3, -h2);
                 text = "B2";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //根巻寸法
 
@@ -304,13 +304,13 @@ namespace FootingDesigner
                 p2 = new System.Drawing.PointF(3f * B1, B4 + h3 - h2);
                 text = "t";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(3f * B1, -h2);
                 p2 = new System.Drawing.PointF(3f * B1, h3 - h2);
                 text = "h3";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, 0);
                 p2 = new System.Drawing.PointF(-B1 / 2, h1);
@@ -318,13 +318,13 @@ namespace FootingDesigner
 
                 // The h1 and h2 dimensions split at y = 0, which is the origin between the two
                 // heights.
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, 2f * offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2, 0);
                 text = "h2";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, 2f * offsetX, LayerEnum.Dimension.ToString());
 
                 // フーチングB部　上端寸法
                 if (Footing.UseBarCenter)
@@ -333,13 +333,13 @@ namespace FootingDesigner
                     p2 = new System.Drawing.PointF(B1 / 2, h1);
                     text = "ct";
 
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new System.Drawing.PointF(B1 / 2, -h2);
                     p2 = new System.Drawing.PointF(B1 / 2, k2);
                     text = "cb";
 
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
@@ -347,13 +347,13 @@ namespace FootingDesigner
                     p2 = new System.Drawing.PointF(B1 / 2, h1);
                     text = "kt";
 
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new System.Drawing.PointF(B1 / 2, -h2);
                     p2 = new System.Drawing.PointF(B1 / 2, -h2 + db);
                     text = "kb";
 
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 p1 = new System.Drawing.PointF(-B1 / 2, k1);
@@ -362,13 +362,13 @@ namespace FootingDesigner
 
                 // Both cx dimensions carry the same label, one on each side, measured from the
                 // face to the bar centre: 80 each.
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(B1 / 2 - dt - 30, k1);
                 p2 = new System.Drawing.PointF(B1 / 2, k1);
                 text = "cx";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
 
                 System.Data.DataRow dr;
@@ -730,33 +730,33 @@ namespace FootingDesigner
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
                 dp.Dimensions.Color = Color.Green;
 
-                float tatemax = 50;
-                float yokomax = 1.5f * tatemax;
+                float offsetY = 50;
+                float offsetX = 1.5f * offsetY;
 
                 p1 = new System.Drawing.PointF(-B1 / 2, h1);
                 p2 = new System.Drawing.PointF(B1 / 2, h1);
                 string text = "b";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Horizontal, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Horizontal, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, -h2);
                 // Here B1 is the full bottom width, from -115 to 115. The two B2 dimensions are
                 // the haunch runs B3 on each side.
                 p2 = new System.Drawing.PointF(B1 / 2, -h2);
                 text = "B1";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2 - B3, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2, -h2);
                 text = "B2";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(B1 / 2, -h2);
                 p2 = new System.Drawing.PointF(B1 / 2 + B3, -h2);
                 text = "B2";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //根巻寸法
 
@@ -764,25 +764,25 @@ namespace FootingDesigner
                 p2 = new System.Drawing.PointF(3f * B1, B4 + h3 - h2);
                 text = "t";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(3f * B1, -h2);
                 p2 = new System.Drawing.PointF(3f * B1, h3 - h2);
                 text = "h3";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, 0);
                 p2 = new System.Drawing.PointF(-B1 / 2, h1);
                 text = "h1";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, 2f * offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(-B1 / 2, -h2);
                 p2 = new System.Drawing.PointF(-B1 / 2, 0);
                 text = "h2";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, 2f * yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, 2f * offsetX, LayerEnum.Dimension.ToString());
 
                 // フーチングB部　上端寸法
 
@@ -792,13 +792,13 @@ namespace FootingDesigner
                     p2 = new System.Drawing.PointF(B1 / 2, h1);
                     text = "ct";
 
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new System.Drawing.PointF(B1 / 2, -h2);
                     p2 = new System.Drawing.PointF(B1 / 2, k2);
                     text = "cb";
 
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Between, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
@@ -806,26 +806,26 @@ namespace FootingDesigner
                     p2 = new System.Drawing.PointF(B1 / 2, h1);
                     text = "kt";
 
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new System.Drawing.PointF(B1 / 2, -h2);
                     p2 = new System.Drawing.PointF(B1 / 2, -h2 + db);
                     text = "kb";
 
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Inside, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 p1 = new System.Drawing.PointF(-B1 / 2, k1);
                 p2 = new System.Drawing.PointF(-B1 / 2 + dt + 30, k1);
                 text = "cx";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new System.Drawing.PointF(B1 / 2 - dt - 30, k1);
                 p2 = new System.Drawing.PointF(B1 / 2, k1);
                 text = "cx";
 
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, tatemax, yokomax, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.Baseline, SYRALIO.DimTextLocationEnum.LineCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
 
                 System.Data.DataRow dr;

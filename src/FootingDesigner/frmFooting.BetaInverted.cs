@@ -186,58 +186,58 @@ namespace FootingDesigner
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
                 dp.Dimensions.Color = Color.Green;
 
-                float baseLocateOfDim = 50;
+                float offsetY = 50;
                 // The label sits 1.5 times the offset from the measured edge, 50 * 1.5 = 75. h1
                 // and h2 use twice that, 150, so their labels clear the hatch and the other
                 // left-side labels.
-                float textLocateOfDim = 1.5f * (baseLocateOfDim);
+                float offsetX = 1.5f * (offsetY);
                 //b
                 point1 = new PointF(-b / 2f, h1);
                 point2 = new PointF(b / 2f, h1);
                 string text = "b";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Horizontal, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //B1
                 point1 = new PointF(-B1 / 2f, -h2);
                 point2 = new PointF(B1 / 2f, -h2);
                 text = "B1";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //B2
                 point1 = new PointF(B1 / 2f, -h2);
                 point2 = new PointF(B1 / 2f + B2, -h2);
                 text = "B2";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //t
                 point1 = new PointF(3 * B1, h1 - t);
                 point2 = new PointF(3 * B1, h1);
                 text = "t";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //h3
                 point1 = new PointF(3 * B1, h1 - t - h3);
                 point2 = new PointF(3 * B1, h1 - t);
                 text = "h3";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //h1 
                 point1 = new PointF(-B1 / 2f, 0);
                 point2 = new PointF(-B1 / 2f, h1);
                 text = "h1";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, 2f * textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, 2f * offsetX, LayerEnum.Dimension.ToString());
                 //h2
                 point1 = new PointF(-B1 / 2f, -h2);
                 point2 = new PointF(-B1 / 2f, 0);
                 text = "h2";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, 2f * textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, 2f * offsetX, LayerEnum.Dimension.ToString());
 
                 // UseBarCenter picks the bar-centre labels ct/cb or the cover labels kt/kb. The
                 // same flag picks the matching table rows below, so the two choices must stay in
@@ -250,14 +250,14 @@ namespace FootingDesigner
                     point2 = new PointF(B1 / 2f, h1);
                     text = "ct";
                     dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
-                                , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                                , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     //cb(レイヤー名は異なるけど主筋下面の位置を示す)
                     point1 = new PointF(B1 / 2f, -h2);
                     point2 = new PointF(B1 / 2f, cbMainBarLower);
                     text = "cb";
                     dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
-                                , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                                , offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
@@ -266,14 +266,14 @@ namespace FootingDesigner
                     point2 = new PointF(B1 / 2f, h1);
                     text = "kt";
                     dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
-                                , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                                , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     //kb(主筋下面かぶり厚さ=鉄筋(DB)(DB)中心からコンクリート下面まで)
                     point1 = new PointF(B1 / 2f, -h2);
                     point2 = new PointF(B1 / 2f, -h2 + kb);
                     text = "kb";
                     dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
-                                , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                                , offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 // The table is filled only when it is empty, so a redraw does not add duplicate
@@ -555,62 +555,62 @@ namespace FootingDesigner
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
                 dp.Dimensions.Color = Color.Green;
 
-                float baseLocateOfDim = 50;
-                float textLocateOfDim = 1.5f * (baseLocateOfDim);
+                float offsetY = 50;
+                float offsetX = 1.5f * (offsetY);
                 //b
                 point1 = new PointF(-b / 2f, h1);
                 point2 = new PointF(b / 2f, h1);
                 string text = "b";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Horizontal, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //B1
                 point1 = new PointF(-B1 / 2f, -h2);
                 point2 = new PointF(B1 / 2f, -h2);
                 text = "B1";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //B2
                 point1 = new PointF(-B1 / 2f - B2, -h2);
                 point2 = new PointF(-B1 / 2f, -h2);
                 text = "B2";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //B2
                 point1 = new PointF(B1 / 2f, -h2);
                 point2 = new PointF(B1 / 2f + B2, -h2);
                 text = "B2";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.HorizontalBottom, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //t
                 point1 = new PointF(3 * B1, h1 - t);
                 point2 = new PointF(3 * B1, h1);
                 text = "t";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //h3
                 point1 = new PointF(3 * B1, h1 - t - h3);
                 point2 = new PointF(3 * B1, h1 - t);
                 text = "h3";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //h1 
                 point1 = new PointF(-B1 / 2f, 0);
                 point2 = new PointF(-B1 / 2f, h1);
                 text = "h1";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, 2f * textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, 2f * offsetX, LayerEnum.Dimension.ToString());
                 //h2
                 point1 = new PointF(-B1 / 2f, -h2);
                 point2 = new PointF(-B1 / 2f, 0);
                 text = "h2";
                 dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
-                            , baseLocateOfDim, 2f * textLocateOfDim, LayerEnum.Dimension.ToString());
+                            , offsetY, 2f * offsetX, LayerEnum.Dimension.ToString());
 
                 if (Footing.UseBarCenter)
                 {
@@ -619,14 +619,14 @@ namespace FootingDesigner
                     point2 = new PointF(B1 / 2f, h1);
                     text = "ct";
                     dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
-                                , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                                , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     //cb (主筋下芯)
                     point1 = new PointF(B1 / 2f, -h2);
                     point2 = new PointF(B1 / 2f, cbMainBarLower);
                     text = "cb";
                     dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.Vertical, DimTextLocationEnum.Inside
-                                , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                                , offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
@@ -635,14 +635,14 @@ namespace FootingDesigner
                     point2 = new PointF(B1 / 2f, h1);
                     text = "kt";
                     dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
-                                , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                                , offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     //kb(主筋下面かぶり)
                     point1 = new PointF(B1 / 2f, -h2);
                     point2 = new PointF(B1 / 2f, -h2 + kb);
                     text = "kb";
                     dp.Dimensions.Add(point1, point2, text, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.Inside
-                                , baseLocateOfDim, textLocateOfDim, LayerEnum.Dimension.ToString());
+                                , offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 // Same rows in the same order as in DrawBetaLi. Both methods use one table, so it
                 // is filled only when empty.

@@ -177,39 +177,39 @@ namespace FootingDesigner
                 dp.Dimensions.Font       = new Font( "ＭＳ ゴシック" , 9 );
                 dp.Dimensions.Color      = Color.Green;
 
-                // lgth = 1.5 × 50 = 75. The h1 and h2 dimensions use 2·lgth = 150, so they sit
-                // further out than the others on the left face.
-                float barrel = 50;
-                float lgth   = 1.5f * barrel;
+                // offsetX = 1.5 × 50 = 75. The h1 and h2 dimensions use 2·offsetX = 150, so they
+                // sit further out than the others on the left face.
+                float offsetY = 50;
+                float offsetX = 1.5f * offsetY;
                 DimTextLocationEnum location;
                 location = DimTextLocationEnum.Right;
                 p1 = new PointF( -pw/2 , -pcwb);
                 p2 = new PointF( pw/2 , -pcwb);
                 string txt = "B1";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF( pw/2 , -pcwb);
                 p2 = new PointF( pw/2 + wr , -pcwb);
                 txt = "B2";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 // t and h3 are measured at x = 3·pw (690), the right end of the outline.
                 p1 = new PointF( 3*pw , pcwt-w );
                 p2 = new PointF( 3*pw , pcwt );
                 txt = "t";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF( 3*pw , pcwt - w - plw );
                 p2 = new PointF( 3*pw , pcwt - w );
                 txt = "h3";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 // h1 and h2 meet at y = 0, so together they give the full depth, pcwt + pcwb =
                 // 650.
                 p1 = new PointF( -pw/2 , 0);
                 p2 = new PointF( -pw/2 , pcwt );
                 txt = "h1";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, barrel, 2*lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, offsetY, 2*offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF( -pw/2 , -pcwb );
                 p2 = new PointF( -pw/2 , 0 );
                 txt = "h2";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, barrel, 2*lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, offsetY, 2*offsetX, LayerEnum.Dimension.ToString());
                 // Only one pair is drawn: bar-centre distances (ct/cb) or cover distances (kt/kb),
                 // chosen by Footing.UseBarCenter.
                 if( Footing.UseBarCenter )
@@ -217,22 +217,22 @@ namespace FootingDesigner
                     p1 = new PointF( +pw/2 , ctop );
                     p2 = new PointF( +pw/2 , pcwt );
                     txt = "ct";
-                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                     p1 = new PointF( +pw/2 , -pcwb );
                     p2 = new PointF( +pw/2 , cdwon );
                     txt = "cb";
-                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
                     p1 = new PointF( +pw/2 , pcwt-pbasecover );
                     p2 = new PointF( +pw/2 , pcwt );
                     txt = "kt";
-                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                     p1 = new PointF( +pw/2 , -pcwb );
                     p2 = new PointF( +pw/2 , -pcwb+cover );
                     txt = "kb";
-                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 // {ﾃｰﾌﾞﾙ設定}
@@ -476,65 +476,65 @@ namespace FootingDesigner
                 this.dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9f);
                 this.dp.Dimensions.Color = Color.Green;
 
-                float barrel = 50;
-                float lgth   = 1.5f * barrel;
+                float offsetY = 50;
+                float offsetX = 1.5f * offsetY;
                 DimTextLocationEnum location;
                 // Only B1 uses the Upper text location. All the dimensions after it use Right.
                 location = DimTextLocationEnum.Upper;
                 p1 = new PointF( -pw/2 , -pcwb);
                 p2 = new PointF( +pw/2 , -pcwb);
                 string txt = "B1";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 location = DimTextLocationEnum.Right;
                 // B2 is dimensioned on both sides, over the two haunch widths wr.
                 p1 = new PointF( -pw/2 - wr, -pcwb);
                 p2 = new PointF( -pw/2 , -pcwb);
                 txt = "B2";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF( +pw/2 , -pcwb);
                 p2 = new PointF( +pw/2 + wr , -pcwb);
                 txt = "B2";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Horizontal, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 // The t and h3 dimensions stay at x = 3·pw, which lies beyond this section's right
                 // edge at 2.5·pw.
                 p1 = new PointF( 3*pw , pcwt-w );
                 p2 = new PointF( 3*pw , pcwt );
                 txt = "t";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF( 3*pw , pcwt - w - plw );
                 p2 = new PointF( 3*pw , pcwt - w );
                 txt = "h3";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF( -pw/2 , 0);
                 p2 = new PointF( -pw/2 , pcwt );
                 txt = "h1";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, barrel, 2*lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, offsetY, 2*offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF( -pw/2 , -pcwb );
                 p2 = new PointF( -pw/2 , 0 );
                 txt = "h2";
-                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, barrel, 2*lgth, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, offsetY, 2*offsetX, LayerEnum.Dimension.ToString());
                 if( Footing.UseBarCenter )
                 {
                     p1 = new PointF( +pw/2 , ctop );
                     p2 = new PointF( +pw/2 , pcwt );
                     txt = "ct";
-                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                     p1 = new PointF( +pw/2 , -pcwb );
                     p2 = new PointF( +pw/2 , cdwon );
                     txt = "cb";
-                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
                     p1 = new PointF( +pw/2 , pcwt-pbasecover );
                     p2 = new PointF( +pw/2 , pcwt );
                     txt = "kt";
-                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                     p1 = new PointF( +pw/2 , -pcwb );
                     p2 = new PointF( +pw/2 , -pcwb+cover );
                     txt = "kb";
-                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, barrel, lgth, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.Vertical, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 // {ﾃｰﾌﾞﾙ設定}

@@ -151,64 +151,64 @@ namespace FootingDesigner
                 dp.Dimensions.EndSize = new SizeF(15, 15);
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9f);
                 dp.Dimensions.Color = System.Drawing.Color.Green;
-                // textSpace is 1.5 * 50 = 75. The h1 and h2 dimensions use twice that spacing so
+                // offsetX is 1.5 * 50 = 75. The h1 and h2 dimensions use twice that spacing so
                 // they sit beside the h3 dimension on the same x = -1.5 * b line.
-                float textHeight = 50;
-                float textSpace = 1.5f * textHeight;
+                float offsetY = 50;
+                float offsetX = 1.5f * offsetY;
 
                 p1 = new PointF(-b / 2, h2);
                 p2 = new PointF(b / 2, h2);
                 string text = "b";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.HORiZONTAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.HORiZONTAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(-B1 / 2, -h3);
                 p2 = new PointF(B1 / 2, -h3);
                 text = "B1";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.TILT_A, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.TILT_A, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(-B1 / 2 - B2, -h3);
                 p2 = new PointF(-B1 / 2, -h3);
                 text = "B2";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.TILT_A, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.TILT_A, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(B1 / 2, -h3);
                 p2 = new PointF(B1 / 2 + B2, -h3);
                 text = "B2";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.TILT_A, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.TILT_A, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 // The right-hand vertical chain at x = 3 * b, from -h3 upward, labels three spans
                 // in turn: "dh" (height t), "h3" (height h1) and "t" (height h).
                 p1 = new PointF(3.0f * b, h1 - h3 + t);
                 p2 = new PointF(3.0f * b, h + h1 - h3 + t);
                 text = "t";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(3.0f * b, -h3 + t);
                 p2 = new PointF(3.0f * b, h1 - h3 + t);
                 text = "h3";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(3.0f * b, -h3);
                 p2 = new PointF(3.0f * b, -h3 + t);
                 text = "dh";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 // The labels h1, h2 and h3 here do not match the variables of those names: "h1"
                 // spans 0 to h2, and "h2" spans -h3 to 0.
                 p1 = new PointF(-1.5f * b, 0);
                 p2 = new PointF(-1.5f * b, h2);
                 text = "h1";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, 2 * textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(-1.5f * b, -h3);
                 p2 = new PointF(-1.5f * b, 0);
                 text = "h2";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, 2 * textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(-1.5f * b, -h3);
                 p2 = new PointF(-1.5f * b, h1 - h3);
                 text = "h3";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 // Footing.UseBarCenter picks whether bars are measured to their centre (ct/cb,
                 // using ytop/ybot) or by cover (kt/kb). The table rows added later in this method
@@ -218,24 +218,24 @@ namespace FootingDesigner
                     p1 = new PointF(b / 2, ytop);
                     p2 = new PointF(b / 2, h2);
                     text = "ct";
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new PointF(b / 2, -h3);
                     p2 = new PointF(b / 2, ybot);
                     text = "cb";
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
                     p1 = new PointF(b / 2, h2 - kt);
                     p2 = new PointF(b / 2, h2);
                     text = "kt";
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new PointF(b / 2, -h3);
                     p2 = new PointF(b / 2, -h3 + kb);
                     text = "kb";
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 // The table is filled only when it is empty, so a redraw keeps the user's edits.
@@ -495,66 +495,66 @@ namespace FootingDesigner
                 dp.Dimensions.EndSize = new SizeF(15, 15);
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9f);
                 dp.Dimensions.Color = System.Drawing.Color.Green;
-                float textHeight = 50;
-                float textSpace = 1.5f * textHeight;
+                float offsetY = 50;
+                float offsetX = 1.5f * offsetY;
 
                 p1 = new PointF(-b / 2, h1);
                 p2 = new PointF(b / 2, h1);
                 string text = "b";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.HORiZONTAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.HORiZONTAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 // The left chain at x = -b/2 - Bs stacks t, h2 and h1. h1 and h2 use twice the
                 // spacing so they sit apart from t.
                 p1 = new PointF(-b / 2 - Bs, -h2);
                 p2 = new PointF(-b / 2, -h2);
                 text = "Bs";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.TILT_A, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.TILT_A, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(-b / 2 - Bs, -h2);
                 p2 = new PointF(-b / 2 - Bs, t - h2);
                 text = "t";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(-b / 2 - Bs, 0);
                 p2 = new PointF(-b / 2 - Bs, h1);
                 text = "h1";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, 2 * textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(-b / 2 - Bs, -h2);
                 p2 = new PointF(-b / 2 - Bs, 0);
                 text = "h2";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, 2 * textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.LEFT_VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(b / 2, 0);
                 p2 = new PointF(b / 2, dS);
                 // ΔS and the kt/kb dimensions put their text at BOTTOM, while DrawBetaId uses TOP
                 // with LEFT_VERTiCAL for kt/kb.
                 text = "ΔS";
-                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.BOTTOM, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.BOTTOM, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 if (Footing.UseBarCenter == true)
                 {
                     p1 = new PointF(b / 2, ytop);
                     p2 = new PointF(b / 2, h1);
                     text = "ct";
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new PointF(b / 2, -h2);
                     p2 = new PointF(b / 2, ybot);
                     text = "cb";
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.TOP, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
                     p1 = new PointF(b / 2, h1 - kt);
                     p2 = new PointF(b / 2, h1);
                     text = "kt";
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.BOTTOM, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.BOTTOM, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new PointF(b / 2, -h2);
                     p2 = new PointF(b / 2, -h2 + kb);
                     text = "kb";
-                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.BOTTOM, textHeight, textSpace, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, text, SYRALIO.DimLayoutEnum.VERTiCAL, SYRALIO.DimTextLocationEnum.BOTTOM, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 // Unlike DrawBetaId, this table has no h3, dh, B1 or B2 rows. It adds Bs and ΔS

@@ -309,28 +309,28 @@ namespace FootingDesigner
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9f);
                 dp.Dimensions.Color = Color.Green;
 
-                float x = 50;
+                float offsetY = 50;
                 // Dimension offsets are fixed at 50 and 75; h1 and h2 take twice the second value
                 // so they clear the t dimension on the same left edge.
-                float y = 1.5f * x;
+                float offsetX = 1.5f * offsetY;
 
                 //全幅
                 ps = new PointF(-b / 2, h);
                 pe = new PointF(b / 2, h);
                 string txt = "b";
-                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Horizon, DimTextLocationEnum.VerticalCenter, x, y, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Horizon, DimTextLocationEnum.VerticalCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //下端幅
                 ps = new PointF(-B / 2, -h1);
                 pe = new PointF(B / 2, -h1);
                 txt = "B";
-                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.HorizonBelow, DimTextLocationEnum.VerticalCenter, x, y, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.HorizonBelow, DimTextLocationEnum.VerticalCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //下端厚
                 ps = new PointF(-B / 2, -h1);
                 pe = new PointF(-B / 2, t - h1);
                 txt = "t";
-                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Vertical, DimTextLocationEnum.VerticalCenter, x, y, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Vertical, DimTextLocationEnum.VerticalCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //上端高さ
                 ps = new PointF(-B / 2, 0);
@@ -338,19 +338,19 @@ namespace FootingDesigner
                 // The labels differ from the variable names: the part above ground is called "h1"
                 // and the part below ground is called "h2" here.
                 txt = "h1";
-                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Vertical, DimTextLocationEnum.VerticalCenter, x, 2 * y, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Vertical, DimTextLocationEnum.VerticalCenter, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 //下端高さ
                 ps = new PointF(-B / 2, -h1);
                 pe = new PointF(-B / 2, 0);
                 txt = "h2";
-                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Vertical, DimTextLocationEnum.VerticalCenter, x, 2 * y, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Vertical, DimTextLocationEnum.VerticalCenter, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 //ΔS
                 ps = new PointF(B / 2, 0);
                 pe = new PointF(B / 2, kb);
                 txt = "ΔS";
-                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalBelow, x, y, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalBelow, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 // The bar-centre option dimensions the bar centres (ct, cb, cl); otherwise covers
                 // are dimensioned, and the table rows below follow the same choice.
@@ -360,19 +360,19 @@ namespace FootingDesigner
                     ps = new PointF(B / 2, ctt);
                     pe = new PointF(B / 2, h);
                     txt = "ct";
-                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalCenter, x, y, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     //下筋心
                     ps = new PointF(B / 2, -h1);
                     pe = new PointF(B / 2, cbt);
                     txt = "cb";
-                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalCenter, x, y, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     //配力筋心
                     ps = new PointF(0, -h1);
                     pe = new PointF(0, -h1 + kl + 5);
                     txt = "cl";
-                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Vertical, DimTextLocationEnum.VerticalCenter, x, y, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.Vertical, DimTextLocationEnum.VerticalCenter, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
@@ -380,13 +380,13 @@ namespace FootingDesigner
                     ps = new PointF(B / 2, h - kt);
                     pe = new PointF(B / 2, h);
                     txt = "kt";
-                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalBelow, x, y, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalBelow, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     //下端かぶり
                     ps = new PointF(B / 2, -h1);
                     pe = new PointF(B / 2, -h1 + kl);
                     txt = "kb";
-                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalBelow, x, y, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(ps, pe, txt, DimLayoutEnum.VerticalLeft, DimTextLocationEnum.VerticalBelow, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 txt = "※Bは可変ﾊﾟﾗﾒｰﾀとする。";

@@ -186,41 +186,41 @@ namespace FootingDesigner
                 dp.Dimensions.Color = Color.Green;
                 // Offsets for the dimensions are given in world units, so they scale with the
                 // drawing and not with screen pixels.
-                float dimSize = 50; // ワールド座標系寸法
-                float dimToler = 1.5f * dimSize; //距離は適当に設定
+                float offsetY = 50; // ワールド座標系寸法
+                float offsetX = 1.5f * offsetY; //距離は適当に設定
 
                 point1 = new PointF(-a / 2, h1);
                 point2 = new PointF(a / 2, h1);
                 string text = "b";
                 dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Vertical_Side, SYRALIO.DimTextLocationEnum.Middle,
-                                  dimSize, dimToler, LayerEnum.Dimension.ToString());
+                                  offsetY, offsetX, LayerEnum.Dimension.ToString());
                 point1 = new PointF(-a / 2, -h2);
                 point2 = new PointF(-a / 2 + a2, -h2);
                 text = "B";
                 dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Vertical, SYRALIO.DimTextLocationEnum.Middle,
-                                  dimSize, dimToler, LayerEnum.Dimension.ToString());
+                                  offsetY, offsetX, LayerEnum.Dimension.ToString());
                 point1 = new PointF(-a / 2, -h2);
                 point2 = new PointF(-a / 2, b - h2);
                 text = "t";
                 dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Horizonal, SYRALIO.DimTextLocationEnum.Middle,
-                                  dimSize, dimToler, LayerEnum.Dimension.ToString());
+                                  offsetY, offsetX, LayerEnum.Dimension.ToString());
                 point1 = new PointF(-a / 2, 0);
                 point2 = new PointF(-a / 2, h1);
                 text = "h1";
                 // h1 and h2 use twice the offset, so they sit outside the "t" dimension that is
                 // drawn on the same left face.
                 dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Horizonal, SYRALIO.DimTextLocationEnum.Middle,
-                                  dimSize, dimToler * 2, LayerEnum.Dimension.ToString());
+                                  offsetY, offsetX * 2, LayerEnum.Dimension.ToString());
                 point1 = new PointF(-a / 2, -h2);
                 point2 = new PointF(-a / 2, 0);
                 text = "h2";
                 dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Horizonal, SYRALIO.DimTextLocationEnum.Middle,
-                                  dimSize, dimToler * 2, LayerEnum.Dimension.ToString());
+                                  offsetY, offsetX * 2, LayerEnum.Dimension.ToString());
                 //増分
                 point1 = new PointF(-a / 2 + a2, 0);
                 point2 = new PointF(-a / 2 + a2, delS);
                 text = "ΔS";
-                dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Right, dimSize, dimToler,
+                dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Right, offsetY, offsetX,
                                    LayerEnum.Dimension.ToString());
 
                 // The choice between bar centre and cover must match the rows written to the table
@@ -231,13 +231,13 @@ namespace FootingDesigner
                     point1 = new PointF(-a / 2 + a2, h1_CL);
                     point2 = new PointF(-a / 2 + a2, h1);
                     text = "ct";
-                    dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Middle, dimSize, dimToler,
+                    dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Middle, offsetY, offsetX,
                                    LayerEnum.Dimension.ToString());
 
                     point1 = new PointF(-a / 2 + a2, -h2);
                     point2 = new PointF(-a / 2 + a2, h2_CL);
                     text = "cb";
-                    dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Middle, dimSize, dimToler,
+                    dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Middle, offsetY, offsetX,
                                   LayerEnum.Dimension.ToString());
                     //ベース筋かぶり
                     point1 = new PointF(0, -h2);
@@ -245,7 +245,7 @@ namespace FootingDesigner
                     // centre.
                     point2 = new PointF(0, -h2 + cover_k2 + 5);
                     text = "cl";
-                    dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Horizonal, SYRALIO.DimTextLocationEnum.Middle, dimSize, dimToler,
+                    dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Horizonal, SYRALIO.DimTextLocationEnum.Middle, offsetY, offsetX,
                                   LayerEnum.Dimension.ToString());
                 }
                 else
@@ -255,12 +255,12 @@ namespace FootingDesigner
                     point2 = new PointF(-a / 2 + a2, h1);
                     text = "kt";
                     dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Right,
-                        dimSize, dimToler, LayerEnum.Dimension.ToString());
+                        offsetY, offsetX, LayerEnum.Dimension.ToString());
                     point1 = new PointF(-a / 2 + a2, -h2);
                     point2 = new PointF(-a / 2 + a2, -h2 + cover_k2);
                     text = "kb";
                     dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Right,
-                         dimSize, dimToler, LayerEnum.Dimension.ToString());
+                         offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 //Variable parameters
@@ -505,26 +505,26 @@ namespace FootingDesigner
                 dp.Dimensions.EndSize = new SizeF(15, 15);
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
                 dp.Dimensions.Color = Color.Green;
-                float dimSize = 50; // ワールド座標系寸法
-                float dimToler = 1.5f * dimSize; //距離は適当に設定
+                float offsetY = 50; // ワールド座標系寸法
+                float offsetX = 1.5f * offsetY; //距離は適当に設定
 
                 point1 = new PointF(-a / 2, -b);
                 point2 = new PointF(a / 2, -b);
                 string text = "B";
                 dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Vertical, SYRALIO.DimTextLocationEnum.Middle,
-                                  dimSize, dimToler, LayerEnum.Dimension.ToString());
+                                  offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 point1 = new PointF(-a / 2, -b);
                 point2 = new PointF(-a / 2, -b + a2);
                 text = "t";
                 dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Horizonal, SYRALIO.DimTextLocationEnum.Middle,
-                                  dimSize, dimToler, LayerEnum.Dimension.ToString());
+                                  offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 point1 = new PointF(-a / 2, -b);
                 point2 = new PointF(-a / 2, 0);
                 text = "h2";
                 dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Horizonal, SYRALIO.DimTextLocationEnum.Middle,
-                                  dimSize, dimToler * 2, LayerEnum.Dimension.ToString());
+                                  offsetY, offsetX * 2, LayerEnum.Dimension.ToString());
 
                 //底面筋上端
                 if (Footing.UseBarCenter == true)
@@ -534,7 +534,7 @@ namespace FootingDesigner
                     point1 = new PointF(0, -b);
                     point2 = new PointF(0, h2_CL);
                     text = "cb";
-                    dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Middle, dimSize, dimToler,
+                    dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Middle, offsetY, offsetX,
                                   LayerEnum.Dimension.ToString());
                 }
                 else
@@ -543,7 +543,7 @@ namespace FootingDesigner
                     point2 = new PointF(a / 2, -b + cover_t);
                     text = "k2";
                     dp.Dimensions.Add(point1, point2, text, SYRALIO.DimLayoutEnum.Holizonal_Side, SYRALIO.DimTextLocationEnum.Right,
-                         dimSize, dimToler, LayerEnum.Dimension.ToString());
+                         offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 //Variable parameters

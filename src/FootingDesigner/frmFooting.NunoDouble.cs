@@ -200,10 +200,10 @@ namespace FootingDesigner
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
                 dp.Dimensions.Color = Color.Green;
                 //Size
-                float lineSpace = 50;
-                // ts = 75 is the text spacing for most dimensions. h1 and h2 pass 2 * ts = 150 so
-                // their text sits clear of t, which is drawn on the same left edge.
-                float ts = 1.5f * lineSpace;
+                float offsetY = 50;
+                // offsetX = 75 is the text spacing for most dimensions. h1 and h2 pass 2 * offsetX
+                // = 150 so their text sits clear of t, which is drawn on the same left edge.
+                float offsetX = 1.5f * offsetY;
                 DimLayoutEnum dimLayout;
                 DimTextLocationEnum TextLocation;
                 p1 = new PointF(-width / 2, thickness);
@@ -211,40 +211,40 @@ namespace FootingDesigner
                 string dimText = "b";
                 dimLayout = DimLayoutEnum.Horizontal;
                 TextLocation = DimTextLocationEnum.Middle;
-                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF(-baseWidth / 2, -l3);
                 p2 = new PointF(baseWidth / 2, -l3);
                 dimText = "B";
                 dimLayout = DimLayoutEnum.Free;
                 TextLocation = DimTextLocationEnum.Middle;
-                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF(-baseWidth / 2, -l3);
                 p2 = new PointF(-baseWidth / 2, l1 - l3);
                 dimText = "t";
                 dimLayout = DimLayoutEnum.FreeReverseArrow;
                 TextLocation = DimTextLocationEnum.Middle;
-                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(-baseWidth / 2, 0);
                 p2 = new PointF(-baseWidth / 2, thickness);
                 dimText = "h1";
                 dimLayout = DimLayoutEnum.FreeReverseArrow;
                 TextLocation = DimTextLocationEnum.Middle;
-                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, 2 * ts, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(-baseWidth / 2, -l3);
                 p2 = new PointF(-baseWidth / 2, 0);
                 dimText = "h2";
                 dimLayout = DimLayoutEnum.FreeReverseArrow;
                 TextLocation = DimTextLocationEnum.Middle;
-                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, 2 * ts, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 p1 = new PointF(baseWidth / 2, 0);
                 p2 = new PointF(baseWidth / 2, clearcover);
                 dimText = "ΔS";
                 dimLayout = DimLayoutEnum.FreeReverseBidrection;
                 TextLocation = DimTextLocationEnum.Right;
-                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 // The dimensions shown depend on Footing.UseBarCenter. Bar-centre mode draws
                 // ct/cb/cl to the bar rows; otherwise kt/kb show covers from the faces. The table
@@ -257,7 +257,7 @@ namespace FootingDesigner
                     dimText = "ct";
                     dimLayout = DimLayoutEnum.FreeReverseBidrection;
                     TextLocation = DimTextLocationEnum.Middle;
-                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new PointF(baseWidth / 2, -l3);
                     // cb runs from the bottom edge to the lower bar row: -230 - (-330) = 100.
@@ -265,14 +265,14 @@ namespace FootingDesigner
                     dimText = "cb";
                     dimLayout = DimLayoutEnum.FreeReverseBidrection;
                     TextLocation = DimTextLocationEnum.Middle;
-                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new PointF(0, -l3);
                     p2 = new PointF(0, -l3 + z1 + 5);
                     dimText = "cl";
                     dimLayout = DimLayoutEnum.FreeReverseArrow;
                     TextLocation = DimTextLocationEnum.Middle;
-                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
@@ -281,7 +281,7 @@ namespace FootingDesigner
                     dimText = "kt";
                     dimLayout = DimLayoutEnum.FreeReverseBidrection;
                     TextLocation = DimTextLocationEnum.Right;
-                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     p1 = new PointF(baseWidth / 2, -l3);
                     // kb uses z1 alone (70), without the bar-centre offsets used by cb and cl.
@@ -289,7 +289,7 @@ namespace FootingDesigner
                     dimText = "kb";
                     dimLayout = DimLayoutEnum.FreeReverseBidrection;
                     TextLocation = DimTextLocationEnum.Right;
-                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                    dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 // cx is drawn once on each side, from the stem face to the bar centre at
@@ -299,13 +299,13 @@ namespace FootingDesigner
                 dimText = "cx";
                 dimLayout = DimLayoutEnum.Free;
                 TextLocation = DimTextLocationEnum.Middle;
-                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 p1 = new PointF(width / 2 - clearcover - 30, lowerY);
                 p2 = new PointF(width / 2, lowerY);
                 dimText = "cx";
                 dimLayout = DimLayoutEnum.Free;
                 TextLocation = DimTextLocationEnum.Middle;
-                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, lineSpace, ts, LayerEnum.Dimension.ToString());
+                dp.Dimensions.Add(p1, p2, dimText, dimLayout, TextLocation, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 dimText = "※Bは可変ﾊﾟﾗﾒｰﾀとする。";
                 var font = new Font("ＭＳ ゴシック", 8);

@@ -1307,10 +1307,10 @@ namespace FootingDesigner
                 this.dp.Dimensions.Font = new System.Drawing.Font("ＭＳ ゴシック", 8);
                 this.dp.Dimensions.Color = System.Drawing.Color.Green;
 
-                float xoffset = 50;
-                // yoffset = 50 × 1.5 = 75. The t dimensions use twice that, 150, so they stand
+                float offsetY = 50;
+                // offsetX = 50 × 1.5 = 75. The t dimensions use twice that, 150, so they stand
                 // outside cl, cu and kl.
-                float yoffset = xoffset * 1.5f;
+                float offsetX = offsetY * 1.5f;
                 string name = string.Empty;
 
                 if (Footing.UseBarCenter)
@@ -1322,7 +1322,7 @@ namespace FootingDesigner
                     e = new PointF(P31X, P32Y);
                     name = "cl";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // cu
                     s = new PointF(P31X, P32Y + GridSize * 2);
@@ -1330,14 +1330,14 @@ namespace FootingDesigner
                     e = new PointF(P31X, P32Y - GridSize / 2 - C32l + d);
                     name = "cu";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // t
                     s = new PointF(P31X, P32Y - GridSize / 2 - C32l);
                     e = new PointF(P31X, P32Y - GridSize / 2 - C32l + d);
                     name = "t";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, 2 * yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                     // px
                     s = new PointF(T31X + T32X, P32Y - C32l);
@@ -1345,35 +1345,35 @@ namespace FootingDesigner
                     e = new PointF(T31X + T32X * 2, P32Y - C32l);
                     name = "px";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // cl
                     s = new PointF(P31Y, P32X);
                     e = new PointF(P31Y + GridSize / 2 + C32l, P32X);
                     name = "cl";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // cu
                     s = new PointF(P31Y + GridSize / 2 + C32l - d, P32X);
                     e = new PointF(P31Y - GridSize * 2, P32X);
                     name = "cu";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // t
                     s = new PointF(P31Y + GridSize / 2 + C32l - d, P32X);
                     e = new PointF(P31Y + GridSize / 2 + C32l, P32X);
                     name = "t";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, 2 * yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                     // py
                     s = new PointF(P31Y + d - C32l, T32Y + T32X);
                     e = new PointF(P31Y + d - C32l, T32Y + T32X * 2);
                     name = "py";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
@@ -1382,42 +1382,42 @@ namespace FootingDesigner
                     e = new PointF(P31X, P32Y - GridSize / 2);
                     name = "kl";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // t
                     s = new PointF(P31X, P32Y - GridSize / 2 - C32l);
                     e = new PointF(P31X, P32Y - GridSize / 2 - C32l + d);
                     name = "t";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, 2 * yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                     // px
                     s = new PointF(T31X + T32X, P32Y - C32l);
                     e = new PointF(T31X + T32X * 2, P32Y - C32l);
                     name = "px";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // kl
                     s = new PointF(P31Y + GridSize / 2, P32X);
                     e = new PointF(P31Y + GridSize / 2 + C32l, P32X);
                     name = "kl";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // t
                     s = new PointF(P31Y + GridSize / 2 + C32l - d, P32X);
                     e = new PointF(P31Y + GridSize / 2 + C32l, P32X);
                     name = "t";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, 2 * yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                     // py
                     s = new PointF(P31Y + d - C32l, T32Y + T32X);
                     e = new PointF(P31Y + d - C32l, T32Y + T32X * 2);
                     name = "py";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 // Defaults are written only into an empty table. That happens on first use with no
@@ -1657,8 +1657,8 @@ namespace FootingDesigner
                 this.dp.Dimensions.Font = new System.Drawing.Font("ＭＳ ゴシック", 8);
                 this.dp.Dimensions.Color = System.Drawing.Color.Green;
 
-                float xoffset = 50;
-                float yoffset = xoffset * 1.5f;
+                float offsetY = 50;
+                float offsetX = offsetY * 1.5f;
                 string name = string.Empty;
 
                 if (Footing.UseBarCenter)
@@ -1668,21 +1668,21 @@ namespace FootingDesigner
                     e = new PointF(P31X, P32Y);
                     name = "cl";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // cu
                     s = new PointF(P31X, P32Y - GridSize / 2 - kl + d - ku - GridSize / 2);
                     e = new PointF(P31X, P32Y - GridSize / 2 - kl + d);
                     name = "cu";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // t
                     s = new PointF(P31X, P32Y - GridSize / 2 - kl);
                     e = new PointF(P31X, P32Y - GridSize / 2 - kl + d);
                     name = "t";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, 2 * yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                     // px
                     s = new PointF(T31X + T32X, P32Y - kl);
@@ -1691,47 +1691,47 @@ namespace FootingDesigner
                     // labelled pxb/pxt and pyb/pyt.
                     name = "pxb";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     s = new PointF(T31X + T32X, P32Y - kl + d);
                     e = new PointF(T31X + T32X * 2, P32Y - kl + d);
                     name = "pxt";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.NoDirection, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.NoDirection, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // cl
                     s = new PointF(P31Y, P32X);
                     e = new PointF(P31Y + GridSize / 2 + kl, P32X);
                     name = "cl";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // cu
                     s = new PointF(P31Y + GridSize / 2 + kl - d, P32X);
                     e = new PointF(P31Y + GridSize / 2 + kl - d + ku + GridSize / 2, P32X);
                     name = "cu";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // t
                     s = new PointF(P31Y + GridSize / 2 + kl - d, P32X);
                     e = new PointF(P31Y + GridSize / 2 + kl, P32X);
                     name = "t";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, 2 * yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                     // py
                     s = new PointF(P31Y + kl, T32Y + T32X);
                     e = new PointF(P31Y + kl, T32Y + T32X * 2);
                     name = "pyb";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     s = new PointF(P31Y + kl - d, T32Y + T32X);
                     e = new PointF(P31Y + kl - d, T32Y + T32X * 2);
                     name = "pyt";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.VerticalDown, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.VerticalDown, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
                 else
                 {
@@ -1740,68 +1740,68 @@ namespace FootingDesigner
                     e = new PointF(P31X, P32Y - GridSize / 2);
                     name = "kl";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // ku
                     s = new PointF(P31X, P32Y - GridSize / 2 - kl + d - ku);
                     e = new PointF(P31X, P32Y - GridSize / 2 - kl + d);
                     name = "ku";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // t
                     s = new PointF(P31X, P32Y - GridSize / 2 - kl);
                     e = new PointF(P31X, P32Y - GridSize / 2 - kl + d);
                     name = "t";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, 2 * yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                     // px
                     s = new PointF(T31X + T32X, P32Y - kl);
                     e = new PointF(T31X + T32X * 2, P32Y - kl);
                     name = "pxb";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     s = new PointF(T31X + T32X, P32Y - kl + d);
                     e = new PointF(T31X + T32X * 2, P32Y - kl + d);
                     name = "pxt";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.NoDirection, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.NoDirection, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // kl
                     s = new PointF(P31Y + GridSize / 2, P32X);
                     e = new PointF(P31Y + GridSize / 2 + kl, P32X);
                     name = "kl";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // ku
                     s = new PointF(P31Y + GridSize / 2 + kl - d, P32X);
                     e = new PointF(P31Y + GridSize / 2 + kl - d + ku, P32X);
                     name = "ku";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     // t
                     s = new PointF(P31Y + GridSize / 2 + kl - d, P32X);
                     e = new PointF(P31Y + GridSize / 2 + kl, P32X);
                     name = "t";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, xoffset, 2 * yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Horizontal, DimTextLocationEnum.Above, offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                     // py
                     s = new PointF(P31Y + kl, T32Y + T32X);
                     e = new PointF(P31Y + kl, T32Y + T32X * 2);
                     name = "pyb";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.Vertical, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     s = new PointF(P31Y + kl - d, T32Y + T32X);
                     e = new PointF(P31Y + kl - d, T32Y + T32X * 2);
                     name = "pyt";
 
-                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.VerticalDown, DimTextLocationEnum.Above, xoffset, yoffset, LayerEnum.Dimension.ToString());
+                    this.dp.Dimensions.Add(s, e, name, DimLayoutEnum.VerticalDown, DimTextLocationEnum.Above, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
 
                 // Double defaults use cl2 and cu2, and always add the two lower-bar rows.
