@@ -181,10 +181,10 @@ namespace FootingDesigner
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
                 dp.Dimensions.Color = Color.Green;
 
-                float offSet = 50;												//オフセット距離
+                float offsetY = 50;												//オフセット距離
                 // This gives 75 from the dimension line to the text. h1 and h2 use twice this,
                 // 150, so their left-side text clears the other left dimensions.
-                float lineOffSet = 1.5f * offSet;								//寸法線から寸法文字の距離
+                float offsetX = 1.5f * offsetY;									//寸法線から寸法文字の距離
                 string kanji;													//寸法文字
 
                 //底辺巾bの表示
@@ -192,21 +192,21 @@ namespace FootingDesigner
                 endPt = new PointF(bSlab / 2, ht);
                 kanji = "b";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.横寸法, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //受け台巾B1の表示
                 startPt = new PointF(-bSlab / 2, -hb);
                 endPt = new PointF(-bSlab / 2 + B1, -hb);
                 kanji = "B1";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.下寸法横, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //受け台巾B2の表示
                 startPt = new PointF(-bSlab / 2 + B1, -hb);
                 endPt = new PointF(-bSlab / 2 + B1 + B2, -hb);
                 kanji = "B2";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.下寸法横, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 #region 高さ
                 //奥行き基礎tの表示
@@ -214,14 +214,14 @@ namespace FootingDesigner
                 endPt = new PointF(3 * bSlab, ht);
                 kanji = "t";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.縦寸法, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //奥行き基礎下端からt1の表示
                 startPt = new PointF(3 * bSlab, -hb);
                 endPt = new PointF(3 * bSlab, -hb + t1);
                 kanji = "h3";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.縦寸法, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //h1の表示
                 startPt = new PointF(-bSlab / 2, 0);
@@ -230,14 +230,14 @@ namespace FootingDesigner
                 // The doubled text offset keeps h1 clear of any kt or kb text drawn on the left
                 // side.
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.左寸法縦, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, 2 * lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 //h2の表示
                 startPt = new PointF(-bSlab / 2, -hb);
                 endPt = new PointF(-bSlab / 2, 0);
                 kanji = "h2";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.左寸法縦, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, 2 * lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
                 #endregion
 
                 // Only one pair of dimensions is drawn here, either bar centres (ct, cb) or covers
@@ -250,14 +250,14 @@ namespace FootingDesigner
                     endPt = new PointF(bSlab / 2, ht);
                     kanji = "ct";
                     dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.縦寸法, SYRALIO.DimTextLocationEnum.外側,
-                        offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                        offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     //下端筋芯位置の表示
                     startPt = new PointF(bSlab / 2, -hb);
                     endPt = new PointF(bSlab / 2, cbDrow);
                     kanji = "cb";
                     dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.縦寸法, SYRALIO.DimTextLocationEnum.外側,
-                        offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                        offsetY, offsetX, LayerEnum.Dimension.ToString());
                     #endregion
                 }
                 else
@@ -268,13 +268,13 @@ namespace FootingDesigner
                     endPt = new PointF(bSlab / 2, ht);
                     kanji = "kt";
                     dp.Dimensions.Add(startPt, endPt, kanji, DimLayoutEnum.左寸法縦, SYRALIO.DimTextLocationEnum.外側,
-                        offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                        offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     startPt = new PointF(bSlab / 2, -hb);
                     endPt = new PointF(bSlab / 2, -hb + kb);
                     kanji = "kb";
                     dp.Dimensions.Add(startPt, endPt, kanji, DimLayoutEnum.左寸法縦, SYRALIO.DimTextLocationEnum.外側,
-                        offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                        offsetY, offsetX, LayerEnum.Dimension.ToString());
                     #endregion
                 }
                 #region dataTable Insert
@@ -550,8 +550,8 @@ namespace FootingDesigner
                 dp.Dimensions.Font = new Font("ＭＳ ゴシック", 9);
                 dp.Dimensions.Color = Color.Green;
 
-                float offSet = 50;												//オフセット距離
-                float lineOffSet = 1.5f * offSet;								//寸法線から寸法文字の距離
+                float offsetY = 50;												//オフセット距離
+                float offsetX = 1.5f * offsetY;									//寸法線から寸法文字の距離
                 string kanji;													//寸法文字
 
                 //底辺巾bの表示
@@ -559,27 +559,27 @@ namespace FootingDesigner
                 endPt = new PointF(B1 / 2, ht);
                 kanji = "b";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.横寸法, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //受け台巾B1の表示
                 startPt = new PointF(-B1 / 2, -hb);
                 endPt = new PointF(B1 / 2, -hb);
                 kanji = "B1";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.下寸法横, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //受け台巾B2の表示
                 startPt = new PointF(-B1 / 2 - B2, -hb);
                 endPt = new PointF(-B1 / 2, -hb);
                 kanji = "B2";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.下寸法横, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 startPt = new PointF(B1 / 2, -hb);
                 endPt = new PointF(B1 / 2 + B2, -hb);
                 kanji = "B2";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.下寸法横, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 #region 高さ
                 //奥行き基礎tの表示
@@ -587,14 +587,14 @@ namespace FootingDesigner
                 endPt = new PointF(3 * B1, ht);
                 kanji = "t";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.縦寸法, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //奥行き基礎下端からt1の表示
                 startPt = new PointF(3 * B1, -hb);
                 endPt = new PointF(3 * B1, -hb + t1);
                 kanji = "h3";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.縦寸法, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 //h1の表示
                 startPt = new PointF(-B1 / 2, 0);
@@ -603,14 +603,14 @@ namespace FootingDesigner
                 // The doubled text offset keeps h1 clear of any kt or kb text drawn on the left
                 // side.
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.左寸法縦, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, 2 * lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
 
                 //h2の表示
                 startPt = new PointF(-B1 / 2, -hb);
                 endPt = new PointF(-B1 / 2, 0);
                 kanji = "h2";
                 dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.左寸法縦, SYRALIO.DimTextLocationEnum.外側,
-                    offSet, 2 * lineOffSet, LayerEnum.Dimension.ToString());
+                    offsetY, 2 * offsetX, LayerEnum.Dimension.ToString());
                 #endregion
 
                 // Only one pair of dimensions is drawn here, either bar centres (ct, cb) or covers
@@ -623,14 +623,14 @@ namespace FootingDesigner
                     endPt = new PointF(B1 / 2, ht);
                     kanji = "ct";
                     dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.縦寸法, SYRALIO.DimTextLocationEnum.外側,
-                        offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                        offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     //下端筋芯位置の表示
                     startPt = new PointF(B1 / 2, -hb);
                     endPt = new PointF(B1 / 2, cbDrow);
                     kanji = "cb";
                     dp.Dimensions.Add(startPt, endPt, kanji, SYRALIO.DimLayoutEnum.縦寸法, SYRALIO.DimTextLocationEnum.外側,
-                        offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                        offsetY, offsetX, LayerEnum.Dimension.ToString());
                     #endregion
                 }
                 else
@@ -641,13 +641,13 @@ namespace FootingDesigner
                     endPt = new PointF(B1 / 2, ht);
                     kanji = "kt";
                     dp.Dimensions.Add(startPt, endPt, kanji, DimLayoutEnum.左寸法縦, SYRALIO.DimTextLocationEnum.外側,
-                        offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                        offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                     startPt = new PointF(B1 / 2, -hb);
                     endPt = new PointF(B1 / 2, -hb + kb);
                     kanji = "kb";
                     dp.Dimensions.Add(startPt, endPt, kanji, DimLayoutEnum.左寸法縦, SYRALIO.DimTextLocationEnum.外側,
-                        offSet, lineOffSet, LayerEnum.Dimension.ToString());
+                        offsetY, offsetX, LayerEnum.Dimension.ToString());
                     #endregion
                 }
                 #region dataTable Insert

@@ -270,51 +270,51 @@ namespace FootingDesigner
 
                 // The first tier of dimensions sits at offset 75. B, h1 and h2 use twice that
                 // (150) so they lie outside Bs, Bu and t instead of over them.
-                float gap = 50f;
-                float offset = 1.5f * gap;
+                float offsetY = 50f;
+                float offsetX = 1.5f * offsetY;
                 ptStart = new System.Drawing.PointF(-t1 / 2, t5);
                 ptEnd = new System.Drawing.PointF(t1 / 2, t5);
                 string text = "b";
                 dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Aligned, 
-                    SYRALIO.DimTextLocationEnum.Right, gap, offset, LayerEnum.Dimension.ToString());
+                    SYRALIO.DimTextLocationEnum.Right, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 ptStart = new System.Drawing.PointF(-t1 / 2 - t2, -t6);
                 ptEnd = new System.Drawing.PointF(-t1 / 2, -t6);
                 text = "Bs";
                 dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Horizontal, 
-                    SYRALIO.DimTextLocationEnum.Right, gap, offset, LayerEnum.Dimension.ToString());
+                    SYRALIO.DimTextLocationEnum.Right, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 ptStart = new System.Drawing.PointF(t1 / 2, -t6);
                 ptEnd = new System.Drawing.PointF(t1 / 2 + t3, -t6);
                 text = "Bu";
                 dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Horizontal, 
-                    SYRALIO.DimTextLocationEnum.Right, gap, offset, LayerEnum.Dimension.ToString());
+                    SYRALIO.DimTextLocationEnum.Right, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 ptStart = new System.Drawing.PointF(-t1 / 2 - t2, -t6);
                 ptEnd = new System.Drawing.PointF(t1 / 2 + t3, -t6);
                 text = "B";
                 dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Horizontal, 
-                    SYRALIO.DimTextLocationEnum.Right, gap, (2f * offset), 
+                    SYRALIO.DimTextLocationEnum.Right, offsetY, (2f * offsetX), 
                     LayerEnum.Dimension.ToString());
 
                 ptStart = new System.Drawing.PointF(-t1 / 2 - t2, -t6);
                 ptEnd = new System.Drawing.PointF(-t1 / 2 - t2, t4 - t6);
                 text = "t";
                 dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Vertical, 
-                    SYRALIO.DimTextLocationEnum.Right, gap, offset, LayerEnum.Dimension.ToString());
+                    SYRALIO.DimTextLocationEnum.Right, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 ptStart = new System.Drawing.PointF(-t1 / 2 - t2, 0f);
                 ptEnd = new System.Drawing.PointF(-t1 / 2 - t2, t5);
                 text = "h1";
                 dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Vertical, 
-                    SYRALIO.DimTextLocationEnum.Right, gap, (2f * offset), 
+                    SYRALIO.DimTextLocationEnum.Right, offsetY, (2f * offsetX), 
                     LayerEnum.Dimension.ToString());
 
                 ptStart = new System.Drawing.PointF(-t1 / 2 - t2, -t6);
                 ptEnd = new System.Drawing.PointF(-t1 / 2 - t2, 0f);
                 text = "h2";
                 dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Vertical, 
-                    SYRALIO.DimTextLocationEnum.Right, gap, (2f * offset), 
+                    SYRALIO.DimTextLocationEnum.Right, offsetY, (2f * offsetX), 
                     LayerEnum.Dimension.ToString());
 
                 ptStart = new System.Drawing.PointF(t1 / 2 + t3, 0f);
@@ -323,7 +323,7 @@ namespace FootingDesigner
                 // ground lines.
                 text = "ΔS";
                 dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Circle, 
-                    SYRALIO.DimTextLocationEnum.Top, gap, offset, LayerEnum.Dimension.ToString());
+                    SYRALIO.DimTextLocationEnum.Top, offsetY, offsetX, LayerEnum.Dimension.ToString());
 
                 // This branch must stay in step with the one at the table rows, so the dimensions
                 // on the drawing name the same items as the rows.
@@ -336,7 +336,7 @@ namespace FootingDesigner
                     ptEnd = new System.Drawing.PointF(t1 / 2 + t3, t5);
                     text = "ct";
                     dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Circle, 
-                        SYRALIO.DimTextLocationEnum.Right, gap, offset,
+                        SYRALIO.DimTextLocationEnum.Right, offsetY, offsetX,
                         LayerEnum.Dimension.ToString());
 
                     //主筋の中心位置を寸法線で示す。
@@ -344,7 +344,7 @@ namespace FootingDesigner
                     ptEnd = new System.Drawing.PointF(t1 / 2 + t3, W5);
                     text = "cb";
                     dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Circle, 
-                        SYRALIO.DimTextLocationEnum.Right, gap, offset,
+                        SYRALIO.DimTextLocationEnum.Right, offsetY, offsetX,
                         LayerEnum.Dimension.ToString());
 
                     //ベース筋の中心位置を寸法線で示す。
@@ -352,7 +352,7 @@ namespace FootingDesigner
                     ptEnd = new System.Drawing.PointF(0, -t6 + W3 + 5f);
                     text = "cl";
                     dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Vertical, 
-                        SYRALIO.DimTextLocationEnum.Right, gap, offset,
+                        SYRALIO.DimTextLocationEnum.Right, offsetY, offsetX,
                         LayerEnum.Dimension.ToString());
                 }
                 else
@@ -364,7 +364,7 @@ namespace FootingDesigner
                     ptEnd = new System.Drawing.PointF(t1 / 2 + t3, t5);
                     text = "kt";
                     dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Circle, 
-                        SYRALIO.DimTextLocationEnum.Top, gap, offset,
+                        SYRALIO.DimTextLocationEnum.Top, offsetY, offsetX,
                         LayerEnum.Dimension.ToString());
 
                     //主筋のかぶりを寸法線で示す。
@@ -372,7 +372,7 @@ namespace FootingDesigner
                     ptEnd = new System.Drawing.PointF(t1 / 2 + t3, -t6 + W3);
                     text = "kb";
                     dp.Dimensions.Add(ptStart, ptEnd, text, SYRALIO.DimLayoutEnum.Circle, 
-                        SYRALIO.DimTextLocationEnum.Top, gap, offset,
+                        SYRALIO.DimTextLocationEnum.Top, offsetY, offsetX,
                         LayerEnum.Dimension.ToString());
                 }
                 #endregion
