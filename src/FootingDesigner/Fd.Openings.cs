@@ -387,9 +387,9 @@ namespace FootingDesigner
 			// it, and column points (and, when isFooting, crossing footing points) then split what
 			// is left.
 			List<LineObject> items = new List<LineObject>();
-			List<PointF> bfpae = new List<PointF>();
-			List<PointF> afpae = new List<PointF>();
-			List<PointF> afp = new List<PointF>();
+			List<PointF> splitPoints = new List<PointF>();
+			List<PointF> leftSupports = new List<PointF>();
+			List<PointF> rightSupports = new List<PointF>();
 
 			try
 			{
@@ -435,7 +435,7 @@ namespace FootingDesigner
 					for (int i = items.Count - 1; i >= 0; i--)
 					{
 						LineObject l = items[i];
-						bfpae = dp.Points.SearchOnLine(ColumnTypeEnums, l, false).ToPointFList();
+						splitPoints = dp.Points.SearchOnLine(ColumnTypeEnums, l, false).ToPointFList();
 
 						//基礎で分割する
 						if (isFooting)
@@ -444,13 +444,13 @@ namespace FootingDesigner
 							for (int j = 0; j < tmpList.Count; j++)
 							{
 								PointF p = tmpList[j];
-								if (!bfpae.Contains(p)) bfpae.Add(p);
+								if (!splitPoints.Contains(p)) splitPoints.Add(p);
 							}
 						}
 
-						if (bfpae.Count > 0)
+						if (splitPoints.Count > 0)
 						{
-							l2.AddLines(l.GetDivided(bfpae.ToArray()));
+							l2.AddLines(l.GetDivided(splitPoints.ToArray()));
 							items.Remove(l);
 						}
 					}
@@ -479,22 +479,22 @@ namespace FootingDesigner
 							Lines l3 = dp.Lines.GetLeftLines(WallTypeEnums, fg.LObject);
 							for (int j = 0; j < l3.Count; j++)
 							{
-								if (!afpae.Contains(l3[j].Right)) afpae.Add(l3[j].Right);
+								if (!leftSupports.Contains(l3[j].Right)) leftSupports.Add(l3[j].Right);
 							}
 							Points l4 = dp.Points.GetLeftOnLinePoints(ColumnTypeEnums, fg.LObject);
 							for (int j = 0; j < l4.Count; j++)
 							{
-								if (!afpae.Contains(l4[j].Point)) afpae.Add(l4[j].Point);
+								if (!leftSupports.Contains(l4[j].Point)) leftSupports.Add(l4[j].Point);
 							}
-							PointFSortComparer pcomp1 = new PointFSortComparer();
-							afpae.Sort(pcomp1);
+							PointFSortComparer ptComp = new PointFSortComparer();
+							leftSupports.Sort(ptComp);
 
-							if (afpae.Count > 0)
+							if (leftSupports.Count > 0)
 							{
 								// After the sort, the last point is taken as the nearest support
 								// on the left; the end that is moved depends on the direction in
 								// which the span was drawn.
-								PointF p = afpae[afpae.Count - 1];
+								PointF p = leftSupports[leftSupports.Count - 1];
 								if (!smallest.IsVertical)
 								{
 									if (smallest.Sx < smallest.Ex) smallest.Start = p;
@@ -521,19 +521,19 @@ namespace FootingDesigner
 							Lines l3 = dp.Lines.GetRightLines(WallTypeEnums, fg.LObject);
 							for (int j = 0; j < l3.Count; j++)
 							{
-								if (!afp.Contains(l3[j].Left)) afp.Add(l3[j].Left);
+								if (!rightSupports.Contains(l3[j].Left)) rightSupports.Add(l3[j].Left);
 							}
 							Points l4 = dp.Points.GetRightOnLinePoints(ColumnTypeEnums, fg.LObject);
 							for (int j = 0; j < l4.Count; j++)
 							{
-								if (!afp.Contains(l4[j].Point)) afp.Add(l4[j].Point);
+								if (!rightSupports.Contains(l4[j].Point)) rightSupports.Add(l4[j].Point);
 							}
-							PointFSortComparer pcomp1 = new PointFSortComparer();
-							afp.Sort(pcomp1);
+							PointFSortComparer ptComp = new PointFSortComparer();
+							rightSupports.Sort(ptComp);
 
-							if (afp.Count > 0)
+							if (rightSupports.Count > 0)
 							{
-								PointF p = afp[0];
+								PointF p = rightSupports[0];
 								if (!biggest.IsVertical)
 								{
 									if (biggest.Sx < biggest.Ex) biggest.End = p;
@@ -614,22 +614,22 @@ namespace FootingDesigner
 							Points l1 = dp.Points.GetLeftOnLinePoints(ColumnTypeEnums, fg.LObject);
 							for (int j = 0; j < l1.Count; j++)
 							{
-								if (!afpae.Contains(l1[j].Point)) afpae.Add(l1[j].Point);
+								if (!leftSupports.Contains(l1[j].Point)) leftSupports.Add(l1[j].Point);
 							}
 							Lines l2 = dp.Lines.GetLeftLines(WallTypeEnums, fg.LObject);
 							for (int j = 0; j < l2.Count; j++)
 							{
 								if (l2[j].Tag == WallTypeEnum.FrameBearing.ToString())
 								{
-									if (!afpae.Contains(l2[j].Right)) afpae.Add(l2[j].Right);
+									if (!leftSupports.Contains(l2[j].Right)) leftSupports.Add(l2[j].Right);
 								}
 							}
 							PointFSortComparer ptComp = new PointFSortComparer();
-							afpae.Sort(ptComp);
+							leftSupports.Sort(ptComp);
 
-							if (afpae.Count > 0)
+							if (leftSupports.Count > 0)
 							{
-								PointF p = afpae[afpae.Count - 1];
+								PointF p = leftSupports[leftSupports.Count - 1];
 								if (!smallest.IsVertical)
 								{
 									if (smallest.Sx < smallest.Ex) smallest.Start = p;
@@ -650,22 +650,22 @@ namespace FootingDesigner
 							Points l1 = dp.Points.GetRightOnLinePoints(ColumnTypeEnums, fg.LObject);
 							for (int j = 0; j < l1.Count; j++)
 							{
-								if (!afp.Contains(l1[j].Point)) afp.Add(l1[j].Point);
+								if (!rightSupports.Contains(l1[j].Point)) rightSupports.Add(l1[j].Point);
 							}
 							Lines l2 = dp.Lines.GetRightLines(WallTypeEnums, fg.LObject);
 							for (int j = 0; j < l2.Count; j++)
 							{
 								if (l2[j].Tag == WallTypeEnum.FrameBearing.ToString())
 								{
-									if (!afp.Contains(l2[j].Left)) afp.Add(l2[j].Left);
+									if (!rightSupports.Contains(l2[j].Left)) rightSupports.Add(l2[j].Left);
 								}
 							}
 							PointFSortComparer ptComp = new PointFSortComparer();
-							afp.Sort(ptComp);
+							rightSupports.Sort(ptComp);
 
-							if (afp.Count > 0)
+							if (rightSupports.Count > 0)
 							{
-								PointF p = afp[0];
+								PointF p = rightSupports[0];
 								if (!biggest.IsVertical)
 								{
 									if (biggest.Sx < biggest.Ex) biggest.End = p;
@@ -762,9 +762,9 @@ namespace FootingDesigner
 			finally
 			{
 				items = null;
-				bfpae = null;
-				afpae = null;
-				afp = null;
+				splitPoints = null;
+				leftSupports = null;
+				rightSupports = null;
 			}
 
 		}
