@@ -21,9 +21,9 @@ namespace FootingDesigner
                 string barSize = this.m_Stirrup;
                 // Only the text before '@' is used as the bar size. A string with no '@' is used
                 // whole. A null m_Stirrup fails here.
-                int igokuPos = barSize.IndexOf("@");
-                if (igokuPos != -1)
-                    barSize = barSize.Substring(0, igokuPos);
+                int atPos = barSize.IndexOf("@");
+                if (atPos != -1)
+                    barSize = barSize.Substring(0, atPos);
                 float r = 20f;
                 if (Footing.m_HasStirrupHook)
                 {
@@ -164,9 +164,9 @@ namespace FootingDesigner
                 var ret = new ArrayList();
                 // 鉄筋モデル線分まとめ
                 String barSize = this.m_Stirrup;
-                var igokuPos = barSize.IndexOf("@");
-                if (igokuPos != -1)
-                    barSize = barSize.Substring(0, igokuPos);
+                var atPos = barSize.IndexOf("@");
+                if (atPos != -1)
+                    barSize = barSize.Substring(0, atPos);
                 var r = 20F;
                 if (Footing.m_HasStirrupHook)
                 {
@@ -321,9 +321,9 @@ namespace FootingDesigner
                 var ret = new ArrayList();
                 // 鉄筋モデル線分まとめ
                 string barSize = this.m_BaseBar;
-                var igokuPos = barSize.IndexOf("@");
-                if (igokuPos != -1)
-                    barSize = barSize.Substring(0, igokuPos);
+                var atPos = barSize.IndexOf("@");
+                if (atPos != -1)
+                    barSize = barSize.Substring(0, atPos);
                 if (Footing.m_HasBaseBarHook)
                 {
                     var radius = 20F;
