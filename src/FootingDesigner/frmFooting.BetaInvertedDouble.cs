@@ -45,8 +45,8 @@ namespace FootingDesigner
                 // 30 = -150. cmid is their midpoint, (325 - 150) / 2 = 87.5. The three rows of
                 // bars and the stirrup hooks are placed from these values.
                 float ctop = pcwt - pbasecover - 25;	// 主筋の芯の高さ[mm]
-                float cdwon = -pcwb + cover + 30;		// 主筋の芯の高さ[mm]
-                float cmid = (ctop + cdwon)/2;
+                float cdown = -pcwb + cover + 30;		// 主筋の芯の高さ[mm]
+                float cmid = (ctop + cdown)/2;
 
                 // The outline runs from -pw/2 to 3·pw at the top (-115 to 690). The slab underside
                 // starts at pw/2 + wr, where the haunch meets it.
@@ -85,14 +85,14 @@ namespace FootingDesigner
                 var_Width = 2;
                 layer = LayerEnum.UpperMainBar.ToString();
                 // Main bars sit at x = ±(pw/2 - pbasecover - 30) = ±35. They are drawn in three
-                // rows: at ctop, cdwon and cmid.
+                // rows: at ctop, cdown and cmid.
                 basecenter = new PointF( -pw/2 + pbasecover + 30 , ctop );
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
                 basecenter = new PointF( +pw/2 - pbasecover - 30 , ctop );
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
-                basecenter = new PointF( -pw/2 + pbasecover + 30, cdwon );
+                basecenter = new PointF( -pw/2 + pbasecover + 30, cdown );
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
-                basecenter = new PointF( +pw/2 - pbasecover - 30, cdwon );
+                basecenter = new PointF( +pw/2 - pbasecover - 30, cdown );
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
                 basecenter = new PointF( -pw/2 + pbasecover + 30, cmid );
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
@@ -219,7 +219,7 @@ namespace FootingDesigner
                     txt = "ct";
                     dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                     p1 = new PointF( +pw/2 , -pcwb );
-                    p2 = new PointF( +pw/2 , cdwon );
+                    p2 = new PointF( +pw/2 , cdown );
                     txt = "cb";
                     dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
@@ -350,8 +350,8 @@ namespace FootingDesigner
                 float pbasecover = 50f;	// 基礎かぶり[mm]
                 float cover = 70f;		// かぶり[mm]
                 float ctop = pcwt - pbasecover - 25;	// 主筋の芯の高さ[mm]
-                float cdwon = -pcwb + cover + 30;		// 主筋の芯の高さ[mm]
-                float cmid = (ctop + cdwon)/2;
+                float cdown = -pcwb + cover + 30;		// 主筋の芯の高さ[mm]
+                float cmid = (ctop + cdown)/2;
 
                 // The β-ll-w outline is symmetric about x = 0 and runs from -2.5·pw to +2.5·pw
                 // (-575 to +575 with pw = 230), so the section reads as a beam with a slab on both
@@ -399,9 +399,9 @@ namespace FootingDesigner
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
                 basecenter = new PointF( +pw/2 - pbasecover - 30 , ctop );
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
-                basecenter = new PointF( -pw/2 + pbasecover + 30, cdwon );
+                basecenter = new PointF( -pw/2 + pbasecover + 30, cdown );
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
-                basecenter = new PointF( +pw/2 - pbasecover - 30, cdwon );
+                basecenter = new PointF( +pw/2 - pbasecover - 30, cdown );
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
                 basecenter = new PointF( -pw/2 + pbasecover + 30, cmid );
                     dp.Points.Add( basecenter ,string.Empty, shape , size, color, var_Width, lineStyle , layer );
@@ -521,7 +521,7 @@ namespace FootingDesigner
                     txt = "ct";
                     dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                     p1 = new PointF( +pw/2 , -pcwb );
-                    p2 = new PointF( +pw/2 , cdwon );
+                    p2 = new PointF( +pw/2 , cdown );
                     txt = "cb";
                     dp.Dimensions.Add(p1, p2, txt, DimLayoutEnum.OppositeY, location, offsetY, offsetX, LayerEnum.Dimension.ToString());
                 }
