@@ -1990,7 +1990,7 @@ namespace FootingDesigner
         public static string[] GetNearBaseLine(DrawingPanel dp, PointF point,bool isReverse)
         {
             List<LineObject> horline = new List<LineObject>();
-            List<LineObject> varline = new List<LineObject>();
+            List<LineObject> verline = new List<LineObject>();
 
             for (int i = 0; i < dp.BaseLines.Count; i++)
             {
@@ -2000,7 +2000,7 @@ namespace FootingDesigner
                     if (line.IsHorizontal)
                         horline.Add(line);
                     else
-                        varline.Add(line);
+                        verline.Add(line);
                 }
             }
             // The lines are sorted before the search because the nearest-line loops below keep
@@ -2011,7 +2011,7 @@ namespace FootingDesigner
             if (isReverse)
                 sortcomparer.SortOrder = SortOrder.Descending;
             horline.Sort(sortcomparer);
-            varline.Sort(sortcomparer);
+            verline.Sort(sortcomparer);
 
 
             string result1 = string.Empty;
@@ -2055,26 +2055,26 @@ namespace FootingDesigner
             }
             // This does the same search as above, for the X direction against the non-horizontal
             // lines. It uses Sx, where the loop above used Sy.
-            for (int i = 0; i < varline.Count; i++)
+            for (int i = 0; i < verline.Count; i++)
             {
-                if (Math.Abs(point.X - varline[i].Sx) < min1)
+                if (Math.Abs(point.X - verline[i].Sx) < min1)
                 {
-                    min1 = (float)Math.Abs(point.X - varline[i].Sx);
-                    if (point.X == varline[i].Sx)
-                        result1 = varline[i].Name;
-                    else if (point.X > varline[i].Sx)
+                    min1 = (float)Math.Abs(point.X - verline[i].Sx);
+                    if (point.X == verline[i].Sx)
+                        result1 = verline[i].Name;
+                    else if (point.X > verline[i].Sx)
                     {
                         if (!isReverse)
-                            result1 = varline[i].Name + "+" + (point.X - varline[i].Sx).ToString("0");
+                            result1 = verline[i].Name + "+" + (point.X - verline[i].Sx).ToString("0");
                         else
-                            result1 = varline[i].Name + "-" + (point.X - varline[i].Sx).ToString("0");
+                            result1 = verline[i].Name + "-" + (point.X - verline[i].Sx).ToString("0");
                     }
                     else
                     {
                         if (!isReverse)
-                            result1 = varline[i].Name + "-" + (varline[i].Sx - point.X).ToString("0");
+                            result1 = verline[i].Name + "-" + (verline[i].Sx - point.X).ToString("0");
                         else
-                            result1 = varline[i].Name + "+" + (varline[i].Sx - point.X).ToString("0");
+                            result1 = verline[i].Name + "+" + (verline[i].Sx - point.X).ToString("0");
                     }
                 }
             }
