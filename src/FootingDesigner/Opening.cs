@@ -849,7 +849,7 @@ namespace FootingDesigner
                     if (m_RightEnd == FootingEndStatusEnum.Free)
                     {
                         //右端部がフリー
-                        bool appen = false;
+                        bool hasHalfSelfWeight = false;
                         sb.Append("-1 / 2 x w x l²");
 
                         if(m_ConcentratedLoad != null && m_ConcentratedLoad.Count > 0)
@@ -868,7 +868,7 @@ namespace FootingDesigner
                                 // The footnote wording depends on whether any load trace contains
                                 // a half self-weight term, so the load traces must keep the text
                                 // "1 / 2 x" for the right footnote to print.
-                                if (load.Trace1.IndexOf("1 / 2 x") != -1) appen = true;
+                                if (load.Trace1.IndexOf("1 / 2 x") != -1) hasHalfSelfWeight = true;
                             }
                         }
 
@@ -877,7 +877,7 @@ namespace FootingDesigner
 
                         if (m_ConcentratedLoad != null && m_ConcentratedLoad.Count > 0)
                         {
-                            if(appen == true) sb.Append("      但し、第２項は片持ちの基礎梁が支持する直交基礎梁の自重の1/2を集中荷重として算入したものを示す。\r\n");
+                            if(hasHalfSelfWeight == true) sb.Append("      但し、第２項は片持ちの基礎梁が支持する直交基礎梁の自重の1/2を集中荷重として算入したものを示す。\r\n");
                             else sb.Append("      但し、第２項は片持ちの基礎梁が支持する直交基礎梁の自重を集中荷重として算入したものを示す。\r\n");
                         }
 
@@ -909,7 +909,7 @@ namespace FootingDesigner
                     if (m_LeftEnd == FootingEndStatusEnum.Free)
                     {
                         //左端部がフリー
-                        bool appen = false;
+                        bool hasHalfSelfWeight = false;
                         sb.Append("-1 / 2 x w x l²");
 
                         if (m_ConcentratedLoad != null && m_ConcentratedLoad.Count > 0)
@@ -923,7 +923,7 @@ namespace FootingDesigner
                                 Load load = m_ConcentratedLoad[i];
                                 sb.Append(" - ");
                                 sb.Append(load.Trace1);
-                                if (load.Trace1.IndexOf("1 / 2 x") != -1) appen = true;
+                                if (load.Trace1.IndexOf("1 / 2 x") != -1) hasHalfSelfWeight = true;
                             }
                         }
 
@@ -932,7 +932,7 @@ namespace FootingDesigner
 
                         if (m_ConcentratedLoad != null && m_ConcentratedLoad.Count > 0)
                         {
-                            if (appen == true) sb.Append("      但し、第２項は片持ちの基礎梁が支持する直交基礎梁の自重の1/2を集中荷重として算入したものを示す。\r\n");
+                            if (hasHalfSelfWeight == true) sb.Append("      但し、第２項は片持ちの基礎梁が支持する直交基礎梁の自重の1/2を集中荷重として算入したものを示す。\r\n");
                             else sb.Append("      但し、第２項は片持ちの基礎梁が支持する直交基礎梁の自重を集中荷重として算入したものを示す。\r\n");
                         }
                     }
@@ -959,7 +959,7 @@ namespace FootingDesigner
                 }
                 else
                 {
-                    bool appen = false;
+                    bool hasHalfSelfWeight = false;
                     sb.Append("w x l");
 
                     if (m_ConcentratedLoad != null && m_ConcentratedLoad.Count > 0)
@@ -973,7 +973,7 @@ namespace FootingDesigner
                             Load load = m_ConcentratedLoad[i];
                             sb.Append(" + ");
                             sb.Append(load.Trace2);
-                            if (load.Trace2.IndexOf("1 / 2 x") != -1) appen = true;
+                            if (load.Trace2.IndexOf("1 / 2 x") != -1) hasHalfSelfWeight = true;
                         }
                     }
 
@@ -982,7 +982,7 @@ namespace FootingDesigner
 
                     if (m_ConcentratedLoad != null && m_ConcentratedLoad.Count > 0)
                     {
-                        if (appen == true) sb.Append("      但し、第２項は片持ちの基礎梁が支持する直交基礎梁の自重の1/2を集中荷重として算入したものを示す。\r\n");
+                        if (hasHalfSelfWeight == true) sb.Append("      但し、第２項は片持ちの基礎梁が支持する直交基礎梁の自重の1/2を集中荷重として算入したものを示す。\r\n");
                         else sb.Append("      但し、第２項は片持ちの基礎梁が支持する直交基礎梁の自重を集中荷重として算入したものを示す。\r\n");
                     }
                 }
