@@ -35,9 +35,9 @@ namespace FootingDesigner
 					}
 				}
 			}
-			catch (Exception erre)
+			catch (Exception ex)
 			{
-				throw new System.ApplicationException(erre.Message+"("+this.Name+".EraseCode)");
+				throw new System.ApplicationException(ex.Message+"("+this.Name+".EraseCode)");
 			}
 		}
 		/// <summary>
@@ -65,9 +65,9 @@ namespace FootingDesigner
 					}
 				}
 			}
-			catch (Exception erre)
+			catch (Exception ex)
 			{
-				throw new System.ApplicationException(erre.Message+"("+this.Name+".EraseAxForce)");
+				throw new System.ApplicationException(ex.Message+"("+this.Name+".EraseAxForce)");
 			}
 		}
 		private void EraseCode(LineObject footing)
@@ -485,9 +485,9 @@ namespace FootingDesigner
 				if (column.Length>3) LoadColumns(column.ToString().Substring(0, column.Length-2));
 				if (load.Length>3) CreateLoadTable(load.ToString().Substring(0, load.Length-2));
 			}
-			catch (Exception erre)
+			catch (Exception ex)
 			{
-				throw new System.ApplicationException(erre.Message);
+				throw new System.ApplicationException(ex.Message);
 			}
 			finally
 			{
@@ -805,9 +805,9 @@ namespace FootingDesigner
 					RedrawBaseLine(new SizeF((rawx), (rawy)));
 				}
 			}
-			catch (Exception erre)
+			catch (Exception ex)
 			{
-				throw new System.ApplicationException(erre.Message+"("+this.Name+".LoadJobInfo)");
+				throw new System.ApplicationException(ex.Message+"("+this.Name+".LoadJobInfo)");
 			}
 		}
 	}
