@@ -79,11 +79,11 @@ namespace FootingDesigner
 
                     // The text is split on '\r' and each piece has '\n' removed, so "\r\n" and a
                     // bare "\r" both end one printed line.
-                    string[] messe = m_Fd.Check4GoVentHole(m_St, vh).Split('\r');
-                    for (int j = 0; j < messe.Length; j++)
+                    string[] lines = m_Fd.Check4GoVentHole(m_St, vh).Split('\r');
+                    for (int j = 0; j < lines.Length; j++)
                     {
                         y += pitch;
-                        cStr = messe[j];
+                        cStr = lines[j];
                         cStr = cStr.Replace("\n", "");
 
                         // Any line containing "NG" is drawn in red and adds the summary note to
