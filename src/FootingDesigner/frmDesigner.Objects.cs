@@ -436,7 +436,7 @@ namespace FootingDesigner
 				string contents=string.Empty;
 				string title=string.Empty;
 				StringBuilder job=new StringBuilder();
-				StringBuilder coliner=new StringBuilder();
+				StringBuilder baseLine=new StringBuilder();
 				StringBuilder load=new StringBuilder();
 				StringBuilder scol=new StringBuilder();
 				StringBuilder column=new StringBuilder();
@@ -463,7 +463,7 @@ namespace FootingDesigner
 						// come before any section header, or under an unknown title, are dropped.
 						str+="\r\n";
 						if (title=="物件情報") job.Append(str);
-						else if (title=="通り芯") coliner.Append(str);
+						else if (title=="通り芯") baseLine.Append(str);
 						else if (title=="外形線") scol.Append(str);
 						else if (title=="壁") wall.Append(str);
 						else if (title=="柱") column.Append(str);
@@ -479,7 +479,7 @@ namespace FootingDesigner
 				// drops the final "\r\n", so the loaders get no empty last row. Job info goes
 				// first because it sets the drawing area used when the grid lines are redrawn.
 				if (job.Length>3) LoadJobInfo(job.ToString().Substring(0, job.Length-2));
-				if (coliner.Length>3) LoadBaseLine(coliner.ToString().Substring(0, coliner.Length-2));
+				if (baseLine.Length>3) LoadBaseLine(baseLine.ToString().Substring(0, baseLine.Length-2));
 				if (scol.Length>3) LoadOutline(scol.ToString().Substring(0, scol.Length-2));
 				if (wall.Length>3) LoadWalls(wall.ToString().Substring(0, wall.Length-2));
 				if (column.Length>3) LoadColumns(column.ToString().Substring(0, column.Length-2));
