@@ -71,8 +71,8 @@ namespace FootingDesigner {
 				string s1 = fg1.Code;
 				string s2 = fg2.Code;
 
-				string string11 = string.Empty;
-				string string12 = string.Empty;
+				string header1 = string.Empty;
+				string trailer1 = string.Empty;
 				int iNum11 = -1;
 				int startNum1 = -1;
 				int endNum1 = -1;
@@ -99,15 +99,15 @@ namespace FootingDesigner {
 				}
 
 				if ((startNum1 != -1) && (endNum1 != -1)) {
-					string11 = s1.Substring(0, startNum1);
+					header1 = s1.Substring(0, startNum1);
 					// -1 in iNum11 means no digits were found. A found number is never negative,
 					// so the test below can rely on it.
 					iNum11 = Convert.ToInt32(s1.Substring(startNum1, endNum1 - startNum1 + 1));
-					if (s1.Length > (endNum1 + 1)) string12 = s1.Substring(endNum1 + 1);
+					if (s1.Length > (endNum1 + 1)) trailer1 = s1.Substring(endNum1 + 1);
 				}
 
-				string string21 = string.Empty;
-				string string22 = string.Empty;
+				string header2 = string.Empty;
+				string trailer2 = string.Empty;
 				int iNum22 = -1;
 				int startNum2 = -1;
 				int endNum2 = -1;
@@ -130,14 +130,14 @@ namespace FootingDesigner {
 				}
 
 				if ((startNum2 != -1) && (endNum2 != -1)) {
-					string21 = s2.Substring(0, startNum2);
+					header2 = s2.Substring(0, startNum2);
 					iNum22 = Convert.ToInt32(s2.Substring(startNum2, endNum2 - startNum2 + 1));
-					if (s2.Length > (endNum2 + 1)) string22 = s2.Substring(endNum2 + 1);
+					if (s2.Length > (endNum2 + 1)) trailer2 = s2.Substring(endNum2 + 1);
 				}
 
 				if ((iNum11 != -1) && (iNum22 != -1)) {
-					string s11 = string11 + iNum11.ToString("0000") + string12;
-					string s22 = string21 + iNum22.ToString("0000") + string22;
+					string s11 = header1 + iNum11.ToString("0000") + trailer1;
+					string s22 = header2 + iNum22.ToString("0000") + trailer2;
 					// Both codes are rebuilt with the first digit run zero-padded to four places,
 					// so "A9" and "A10" compare as "A0009" and "A0010" and 9 sorts before 10.
 					// Longer numbers keep their own width.
