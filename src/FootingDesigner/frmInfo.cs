@@ -1604,16 +1604,16 @@ public bool Cancel {
 			DataSet DS = null;
 			DataTable DT = null;
 			FileStream fs = null;
-			XmlTextReader xmlTextReader1 = null;
+			XmlTextReader reader = null;
 			try {
 				DS = new DataSet("FootingDesigner");
 				fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-				xmlTextReader1 = new XmlTextReader(fs);
+				reader = new XmlTextReader(fs);
 				// With no resolver, a DTD or external entity named in the file is not fetched
 				// while reading.
-				xmlTextReader1.XmlResolver = null;
-				DS.ReadXml(xmlTextReader1);
-				xmlTextReader1.Close();
+				reader.XmlResolver = null;
+				DS.ReadXml(reader);
+				reader.Close();
 				fs.Close();
 				// Only the Info table is read. A file without it changes no control and does not
 				// rebuild the grid.
@@ -1724,8 +1724,8 @@ public bool Cancel {
 			finally {
 				if(DS != null) DS.Dispose();
 				if(DT != null) DT.Dispose();
-				if(xmlTextReader1 != null) {
-					if(xmlTextReader1.ReadState != ReadState.Closed) xmlTextReader1.Close();
+				if(reader != null) {
+					if(reader.ReadState != ReadState.Closed) reader.Close();
 				}
 				if(fs != null)fs.Close();
 			}
@@ -1741,7 +1741,7 @@ public bool Cancel {
 			DataColumn col = null;
 			DataRow row;
 			FileStream fs = null;
-			XmlTextWriter xmlTextWriter1 = null;
+			XmlTextWriter writer = null;
 			try {
 				DS = new DataSet("Shc");
 				DT = new DataTable("Info");
@@ -2040,11 +2040,11 @@ public bool Cancel {
 				DS.Tables.Add(DT);
 				fs = new FileStream(fileName, FileMode.Create);
 				// Shift-JIS encoding, which WriteStartDocument declares in the XML header.
-				xmlTextWriter1 = new XmlTextWriter(fs, Encoding.GetEncoding("Shift-JIS"));
-				xmlTextWriter1.Formatting = Formatting.Indented;
-				xmlTextWriter1.WriteStartDocument();
-				DS.WriteXml(xmlTextWriter1);
-				xmlTextWriter1.Close();
+				writer = new XmlTextWriter(fs, Encoding.GetEncoding("Shift-JIS"));
+				writer.Formatting = Formatting.Indented;
+				writer.WriteStartDocument();
+				DS.WriteXml(writer);
+				writer.Close();
 				fs.Close();
 			}
 			catch(Exception ex) {
@@ -2055,8 +2055,8 @@ public bool Cancel {
 				if(DS != null) DS.Dispose();
 				if(DT != null) DT.Dispose();
 				if(col != null) col.Dispose();
-				if(xmlTextWriter1 != null) {
-					if(xmlTextWriter1.WriteState != WriteState.Closed) xmlTextWriter1.Close();
+				if(writer != null) {
+					if(writer.WriteState != WriteState.Closed) writer.Close();
 				}
 				if(fs != null) fs.Close();
 			}
