@@ -920,7 +920,7 @@ namespace FootingDesigner
 		/// Puts a hint for the control under the mouse in the status label; controls not listed
 		/// here clear it.
 		/// </summary>
-		private void Contorol_MouseEnter(object sender, EventArgs e)
+		private void Control_MouseEnter(object sender, EventArgs e)
 		{
 			Control ctl = (Control)sender;
 			switch (ctl.Name)

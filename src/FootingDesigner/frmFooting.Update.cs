@@ -619,17 +619,17 @@ namespace FootingDesigner
 		/// </summary>
 		private void AddHandler()
 		{
-			this.txtLocation.MouseEnter+= new EventHandler(this.Contorol_MouseEnter);
-			this.txtCode.MouseEnter+= new EventHandler(this.Contorol_MouseEnter);
-			this.rdoNuno.MouseEnter+= new EventHandler(this.Contorol_MouseEnter);
-			this.rdoBeta.MouseEnter+= new EventHandler(this.Contorol_MouseEnter);
-			this.rdoDokuritu.MouseEnter+= new EventHandler(this.Contorol_MouseEnter);
-			this.chkIsCanti.MouseEnter+= new EventHandler(this.Contorol_MouseEnter);
-			this.cboShape.MouseEnter+= new EventHandler(this.Contorol_MouseEnter);
-			this.chkExcept.MouseEnter+= new EventHandler(this.Contorol_MouseEnter);
+			this.txtLocation.MouseEnter+= new EventHandler(this.Control_MouseEnter);
+			this.txtCode.MouseEnter+= new EventHandler(this.Control_MouseEnter);
+			this.rdoNuno.MouseEnter+= new EventHandler(this.Control_MouseEnter);
+			this.rdoBeta.MouseEnter+= new EventHandler(this.Control_MouseEnter);
+			this.rdoDokuritu.MouseEnter+= new EventHandler(this.Control_MouseEnter);
+			this.chkIsCanti.MouseEnter+= new EventHandler(this.Control_MouseEnter);
+			this.cboShape.MouseEnter+= new EventHandler(this.Control_MouseEnter);
+			this.chkExcept.MouseEnter+= new EventHandler(this.Control_MouseEnter);
 			// The same enter and leave handlers serve every control, so each control needs its own
 			// status-help case there.
-			this.btnUpdate.MouseEnter+= new EventHandler(this.Contorol_MouseEnter);
+			this.btnUpdate.MouseEnter+= new EventHandler(this.Control_MouseEnter);
 
 			this.txtLocation.MouseLeave+= new EventHandler(this.Control_MouseLeave);
 			this.txtCode.MouseLeave+= new EventHandler(this.Control_MouseLeave);
