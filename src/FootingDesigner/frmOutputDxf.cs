@@ -11,7 +11,7 @@ using C1.Win.C1FlexGrid;
 namespace FootingDesigner {
     public partial class frmOutputDxf:Form {
 
-        #region アイフォーム
+        #region フィールド
 
         private Fd m_Fd = null;
         private DrawingPanel m_Dp = null;
