@@ -7,11 +7,11 @@ namespace FootingDesigner
 {
 	public partial class Footing : System.IDisposable 
 	{
-        #region 도면만들기
+        #region 図面の作成
         /// <summary>
-        /// DrawBetaId - 일반터파기 표준터파기
+        /// DrawBetaId - べた基礎（Ｉ形・段差有）の断面を描画する
         /// </summary>
-        /// <param name="drawDimension">치수선 유무 </param>
+        /// <param name="drawDimension">寸法線の有無 </param>
         private void DrawBetaId(bool drawDimension)
 		{
 			Drawing								drawing=null;
@@ -309,7 +309,7 @@ namespace FootingDesigner
                     textHeight = m_Drawing.DimensionTextHeight;
                     DimensionTextLocationEnum outside = DimensionTextLocationEnum.OUTSIDE;
 
-                    //치수
+                    //寸法
                     if (m_b > 0)
                     {
                         p1 = new PointF(m_Origin.X - m_b / 2, m_Origin.Y + m_h1);

@@ -232,7 +232,7 @@ namespace FootingDesigner
                 al = GetStirrupLines();
                 for (int i = 0; i < al.Count; i++)
                 {
-                    // 선의 폭은 10mm로 한다.                
+                    // スターラップの線幅は10mmとする。                
                     var width = 10.0F;
                     // Every entry must be a LineObject or an ArcObject. Any other type leaves
                     // disArc null and fails in the arc branch.

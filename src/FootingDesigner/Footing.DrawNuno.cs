@@ -29,7 +29,7 @@ namespace FootingDesigner
 			try
 			{
 				drawing = new SYRALIO.Drawing();
-				//최대 두께에서 상단 전단철근 끼운 위치까지 외곽선
+				//立上りの外形線
 				PointF startPoint = new PointF(m_Origin.X - m_b / 2, m_Origin.Y + m_h1);
 				PointF endPoint = new PointF(m_Origin.X + m_b / 2, m_Origin.Y + m_h1);
 				drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
@@ -39,14 +39,14 @@ namespace FootingDesigner
 				startPoint = new PointF(m_Origin.X + m_b / 2, m_Origin.Y - m_h2 + m_t);
 				endPoint = new PointF(m_Origin.X + m_b / 2, m_Origin.Y + m_h1);
 				drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
-				//상판에서 상단 전단철근 위치까지 외곽선
+				//ベース上端の外形線
 				startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2 + m_t);
 				endPoint = new PointF(m_Origin.X - m_b / 2, m_Origin.Y - m_h2 + m_t);
 				drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
 				startPoint = new PointF(m_Origin.X + m_b / 2, m_Origin.Y - m_h2 + m_t);
 				endPoint = new PointF(m_Origin.X + m_B / 2, m_Origin.Y - m_h2 + m_t);
 				drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
-				//상판 외곽선
+				//ベース側面・下端の外形線
 				startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2);
 				endPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2 + m_t);
 				drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
@@ -56,7 +56,7 @@ namespace FootingDesigner
 				startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2);
 				endPoint = new PointF(m_Origin.X + m_B / 2, m_Origin.Y - m_h2);
 				drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
-				//하단 전단철근 위치 외곽선
+				//地盤線（右側はΔSだけ高い）
 				startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y);
 				endPoint = new PointF(m_Origin.X - m_b / 2, m_Origin.Y);
 				drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
@@ -65,7 +65,7 @@ namespace FootingDesigner
 				startPoint = new PointF(m_Origin.X + m_b / 2, m_Origin.Y + m_DeltaS);
 				endPoint = new PointF(m_Origin.X + m_B / 2, m_Origin.Y + m_DeltaS);
 				drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
-				//이어치기  등고선
+				//地盤面のハッチング
 				startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - 40);
 				endPoint = new PointF(startPoint.X + 40, m_Origin.Y);
 				drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
@@ -84,7 +84,7 @@ namespace FootingDesigner
 					endPoint = new PointF(endPoint.X - 20, endPoint.Y);
 					drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
 				}
-				//기초콘크리트
+				//捨てコンクリート
 				if (m_LevelingConcreteThickness > 0)
 				{
 					// The corner passed is the top edge of each layer, and the band runs downward
@@ -95,7 +95,7 @@ namespace FootingDesigner
 					SizeF size = new SizeF(m_B + 2 * m_LevelingConcreteExtLength, m_LevelingConcreteThickness);
 					drawing.AddRectangle(m_Layer, m_LineType, startPoint, size, RectangleDiagonalEnum.LeftBottomRightTop, string.Empty);
 				}
-				//잡석
+				//割栗
 				if (m_CobbleStoneThickness > 0)
 				{
 					startPoint = new PointF(m_Origin.X - m_B / 2 - m_LevelingConcreteExtLength, m_Origin.Y - m_h2 - m_LevelingConcreteThickness);
@@ -118,7 +118,7 @@ namespace FootingDesigner
 						drawing.AddLine(m_Layer, m_LineType, startPoint, endPoint);
 					}
 				}
-				//상단 주철근
+				//上端主筋
 				string layerName = DxfLayerEnum.BAR.ToString();
 				string lineType = SYRALIO.LineTypeEnum.CONTINUOUS.ToString();
 				upperMainBars = GetUpperMainBarPoints();
@@ -130,7 +130,7 @@ namespace FootingDesigner
 					// the two sets can be told apart.
 					drawing.AddCircle(layerName, lineType, circleCenter, 10);
 				}
-				//하단 주철근
+				//下端主筋
 				lowerMainBars = GetLowerMainBarPoints();
 				for (int i = 0; i < lowerMainBars.Count; i++)
 				{
@@ -138,7 +138,7 @@ namespace FootingDesigner
 					PointF circleCenter = new PointF(m_Origin.X + point.X, m_Origin.Y + point.Y);
 					drawing.AddCircle(layerName, lineType, circleCenter, 10);
 				}
-				//중간 철근
+				//腹筋
 				midBars = GetMidBarPoints();
 				for (int i = 0; i < midBars.Count; i++)
 				{
@@ -146,7 +146,7 @@ namespace FootingDesigner
 					PointF circleCenter = new PointF(m_Origin.X + point.X, m_Origin.Y + point.Y);
 					drawing.AddCircle(layerName, lineType, circleCenter, 7);
 				}
-				//경사진 부분 철근
+				//配力筋
 				transmissionBars = GetTransmitBarPoints();
 				for (int i = 0; i < transmissionBars.Count; i++)
 				{
@@ -154,7 +154,7 @@ namespace FootingDesigner
 					PointF circleCenter = new PointF(m_Origin.X + point.X, m_Origin.Y + point.Y);
 					drawing.AddCircle(layerName, lineType, circleCenter, 7);
 				}
-				//상단 전단철근
+				//スターラップ
 				layerName = DxfLayerEnum.LINEARBAR.ToString();
 				links = GetStirrupLines();
 				for (int i = 0; i < links.Count; i++)
@@ -203,7 +203,7 @@ namespace FootingDesigner
 						drawing.AddArc(layerName, lineType, center, link.Radius + stirrupDiameter / 2, link.StartAngle, link.EndAngle);
 					}
 				}
-				//하단 전단철근
+				//ベース筋
 				layerName = DxfLayerEnum.LINEARBAR.ToString();
 				baseBars = GetBaseBarLines();
 				for (int i = 0; i < baseBars.Count; i++)
@@ -241,13 +241,13 @@ namespace FootingDesigner
 						drawing.AddArc(layerName, lineType, center, baseBar.Radius + stirrupDiameter / 2, baseBar.StartAngle, baseBar.EndAngle);
 					}
 				}
-				//치수선
+				//寸法線
 				if (drawDimension)
 				{
 					layerName = DxfLayerEnum.DIMENSION.ToString();
 					float textHeight = m_Drawing.DimensionTextHeight;
 					SYRALIO.DimensionTextLocationEnum textLocation = SYRALIO.DimensionTextLocationEnum.Middle;
-					//전단보의 두께
+					//立上り幅
 					if (m_b > 0)
 					{
 						startPoint = new PointF(m_Origin.X - m_b / 2, m_Origin.Y + m_h1);
@@ -256,7 +256,7 @@ namespace FootingDesigner
 						// placed outside level 1 on the same side.
 						drawing.AddDimension(layerName, SYRALIO.DimensionSideEnum.Top, 1, startPoint, endPoint, m_b.ToString(), m_TextStyle, textHeight, textLocation);
 					}
-					//잡석
+					//割栗厚
 					if (m_CobbleStoneThickness > 0)
 					{
 						startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2 - m_LevelingConcreteThickness - m_CobbleStoneThickness);
@@ -265,28 +265,28 @@ namespace FootingDesigner
 						endPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y + -m_h2 - m_LevelingConcreteThickness);
 						drawing.AddDimension(layerName, SYRALIO.DimensionSideEnum.Left, 1, startPoint, endPoint, m_CobbleStoneThickness.ToString(), m_TextStyle, textHeight, textLocation);
 					}
-					//기초콘크리트 두께
+					//捨てコンクリート厚
 					if (m_LevelingConcreteThickness > 0)
 					{
 						startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2 - m_LevelingConcreteThickness);
 						endPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2);
 						drawing.AddDimension(layerName, DimensionSideEnum.Left, 1, startPoint, endPoint, m_LevelingConcreteThickness.ToString(), m_TextStyle, textHeight, textLocation);
 					}
-					//상판 B기준 높이
+					//根入れ深さ(h2)
 					if (m_h2 > 0)
 					{
 						startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2);
 						endPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y);
 						drawing.AddDimension(layerName, DimensionSideEnum.Left, 1, startPoint, endPoint, m_h2.ToString(), m_TextStyle, textHeight, textLocation);
 					}
-					//보 에서 상판까지 H기준 높이
+					//地盤面から立上り天端までの高さ(h1)
 					if (m_h1 > 0)
 					{
 						startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y);
 						endPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y + m_h1);
 						drawing.AddDimension(layerName, DimensionSideEnum.Left, 1, startPoint, endPoint, m_h1.ToString(), m_TextStyle, textHeight, textLocation);
 					}
-					//잡석+기초콘크리트 두께
+					//割栗+捨てコンクリート厚
 					if (m_CobbleStoneThickness > 0 || m_LevelingConcreteThickness > 0)
 					{
 						startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2 - m_LevelingConcreteThickness - m_CobbleStoneThickness);
@@ -294,35 +294,35 @@ namespace FootingDesigner
 						string t = (m_CobbleStoneThickness + m_LevelingConcreteThickness).ToString();
 						drawing.AddDimension(layerName, DimensionSideEnum.Left, 2, startPoint, endPoint, t, m_TextStyle, textHeight, textLocation);
 					}
-					//보 에서 B기준까지
+					//基礎下端から立上り天端までの高さ(h1+h2)
 					if (m_h1 + m_h2 > 0)
 					{
 						startPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y - m_h2);
 						endPoint = new PointF(m_Origin.X - m_B / 2, m_Origin.Y + m_h1);
 						drawing.AddDimension(layerName, DimensionSideEnum.Left, 2, startPoint, endPoint, (m_h1 + m_h2).ToString(), m_TextStyle, textHeight, textLocation);
 					}
-					//보 두께에서 상판까지
+					//ベース厚
 					if (m_t > 0)
 					{
 						startPoint = new PointF(m_Origin.X + m_B / 2, m_Origin.Y - m_h2);
 						endPoint = new PointF(m_Origin.X + m_B / 2, m_Origin.Y - m_h2 + m_t);
 						drawing.AddDimension(layerName, DimensionSideEnum.Right, 1, startPoint, endPoint, m_t.ToString(), m_TextStyle, textHeight, textLocation);
 					}
-					//상판하단H+보 높이
+					//ベース上端から地盤面までの高さ(h2-t)
 					if (m_h2 > m_t)
 					{
 						startPoint = new PointF(m_Origin.X + m_B / 2, m_Origin.Y - m_h2 + m_t);
 						endPoint = new PointF(m_Origin.X + m_B / 2, m_Origin.Y);
 						drawing.AddDimension(layerName, DimensionSideEnum.Right, 1, startPoint, endPoint, (m_h2 - m_t).ToString(), m_TextStyle, textHeight, textLocation);
 					}
-					//전단철근 결속부 높이
+					//左右の地盤面の段差(ΔS)
 					if (m_DeltaS > 0)
 					{
 						startPoint = new PointF(m_Origin.X + m_B / 2, m_Origin.Y);
 						endPoint = new PointF(m_Origin.X + m_B / 2, m_Origin.Y + m_DeltaS);
 						drawing.AddDimension(layerName, DimensionSideEnum.Right, 1, startPoint, endPoint, m_DeltaS.ToString(), m_TextStyle, textHeight, textLocation);
 					}
-					//상판폭
+					//ベース幅
 					if (m_B > 0)
 					{
 						// The overall width is measured along the lowest edge, below the cobble

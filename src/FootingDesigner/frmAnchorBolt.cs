@@ -23,10 +23,10 @@ namespace FootingDesigner
 		private bool m_ExtLengthChanged = false;
 		private bool m_HookChanged = false;
 
-		#region 컴포넌트 디자이너에서 생성한 코드
+		#region コンポーネント デザイナで生成されたコード
 
 		/// <summary>
-		/// 필수 디자이너 변수입니다.
+		/// 必要なデザイナ変数です。
 		/// </summary>
 		private IContainer components = null;
 		private ErrorProvider err;

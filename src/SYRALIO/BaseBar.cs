@@ -12,7 +12,7 @@ namespace SYRALIO
     /// </summary>
     public class BaseBar
     {
-        #region 멤버변수
+        #region メンバ変数
         private string m_ClassName = "BaseBar";
         private string m_Name = string.Empty;
         private string m_Type = string.Empty;
@@ -27,11 +27,11 @@ namespace SYRALIO
         private Point3D m_Start = Point3D.Null;
         private Point3D m_End = Point3D.Null;
         private bool m_HasHook = true;
-        private float m_HookR = 20;                                         //훅의 반지름(중심선기준, mm)
-        private float m_HookL = 30;                                         //Straight부 길이(중심선기준, mm)
-        private float m_BendR = 20;                                         //벤딩반지름(mm)
+        private float m_HookR = 20;                                         //フックの半径(中心線基準, mm)
+        private float m_HookL = 30;                                         //フック先の直線部の長さ(中心線基準, mm)
+        private float m_BendR = 20;                                         //曲げ半径(mm)
 
-        private Point3D m_DistPoint = Point3D.Empty;                        //Information에 표현할 점 
+        private Point3D m_DistPoint = Point3D.Empty;                        //Informationに表示する点 
         #endregion
 
 

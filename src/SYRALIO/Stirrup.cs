@@ -13,7 +13,7 @@ namespace SYRALIO
     /// </summary>
     public class Stirrup
     {
-        #region 멤버변수
+        #region メンバ変数
         private string m_ClassName = "Stirrup";
         private string m_Name = string.Empty;
         private string m_Type = string.Empty;
@@ -33,25 +33,25 @@ namespace SYRALIO
         /// A is the vertical distance travelled in the positive direction from the left start of
         /// one main bar, through the bend, to the left end of the next main bar.
         /// </summary>
-        private float m_A = 0;                                              //주철근 좌측 출발점에서 벤딩되어 다음 주철근 좌측 도착점까지 Vertical 하게 Positive하게 이동한 거리
-        private float m_B = 0;                                              //주철근 우측 출발점에서 벤딩되어 다음 주철근 우측 도착점까지 Vertical 하게 Negative하게 이동한 거리
-        private float m_C = 0;                                              //주철근 우측 출발점에서 벤딩되어 다음 주철근 좌측 도착점까지 Horizontal하게 이동한 거리
-        private float m_D = 0;                                              //주철근 우측 출발점에서 벤딩되어 다음 주철근 좌측 도착점까지 Slopeline으로 이동한 거리
+        private float m_A = 0;                                              //主筋の左側の始点から曲げて次の主筋の左側の終点まで鉛直方向に正の向きに移動した距離
+        private float m_B = 0;                                              //主筋の右側の始点から曲げて次の主筋の右側の終点まで鉛直方向に負の向きに移動した距離
+        private float m_C = 0;                                              //主筋の右側の始点から曲げて次の主筋の左側の終点まで水平方向に移動した距離
+        private float m_D = 0;                                              //主筋の右側の始点から曲げて次の主筋の左側の終点まで斜め方向に移動した距離
 
         /// <summary>
         /// Marks whether this is the outer hoop at the bottom of a rectangular hoop.
         /// </summary>
-        private bool m_IsBottomOuter = false;                               //사각형 후프 하부 외측 후프인지
+        private bool m_IsBottomOuter = false;                               //四角形フープの下部外側のフープか否か
 
         private bool m_HasHook = true;
-        private float m_HookR = 20;                                         //훅의 반지름(중심선기준, mm)
-        private float m_HookL = 30;                                         //Straight부 길이(중심선기준, mm)
-        private float m_BendR = 20;                                         //벤딩반지름(mm)
+        private float m_HookR = 20;                                         //フックの半径(中心線基準, mm)
+        private float m_HookL = 30;                                         //フック先の直線部の長さ(中心線基準, mm)
+        private float m_BendR = 20;                                         //曲げ半径(mm)
 
         /// <summary>
         /// The point shown in Information.
         /// </summary>
-        private Point3D m_DistPoint = Point3D.Empty;                        //Information에 표현할 점 
+        private Point3D m_DistPoint = Point3D.Empty;                        //Informationに表示する点 
         #endregion
 
 
