@@ -25,7 +25,7 @@ namespace FootingDesigner
 			ArrayList stirrupLines = null;
 			try
 			{
-				#region Sınır çizgileri (Temel sınırı)
+				#region 外形線（基礎・地盤面・捨てコンクリート・割栗）
 				drawing = new SYRALIO.Drawing();
 				PointF sp = new PointF(m_Origin.X - m_b / 2, m_Origin.Y + m_h1);
 				PointF ep = new PointF(m_Origin.X + 500, m_Origin.Y + m_h1);
@@ -67,7 +67,7 @@ namespace FootingDesigner
 					drawing.AddLine(m_Layer, m_LineType, sp, ep);
 				}
 
-				//Kabataş betonu
+				//捨てコンクリート
 				if (m_LevelingConcreteThickness > 0)
 				{
 					// The leveling concrete hangs below the footing bottom and overhangs B1 by
@@ -78,7 +78,7 @@ namespace FootingDesigner
 						RectangleDiagonalEnum.Both, string.Empty);
 				}
 
-				//Kaba taş tabakası
+				//割栗
 				if (m_CobbleStoneThickness > 0)
 				{
 					// The stone bed goes directly under the leveling concrete, so its corner is
@@ -90,7 +90,7 @@ namespace FootingDesigner
 					drawing.AddRectangle(m_Layer, m_LineType, sp1, size1,
 						RectangleDiagonalEnum.Both, string.Empty);
 
-					//Taş çizgileri
+					//割栗の線（ハッチングと右側の割栗下端線）
 					sp = new PointF(m_Origin.X - m_b / 2, m_Origin.Y - m_h2 - m_LevelingConcreteThickness - m_CobbleStoneThickness);
 					// Each stroke leans by a quarter of the bed thickness. With a thickness of
 					// 100, it leans 25 over a spacing of 60. The loop stops once a stroke ends
@@ -168,7 +168,7 @@ namespace FootingDesigner
 
 				#endregion
 
-				#region Donatı çizgileri
+				#region 鉄筋描画
 
 				string layer = DxfLayerEnum.BAR.ToString();
 				string lineType = LineTypeEnum.Continuous.ToString();
@@ -243,7 +243,7 @@ namespace FootingDesigner
 				}
 				#endregion
 
-				#region Ölçülendirme
+				#region 寸法線
 				if (drawDimension)
 				{
 					layer = DxfLayerEnum.DIMENSION.ToString();
