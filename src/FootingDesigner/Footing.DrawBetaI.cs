@@ -11,7 +11,7 @@ using SYRALIO;
 namespace FootingDesigner
 {
 	/// <summary>
-	/// Footing 的摘要描述。
+	/// Footing の概要の説明です。
 	/// </summary>
 	public partial class Footing: System.IDisposable
 	{

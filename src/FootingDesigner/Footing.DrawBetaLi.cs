@@ -8,12 +8,12 @@ using SYRALIO;
 namespace FootingDesigner
 {
 	/// <summary>
-	/// 基礎圖
+	/// 基礎クラス
 	/// </summary>
 	public partial class Footing:IDisposable
 	{
 		/// <summary>
-		/// 繪貝它-力立基礎
+		/// べた基礎（逆Ｌ形）の断面を描画する
 		/// </summary>
 		/// <param name="drawDimension"></param>
 		private void DrawBetaLi(bool drawDimension)
@@ -27,7 +27,7 @@ namespace FootingDesigner
 			{
 				#region
 				drawing = new Drawing();
-				//繪邊線
+				//外形線
 				PointF Sp = new PointF(m_Origin.X - m_b / 2, m_Origin.Y + m_h1);
 				// The top edge runs from the left face to a fixed cut 500 units right of the
 				// origin. The right side of the section is left open, and every line drawn to the
@@ -62,7 +62,7 @@ namespace FootingDesigner
 				Ep = new PointF(m_Origin.X + 500, m_Origin.Y + m_h1 - m_t);
 				drawing.AddLine(m_Layer, m_LineType, Sp, Ep);
 
-				//繪土地表紋理
+				//地盤線とハッチング
 				Sp = new PointF(m_Origin.X - m_b / 2 - 200, m_Origin.Y);
 				Ep = new PointF(m_Origin.X - m_b / 2, m_Origin.Y);
 				drawing.AddLine(m_Layer, m_LineType, Sp, Ep);
@@ -79,7 +79,7 @@ namespace FootingDesigner
 					drawing.AddLine(m_Layer, m_LineType, Sp, Ep);
 				}
 
-				//繪土方開挖坑面整平匀凝土灌注
+				//捨てコンクリート
 				if (m_LevelingConcreteThickness > 0)
 				{
 					// L is the upper-left corner of the layer, at the footing base. The rectangle
@@ -89,7 +89,7 @@ namespace FootingDesigner
 					SizeF S = new SizeF(m_B1 + 2 * m_LevelingConcreteExtLength, m_LevelingConcreteThickness);
 					drawing.AddRectangle(m_Layer, m_LineType, L, S, RectangleDiagonalEnum.LeftTop2RightBottom, string.Empty);
 				}
-				//繪土方開挖坑面碎石地基
+				//割栗
 				if (m_CobbleStoneThickness>0)
 				{
 					// The gravel layer sits directly under the levelling concrete. When there is
@@ -97,7 +97,7 @@ namespace FootingDesigner
 					PointF L = new PointF(m_Origin.X - m_b / 2 - m_LevelingConcreteExtLength, m_Origin.Y - m_h2-m_LevelingConcreteThickness);
 					SizeF S = new SizeF(m_B1 + 2 * m_LevelingConcreteExtLength, m_CobbleStoneThickness);
 					drawing.AddRectangle(m_Layer, m_LineType, L, S, RectangleDiagonalEnum.LeftTop2RightBottom, string.Empty);
-					//採直線方式繪碎石地基紋理
+					//割栗のハッチングを直線で描く
 					Sp = new PointF(m_Origin.X - m_b / 2, m_Origin.Y - m_h2 - m_LevelingConcreteThickness - m_CobbleStoneThickness);
 					// Each stroke leans right by a quarter of the layer thickness.
 					Ep = new PointF(Sp.X + m_CobbleStoneThickness / 4, m_Origin.Y - m_h2 - m_LevelingConcreteThickness);
@@ -156,7 +156,7 @@ namespace FootingDesigner
 							drawing.AddLine(m_Layer, m_LineType, Sp, Ep);
 						}
 					}
-					//採直線方式繪碎石地基紋理
+					//割栗のハッチングを直線で描く
 					Sp = new PointF(m_Origin.X+m_B1 / 2+100, m_Origin.Y + m_h1 - m_t - m_CobbleStoneThickness);
 					Ep = new PointF(Sp.X+m_CobbleStoneThickness / 4, m_Origin.Y + m_h1 - m_t);
 					drawing.AddLine(m_Layer, m_LineType, Sp, Ep);
@@ -171,7 +171,7 @@ namespace FootingDesigner
 
 				string layer = DxfLayerEnum.BAR.ToString();
 				string lineType = LineTypeEnum.CONTINUOUS.ToString();
-				//繪上層主鋼筋
+				//上端主筋
 				upperMainBarPoints = GetUpperMainBarPoints();
 				for (int i = 0; i < upperMainBarPoints.Count; i++)
 				{
@@ -182,7 +182,7 @@ namespace FootingDesigner
 					PointF Cp = new PointF(m_Origin.X + p.X, m_Origin.Y + p.Y);
 					drawing.AddCircle(layer, lineType, Cp, dia);
 				}
-				//繪下層主鋼筋
+				//下端主筋
 				lowerMainBarPoints = GetLowerMainBarPoints();
 				for (int i = 0; i < lowerMainBarPoints.Count; i++)
 				{
@@ -191,7 +191,7 @@ namespace FootingDesigner
 					PointF Cp = new PointF(m_Origin.X + p.X, m_Origin.Y + p.Y);
 					drawing.AddCircle(layer, lineType, Cp, dia);
 				}
-				//繪中間主鋼筋
+				//腹筋
 				midBarPoints= GetMidBarPoints();
 				for (int i = 0; i < midBarPoints.Count; i++)
 				{
@@ -200,7 +200,7 @@ namespace FootingDesigner
 					PointF Cp = new PointF(m_Origin.X + p.X, m_Origin.Y + p.Y);
 					drawing.AddCircle(layer, lineType, Cp, dia);
 				}
-				//繪箍筋
+				//スターラップ
 				layer = DxfLayerEnum.LINEARBAR.ToString();
 				stirrupLines = GetStirrupLines();
 				for (int i = 0; i < stirrupLines.Count; i++)
@@ -250,7 +250,7 @@ namespace FootingDesigner
 					}
 				}
 
-				//繪註解符號
+				//寸法線
 				if(drawDimension)
 				{
 					layer = DxfLayerEnum.DIMENSION.ToString();

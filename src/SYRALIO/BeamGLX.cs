@@ -9,92 +9,92 @@ using PointF = System.Drawing.PointF;
 namespace SYRALIO
 {
 	/// <summary>
-	/// 粱类
+	/// 梁クラス
 	/// </summary>
     public class BeamGLX
 	{
 		/// <summary>
 		/// Used only to tag exceptions rethrown by Draw, so the message shows which class failed.
 		/// </summary>
-		private string m_ClassName = "BeamGLX";		//类名
+		private string m_ClassName = "BeamGLX";		//クラス名
 
 		private string m_Name = string.Empty;		//名称
-		private string m_Type = string.Empty;		//类型
-		private string m_Layer = string.Empty;		//图层
-		private string m_Tag = string.Empty;		//标记
+		private string m_Type = string.Empty;		//種別
+		private string m_Layer = string.Empty;		//レイヤー
+		private string m_Tag = string.Empty;		//管理用文字列
 
-		private Color m_Color = Color.Black;		//颜色
+		private Color m_Color = Color.Black;		//色
 		/// <summary>
 		/// 255 means opaque. Any lower value sends Draw down the blended path.
 		/// </summary>
 		private byte m_Alpha = 255;					//不透明度
 
-		private bool m_Visible = true;				//是否可见 
-		private bool m_Enabled = true;				//是否激活
+		private bool m_Visible = true;				//表示するか否か 
+		private bool m_Enabled = true;				//有効か否か
 
 		/// <summary>
 		/// Width is measured across the beam in plan, and depth is measured downward from the top
 		/// face.
 		/// </summary>
-		private float m_B = 0;						//宽
-		private float m_D = 0;						//高
-		private Point3D m_Start = Point3D.Null;		//起点
-		private Point3D m_End = Point3D.Null;		//终点 
+		private float m_B = 0;						//幅
+		private float m_D = 0;						//高さ
+		private Point3D m_Start = Point3D.Null;		//始点
+		private Point3D m_End = Point3D.Null;		//終点 
 
         /// <summary>
         /// SizeF.Empty means there is no haunch on this side. Width is how far it reaches out in
         /// plan, and Height is its vertical drop.
         /// </summary>
-        private SizeF m_LeftHaunchSize = SizeF.Empty;                 //左加腋断面尺寸
+        private SizeF m_LeftHaunchSize = SizeF.Empty;                 //左ハンチ断面寸法
 
-        private SizeF m_RightHaunchSize = SizeF.Empty;                //右加腋断面尺寸
+        private SizeF m_RightHaunchSize = SizeF.Empty;                //右ハンチ断面寸法
 
         /// <summary>
         /// Z of the haunch top face. It is set apart from the beam top, and the haunch drop is
         /// measured down from this value.
         /// </summary>
-        private float m_LeftHaunchLevel;                    //左加腋标高
+        private float m_LeftHaunchLevel;                    //左ハンチ上面の高さ
 
-        private float m_RightHaunchLevel;                   //右加腋标高
+        private float m_RightHaunchLevel;                   //右ハンチ上面の高さ
 
         /// <summary>
         /// SizeF.Empty means there is no base on this side. Only Width and Height are used.
         /// </summary>
-        private SizeF m_LeftBaseSize = SizeF.Empty;                   //左承台断面尺寸
+        private SizeF m_LeftBaseSize = SizeF.Empty;                   //左ベース断面寸法
 
-	    private SizeF m_RightBaseSize = SizeF.Empty;                  //右承台断面尺寸
+	    private SizeF m_RightBaseSize = SizeF.Empty;                  //右ベース断面寸法
 
         /// <summary>
         /// Order is 0 = start +B/2, 1 = start -B/2, 2 = end -B/2, 3 = end +B/2, before rotation.
         /// Every face getter below depends on this order.
         /// </summary>
-        private Point3D[] m_Vertexes;               //梁顶面4个点
+        private Point3D[] m_Vertexes;               //梁上面の4点
 
         /// <summary>
         /// Stays null unless the haunch constructor got a non-empty size for this side. The haunch
         /// face getters return null in that case.
         /// </summary>
-        private Point3D[] m_LeftHaunchVertexes;     //左加腋顶面4个点
+        private Point3D[] m_LeftHaunchVertexes;     //左ハンチ上面の4点
 
-        private Point3D[] m_RightHaunchVertexes;    //右加腋顶面4个点
+        private Point3D[] m_RightHaunchVertexes;    //右ハンチ上面の4点
 
         /// <summary>
         /// Stays null unless the base constructor got a non-empty size for this side. Draw skips
         /// the base when it is null.
         /// </summary>
-        private Point3D[] m_LeftBaseVertexes;       //左承台顶面4个点
+        private Point3D[] m_LeftBaseVertexes;       //左ベース上面の4点
 
-        private Point3D[] m_RightBaseVertexes;      //右承台顶面4个点
+        private Point3D[] m_RightBaseVertexes;      //右ベース上面の4点
 
         /// <summary>
-        /// 构造函数
+        /// コンストラクタ
         /// </summary>
         public BeamGLX()
 		{
 		}
 
         /// <summary>
-        /// 构造函数
+        /// コンストラクタ
         /// </summary>
         /// <param name="size"></param>
         /// <param name="start"></param>
@@ -118,13 +118,13 @@ namespace SYRALIO
 
             PointF[] points = new PointF[4];
 
-            //绘制梁面四个点
-            points[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上角点
-            points[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左下角点
-            points[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右下角点
-            points[3] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上角点
+            //梁上面の4点を作成
+            points[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上の点
+            points[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左下の点
+            points[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右下の点
+            points[3] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上の点
 
-            //绕起点旋转坐标
+            //始点を中心に座標を回転
             if(angle != 0)
             {
                 PointF basePt = new PointF(m_Start.X, m_Start.Y);
@@ -134,7 +134,7 @@ namespace SYRALIO
                 }
             }
 
-            //初始化顶面的四个点
+            //上面の4点を初期化
             for(int i = 0; i < points.Length; i++)
             {
                 // All four corners share start.Z, so the top face is flat in the horizontal plane.
@@ -143,15 +143,15 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 构造函数
+        /// コンストラクタ
         /// </summary>
-        /// <param name="size">梁的断面尺寸</param>
-        /// <param name="start">梁起点</param>
-        /// <param name="end">梁终点</param>
-        /// <param name="leftHaunchSize">左加腋断面尺寸</param>
-        /// <param name="rightHaunchSize">右加腋断面尺寸</param>
-        /// <param name="leftHaunchLevel">左加腋标高</param>
-        /// <param name="rightHaunchLevel">右加腋标高</param>
+        /// <param name="size">梁の断面寸法</param>
+        /// <param name="start">梁の始点</param>
+        /// <param name="end">梁の終点</param>
+        /// <param name="leftHaunchSize">左ハンチ断面寸法</param>
+        /// <param name="rightHaunchSize">右ハンチ断面寸法</param>
+        /// <param name="leftHaunchLevel">左ハンチ上面の高さ</param>
+        /// <param name="rightHaunchLevel">右ハンチ上面の高さ</param>
         public BeamGLX(SizeF size, Point3D start, Point3D end, SizeF leftHaunchSize, SizeF rightHaunchSize,
             float leftHaunchLevel, float rightHaunchLevel)
         {
@@ -173,42 +173,42 @@ namespace SYRALIO
 
             PointF[] points = new PointF[4];
 
-            //绘制梁面四个点
-            points[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上角点
-            points[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左下角点
-            points[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右下角点
-            points[3] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上角点
+            //梁上面の4点を作成
+            points[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上の点
+            points[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左下の点
+            points[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右下の点
+            points[3] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上の点
 
             // This stays null when there is no left haunch. The rotation and Z loops below test
             // for null before using it.
             PointF[] leftHaunchPoints = null;
-            //绘制左加腋四个点
+            //左ハンチの4点を作成
             if (m_LeftHaunchSize != SizeF.Empty)
             {
                 m_LeftHaunchVertexes = new Point3D[4];
                 leftHaunchPoints = new PointF[4];
                 // The left haunch shares the beam's +B/2 edge and extends outward by its width.
                 // Its points run in a different order from the beam corners.
-                leftHaunchPoints[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上角点
-                leftHaunchPoints[1] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上角点点
-                leftHaunchPoints[2] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2 + m_LeftHaunchSize.Width); //右下角点
-                leftHaunchPoints[3] = new PointF(m_Start.X, m_Start.Y + m_B / 2 + m_LeftHaunchSize.Width); //左下角点
+                leftHaunchPoints[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上の点
+                leftHaunchPoints[1] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上の点
+                leftHaunchPoints[2] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2 + m_LeftHaunchSize.Width); //右下の点
+                leftHaunchPoints[3] = new PointF(m_Start.X, m_Start.Y + m_B / 2 + m_LeftHaunchSize.Width); //左下の点
             }
 
             PointF[] rightHaunchPoints = null;
-            //绘制右加腋四个点
+            //右ハンチの4点を作成
             if (m_RightHaunchSize != SizeF.Empty)
             {
                 m_RightHaunchVertexes = new Point3D[4];
                 rightHaunchPoints = new PointF[4];
                 // The right haunch mirrors the left one on the -B/2 edge and extends toward -Y.
-                rightHaunchPoints[0] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左上角点
-                rightHaunchPoints[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2 - m_RightHaunchSize.Width); //左下角点
-                rightHaunchPoints[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2 - m_RightHaunchSize.Width); //右下角点
-                rightHaunchPoints[3] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右上角点点
+                rightHaunchPoints[0] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左上の点
+                rightHaunchPoints[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2 - m_RightHaunchSize.Width); //左下の点
+                rightHaunchPoints[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2 - m_RightHaunchSize.Width); //右下の点
+                rightHaunchPoints[3] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右上の点
             }
 
-            //绕起点旋转坐标
+            //始点を中心に座標を回転
             if (angle != 0)
             {
                 PointF basePt = new PointF(m_Start.X, m_Start.Y);
@@ -220,7 +220,7 @@ namespace SYRALIO
                 }
             }
 
-            //初始化顶面的四个点
+            //上面の4点を初期化
             for (int i = 0; i < points.Length; i++)
             {
                 m_Vertexes[i] = new Point3D(points[i].X, points[i].Y, start.Z, false);
@@ -231,14 +231,14 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 构造函数
+        /// コンストラクタ
         /// </summary>
-        /// <param name="size">梁的断面尺寸</param>
-        /// <param name="start">梁起点</param>
-        /// <param name="end">梁终点</param>
-        /// <param name="leftBaseSize">左承台断面尺寸</param>
-        /// <param name="rightBaseSize">右承台断面尺寸</param>
-        /// <param name="baseThickness">承台厚度</param>
+        /// <param name="size">梁の断面寸法</param>
+        /// <param name="start">梁の始点</param>
+        /// <param name="end">梁の終点</param>
+        /// <param name="leftBaseSize">左ベース断面寸法</param>
+        /// <param name="rightBaseSize">右ベース断面寸法</param>
+        /// <param name="baseThickness">ベース厚</param>
         public BeamGLX(SizeF size, Point3D start, Point3D end, SizeF leftBaseSize, SizeF rightBaseSize, 
             float baseThickness)
         {
@@ -258,37 +258,37 @@ namespace SYRALIO
 
             PointF[] points = new PointF[4];
 
-            //绘制梁面四个点
-            points[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上角点
-            points[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左下角点
-            points[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右下角点
-            points[3] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上角点
+            //梁上面の4点を作成
+            points[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上の点
+            points[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左下の点
+            points[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右下の点
+            points[3] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上の点
 
             PointF[] leftBasePoints = null;
-            //绘制左承台四个点
+            //左ベースの4点を作成
             if (m_LeftBaseSize != SizeF.Empty)
             {
                 m_LeftBaseVertexes = new Point3D[4];
                 leftBasePoints = new PointF[4];
-                leftBasePoints[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上角点
-                leftBasePoints[1] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上角点点
-                leftBasePoints[2] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2 + m_LeftBaseSize.Width); //右下角点
-                leftBasePoints[3] = new PointF(m_Start.X, m_Start.Y + m_B / 2 + m_LeftBaseSize.Width); //左下角点
+                leftBasePoints[0] = new PointF(m_Start.X, m_Start.Y + m_B / 2); //左上の点
+                leftBasePoints[1] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2); //右上の点
+                leftBasePoints[2] = new PointF(m_Start.X + length, m_Start.Y + m_B / 2 + m_LeftBaseSize.Width); //右下の点
+                leftBasePoints[3] = new PointF(m_Start.X, m_Start.Y + m_B / 2 + m_LeftBaseSize.Width); //左下の点
             }
 
             PointF[] rightBasePoints = null;
-            //绘制右承台四个点
+            //右ベースの4点を作成
             if (m_RightBaseSize != SizeF.Empty)
             {
                 m_RightBaseVertexes = new Point3D[4];
                 rightBasePoints = new PointF[4];
-                rightBasePoints[0] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左上角点
-                rightBasePoints[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2 - m_RightBaseSize.Width); //左下角点
-                rightBasePoints[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2 - m_RightBaseSize.Width); //右下角点
-                rightBasePoints[3] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右上角点点
+                rightBasePoints[0] = new PointF(m_Start.X, m_Start.Y - m_B / 2); //左上の点
+                rightBasePoints[1] = new PointF(m_Start.X, m_Start.Y - m_B / 2 - m_RightBaseSize.Width); //左下の点
+                rightBasePoints[2] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2 - m_RightBaseSize.Width); //右下の点
+                rightBasePoints[3] = new PointF(m_Start.X + length, m_Start.Y - m_B / 2); //右上の点
             }
 
-            //绕起点旋转坐标
+            //始点を中心に座標を回転
             if (angle != 0)
             {
                 PointF basePt = new PointF(m_Start.X, m_Start.Y);
@@ -304,7 +304,7 @@ namespace SYRALIO
             // 300 gives a base top at -500.
             float baseLevel = m_Start.Z - size.Height + baseThickness;
 
-            //初始化顶面的四个点
+            //上面の4点を初期化
             for (int i = 0; i < points.Length; i++)
             {
                 m_Vertexes[i] = new Point3D(points[i].X, points[i].Y, start.Z, false);
@@ -325,7 +325,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 类型
+        /// 種別
         /// </summary>
         public string Type
         {
@@ -334,7 +334,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 图层
+        /// レイヤー
         /// </summary>
         public string Layer
         {
@@ -343,7 +343,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 标记
+        /// 管理用文字列
         /// </summary>
         public string Tag
         {
@@ -352,7 +352,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 颜色
+        /// 色
         /// </summary>
         public System.Drawing.Color Color
 		{
@@ -370,7 +370,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 颜色4
+        /// 色と不透明度(Color4)
         /// </summary>
         public Color4 Color4
 		{
@@ -380,7 +380,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 是否可见
+        /// 表示するか否か
         /// </summary>
         public bool Visible
 		{
@@ -389,7 +389,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 是否激活
+        /// 有効か否か
         /// </summary>
         public bool Enabled
 		{
@@ -398,7 +398,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 梁的尺寸
+        /// 梁の断面寸法
         /// </summary>
         public SizeF Size
         {
@@ -409,7 +409,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 梁宽
+        /// 梁幅
         /// </summary>
         public float B
         {
@@ -418,7 +418,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 梁高 - 不含叠合层
+        /// 梁せい - トッピングコンクリートを含まない
         /// </summary>
         public float D
         {
@@ -427,7 +427,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 起点
+        /// 始点
         /// </summary>
         public Point3D Start
 		{
@@ -438,7 +438,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 终点
+        /// 終点
         /// </summary>
         public Point3D End
 		{
@@ -447,7 +447,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 起点X
+        /// 始点X
         /// </summary>
         public float Sx
 		{
@@ -455,7 +455,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 起点Y
+        /// 始点Y
         /// </summary>
         public float Sy
 		{
@@ -463,7 +463,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 起点Z
+        /// 始点Z
         /// </summary>
         public float Sz
 		{
@@ -471,7 +471,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 终点X
+        /// 終点X
         /// </summary>
         public float Ex
 		{
@@ -479,7 +479,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 终点Y
+        /// 終点Y
         /// </summary>
         public float Ey
 		{
@@ -487,7 +487,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 终点Z
+        /// 終点Z
         /// </summary>
         public float Ez
 		{
@@ -495,7 +495,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 长度
+        /// 長さ
         /// </summary>
         public float Length
 		{
@@ -513,7 +513,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 顶面
+        /// 上面
         /// </summary>
         public Point3D[] TopFace
         {
@@ -542,7 +542,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 左侧面
+        /// 左側面
         /// </summary>
         public Point3D[] LeftFace
 		{
@@ -561,7 +561,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 前侧面
+        /// 前側面
         /// </summary>
         public Point3D[] FrontFace
 		{
@@ -578,7 +578,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 右侧面
+        /// 右側面
         /// </summary>
         public Point3D[] RightFace
 		{
@@ -596,7 +596,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 背侧面
+        /// 背面
         /// </summary>
         public Point3D[] BackFace
 		{
@@ -614,7 +614,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 侧面
+        /// 側面
         /// </summary>
         public Point3D[][] SideFace
         {
@@ -651,7 +651,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 左加腋顶面
+        /// 左ハンチ上面
         /// </summary>
         public Point3D[] LeftHaunchTopFace
         {
@@ -662,7 +662,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 左加腋侧面 - 垂直方向
+        /// 左ハンチ側面 - 鉛直方向
         /// </summary>
         public Point3D[] LeftHaunchVerticalFace
         {
@@ -685,7 +685,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 左加腋斜面
+        /// 左ハンチ斜面
         /// </summary>
         public Point3D[] LeftHaunchInclinedFace
         {
@@ -706,7 +706,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 左加腋始端面
+        /// 左ハンチ始端面
         /// </summary>
         public Point3D[] LeftHaunchStartFace
         {
@@ -726,7 +726,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 左加腋末端面
+        /// 左ハンチ終端面
         /// </summary>
         public Point3D[] LeftHaunchEndFace
         {
@@ -744,7 +744,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 右加腋顶面
+        /// 右ハンチ上面
         /// </summary>
         public Point3D[] RightHaunchTopFace
         {
@@ -755,7 +755,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 右加腋侧面 - 垂直方向
+        /// 右ハンチ側面 - 鉛直方向
         /// </summary>
         public Point3D[] RightHaunchVerticalFace
         {
@@ -776,7 +776,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 右加腋斜面
+        /// 右ハンチ斜面
         /// </summary>
         public Point3D[] RightHaunchInclinedFace
         {
@@ -795,7 +795,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 右加腋始端面
+        /// 右ハンチ始端面
         /// </summary>
         public Point3D[] RightHaunchStartFace
         {
@@ -813,7 +813,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 右加腋末端面
+        /// 右ハンチ終端面
         /// </summary>
         public Point3D[] RightHaunchEndFace
         {
@@ -831,7 +831,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 左承台顶面
+        /// 左ベース上面
         /// </summary>
         public Point3D[] LeftBaseTopFace
         {
@@ -842,7 +842,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 左承台底面
+        /// 左ベース底面
         /// </summary>
         public Point3D[] LeftBaseBottomFace
         {
@@ -863,7 +863,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 左承台侧面
+        /// 左ベース側面
         /// </summary>
         public Point3D[][] LeftBaseSideFace
         {
@@ -897,7 +897,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 右承台顶面
+        /// 右ベース上面
         /// </summary>
         public Point3D[] RightBaseTopFace
         {
@@ -908,7 +908,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 右承台底面
+        /// 右ベース底面
         /// </summary>
         public Point3D[] RightBaseBottomFace
         {
@@ -926,7 +926,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 右承台侧面
+        /// 右ベース側面
         /// </summary>
         public Point3D[][] RightBaseSideFace
         {
@@ -959,9 +959,9 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 获取梁段的顶点数组
+        /// 梁の頂点配列を取得
         /// </summary>
-        /// <returns>顶点数组</returns>
+        /// <returns>頂点配列</returns>
         public List<float> GetVertices(bool isVbo)
         {
             // Layout is 6 faces x 4 vertices. Each vertex is X,Y,Z, with normal X,Y,Z added when
@@ -1078,7 +1078,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 绘制梁
+        /// 梁を描画
         /// </summary>
         public void Draw()
 		{
@@ -1205,7 +1205,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-		/// 绘制左加腋
+		/// 左ハンチを描画
 		/// </summary>
 		private void DrawLeftHaunch()
         {
@@ -1301,7 +1301,7 @@ namespace SYRALIO
 		}
 
 		/// <summary>
-		/// 绘制右加腋
+		/// 右ハンチを描画
 		/// </summary>
 		private void DrawRightHaunch()
 		{
@@ -1393,7 +1393,7 @@ namespace SYRALIO
 			}
 		}
 
-		//绘制左承台
+		//左ベースを描画
 		private void DrawLeftBase()
         {
 			try
@@ -1467,7 +1467,7 @@ namespace SYRALIO
 		}
 
         /// <summary>
-        /// 绘制右承台
+        /// 右ベースを描画
         /// </summary>
         private void DrawRightBase()
         {

@@ -16,7 +16,7 @@ namespace SYRALIO
     /// </summary>
     public class ColumnGLX
     {
-        #region 變數
+        #region メンバ変数
 
         private string m_ClassName = "ColumnGLX";
         private string m_Name = string.Empty;
@@ -38,7 +38,7 @@ namespace SYRALIO
 
         #endregion
 
-        #region 建構子
+        #region コンストラクタ
 
         public ColumnGLX() { }
         /// <summary>
@@ -66,7 +66,7 @@ namespace SYRALIO
 
         #endregion
 
-        #region 屬性
+        #region プロパティ
 
         public string Name
         {
@@ -293,7 +293,7 @@ namespace SYRALIO
                        
         #endregion                        
 
-        #region 方法
+        #region メソッド
 
         /// <summary>
         /// Output order is top, bottom, left, front, right, back, four vertices each. That is 72
@@ -501,7 +501,7 @@ namespace SYRALIO
     /// </summary>
     public class WallGLX
     {
-        #region 變數
+        #region メンバ変数
 
         private Point3D[] m_Vertexes;
         private float m_T = 0F;
@@ -526,24 +526,24 @@ namespace SYRALIO
 
         #endregion
 
-        #region 建構子
+        #region コンストラクタ
 
         /// <summary>
-        /// 建構子
+        /// コンストラクタ
         /// </summary>
         public WallGLX() { }
         /// <summary>
-        /// 建構子
+        /// コンストラクタ
         /// </summary>
-        /// <param name="vertexes">座標4個點</param>
-        /// <param name="t">厚度</param>
-        /// <param name="opens">開口(相對於vertexes[0].Y和vertexes[0].Z的偏移)</param>
+        /// <param name="vertexes">4点の座標</param>
+        /// <param name="t">厚さ</param>
+        /// <param name="opens">開口(vertexes[0].Yとvertexes[0].Zからのオフセット)</param>
         public WallGLX(Point3D[] vertexes, float t, List<RectangleF> opens = null)
         {
             this.m_Vertexes = vertexes;
             this.m_T = t;
 
-            //判斷是否旋轉
+            //壁の長さと回転角度を求める
             float d = Point3D.GetDistance2D(new PointF(this.m_Vertexes[0].X, this.m_Vertexes[0].Y), new PointF(this.m_Vertexes[1].X, this.m_Vertexes[1].Y));
             PointF center = new PointF(this.m_Vertexes[0].X, this.m_Vertexes[0].Y);
             PointF pB = new PointF(this.m_Vertexes[1].X, this.m_Vertexes[1].Y);
@@ -630,7 +630,7 @@ namespace SYRALIO
                 List<float> openY = new List<float>();
                 List<float> openZ = new List<float>();
 
-                //開始與結束
+                //壁の始端・終端と下端・上端
                 openY.Add(this.m_Vertexes[0].Y);
                 openY.Add(this.m_Vertexes[0].Y + d);
                 openZ.Add(this.m_Vertexes[0].Z);
@@ -787,10 +787,10 @@ namespace SYRALIO
 
         #endregion
 
-        #region 屬性
+        #region プロパティ
 
         /// <summary>
-        /// 座標4個點
+        /// 4点の座標
         /// </summary>
         public Point3D[] Vertexes
         {
@@ -798,7 +798,7 @@ namespace SYRALIO
             set { m_Vertexes = value; }
         }
         /// <summary>
-        /// 厚度
+        /// 厚さ
         /// </summary>
         public float T
         {
@@ -806,7 +806,7 @@ namespace SYRALIO
             set { m_T = value; }
         }
         /// <summary>
-        /// 顏色
+        /// 色
         /// </summary>
         public Color Color
         {
@@ -830,7 +830,7 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 上方的面
+        /// 上面
         /// </summary>
         public Point3D[] TopFace
         {
@@ -839,7 +839,7 @@ namespace SYRALIO
 
         #endregion
 
-        #region 方法
+        #region メソッド
 
         /// <summary>
         /// Each face contributes its four corners in order. With isVbo, every vertex is followed by

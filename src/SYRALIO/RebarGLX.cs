@@ -9,7 +9,7 @@ using System.Xml.Linq;
 namespace SYRALIO
 {
     /// <summary>
-    /// 立体鋼筋構造
+    /// 立体鉄筋
     /// </summary>
     public class RebarGLX
     {
