@@ -184,7 +184,7 @@ namespace SYRALIO
 		{
 			// A null on either side counts as equal to everything, so a list holding nulls gets no
 			// stable position for them.
-			if ((object)p1 == null || (object)p2 == null)
+			if (p1 == null || p2 == null)
 				return 0;
 
 			int result = 0;

@@ -530,7 +530,7 @@ namespace SYRALIO
 		private object Copy(object o, int kind, float dx, float dy)
 		{
 			object c = o is PointObject point ? point.Clone() : o is LineObject line ? line.Clone()
-				: o is PolygonObject polygon ? polygon.Clone() : (object)((StringObject)o).Clone();
+				: o is PolygonObject polygon ? polygon.Clone() : ((StringObject)o).Clone();
 			Collection(kind).Add(c);
 			Offset(c, dx, dy, null);
 			return c;
@@ -553,7 +553,7 @@ namespace SYRALIO
 		/// </summary>
 		private IList Collection(int kind)
 		{
-			return kind == KP ? m_Points : kind == KL ? m_Lines : kind == KG ? m_Polygons : kind == KS ? m_Strings : kind == KB ? (IList)m_BaseLines : m_Rectangles;
+			return kind == KP ? m_Points : kind == KL ? m_Lines : kind == KG ? m_Polygons : kind == KS ? m_Strings : kind == KB ? m_BaseLines : m_Rectangles;
 		}
 
 		/// <summary>

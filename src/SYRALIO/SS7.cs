@@ -635,10 +635,10 @@ namespace SYRALIO
                 // default unchanged.
                 if (lst.Count > 2)
                 {
-                    arr = ((string)lst[1]).Split(',');
+                    arr = lst[1].Split(',');
                     if (arr.Length == 2)
                         m_Version = arr[1];
-                    arr = ((string)lst[2]).Split(',');
+                    arr = lst[2].Split(',');
                     if (arr.Length == 2)
                         m_JobTitle = arr[1];
                 }
@@ -663,7 +663,7 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
@@ -671,7 +671,7 @@ namespace SYRALIO
                     {
                         // The row is indexed up to arr[9] with no length check. A shorter row
                         // throws, which aborts the whole read.
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
 
                         // 地上階、ペントハウス階の荷重情報を作成
                         FloorInfo flr = new FloorInfo(arr[0]);	//Z通芯名称
@@ -722,13 +722,13 @@ namespace SYRALIO
 
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
 
                         // Rows with 12 or fewer fields are ignored. Columns 0–2 hold the X start
                         // line, end line and span, and columns 7–9 hold the same for Y.
@@ -872,13 +872,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
                         // Each row is matched by the key in column 1 with its value in column 2. A
                         // non-numeric value leaves the default unchanged: one storey, and zero for
                         // the others.
@@ -916,13 +916,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
                         if (arr.Length > 6)
                         {
                             // Rows whose coordinates are not numeric are skipped. The rotation
@@ -957,13 +957,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
 
                         // Only the first row with more than ten fields and a numeric column 2 sets
                         // Fc. The method returns there, so later concrete rows are ignored.
@@ -996,13 +996,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
 
                         if (arr.Length > 8)
                         {
@@ -1066,13 +1066,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
 
                         if (arr.Length > 9)
                         {
@@ -1131,13 +1131,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
 
                         // arr[3] is read without a length check. The key must match exactly,
                         // including its single space.
@@ -1165,13 +1165,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
 
                         if (arr.Length > 12)
                         {
@@ -1219,13 +1219,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
 
                         if (arr[0] == "地表面粗度区分")
                             m_Roughness = arr[3];
@@ -1253,13 +1253,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
 
                         if (arr.Length > 10)
                         {
@@ -1301,13 +1301,13 @@ namespace SYRALIO
                 bool isData = false;
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    if ((string)lst[i] == "<data>")
+                    if (lst[i] == "<data>")
                     {
                         isData = true;
                     }
                     else if (isData)
                     {
-                        arr = ((string)lst[i]).Split(',');
+                        arr = lst[i].Split(',');
                         if (arr.Length > 12)
                         {
                             // Every value in columns 3 to 12 is converted without a numeric check.
