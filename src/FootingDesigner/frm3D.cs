@@ -277,7 +277,7 @@ namespace FootingDesigner
                 float[] diffuse = new float[] { 1, 1, 1, 1 };
                 // A w component of 0 makes this a directional light along +Z rather than a point
                 // light.
-                float[] direction = new float[] { 0, 0, (float)5000, 0 };
+                float[] direction = new float[] { 0, 0, 5000, 0 };
                 GL.Light(LightName.Light0, LightParameter.Ambient, diffuse);
                 GL.Light(LightName.Light0, LightParameter.Position, direction);
                 GL.Enable(EnableCap.Light0);
@@ -349,11 +349,11 @@ namespace FootingDesigner
                 {
                     // The view centres on the outline's Gx, Gy at height 500. Without an outline,
                     // a fixed point is used.
-                    m_Target = new Vector3((float)(m_Outline.Gx), (float)(m_Outline.Gy), (float)500);
+                    m_Target = new Vector3((float)(m_Outline.Gx), (float)(m_Outline.Gy), 500);
                 }
                 else
                 {
-                    m_Target = new Vector3((float)3000, (float)3000, (float)500);
+                    m_Target = new Vector3(3000, 3000, 500);
                 }
             }
             catch (System.Exception ex)
@@ -514,13 +514,13 @@ namespace FootingDesigner
                         Point3D p2 = Point3D.Null;
                         if (ln.IsHorizontal == true)
                         {
-                            p1 = new Point3D((Xmin - itv), ln.Sy, (Single)0, false);
-                            p2 = new Point3D((Xmax + itv), ln.Sy, (Single)0, false);
+                            p1 = new Point3D((Xmin - itv), ln.Sy, 0, false);
+                            p2 = new Point3D((Xmax + itv), ln.Sy, 0, false);
                         }
                         else
                         {
-                            p1 = new Point3D(ln.Sx, (Ymin - itv), (Single)0, false);
-                            p2 = new Point3D(ln.Sx, (Ymax + itv), (Single)0, false);
+                            p1 = new Point3D(ln.Sx, (Ymin - itv), 0, false);
+                            p2 = new Point3D(ln.Sx, (Ymax + itv), 0, false);
                         }
                         BaseLineGLX bln = new BaseLineGLX(ln.Name, p1, p2);
                         m_BaseLine.Add(bln);
@@ -572,7 +572,7 @@ namespace FootingDesigner
                         lstFt = GetDivided(ft);
                         for (Int32 i = 0; i < lstFt.Count; i++)
                         {
-                            Footing ftn = (Footing)lstFt[i];
+                            Footing ftn = lstFt[i];
                             BeamGLX bmgl = null;
                             SizeF bmSize = new SizeF(ftn.b, ftn.D);
                             Point3D sPoint = new Point3D(ftn.Sx, ftn.Sy, ftn.h1, false);
@@ -649,7 +649,7 @@ namespace FootingDesigner
                             pts = ftn.GetUpperMainBarPoints();
                             for (Int32 j = 0; j < pts.Count; j++)
                             {
-                                var pt = (PointObject)pts[j];
+                                var pt = pts[j];
                                 Single radious = Footing.GetBarDiameter(pt.Name) / 2f;
                                 sPoint = new Point3D(ftn.Sx, ftn.Sy, pt.Y, false);
                                 ePoint = new Point3D(ftn.Ex, ftn.Ey, pt.Y, false);
@@ -668,7 +668,7 @@ namespace FootingDesigner
                             pts = ftn.GetLowerMainBarPoints();
                             for (Int32 j = 0; j < pts.Count; j++)
                             {
-                                var pt = (PointObject)pts[j];
+                                var pt = pts[j];
                                 Single radious = Footing.GetBarDiameter(pt.Name) / 2f;
                                 sPoint = new Point3D(ftn.Sx, ftn.Sy, pt.Y, false);
                                 ePoint = new Point3D(ftn.Ex, ftn.Ey, pt.Y, false);
@@ -687,7 +687,7 @@ namespace FootingDesigner
                             pts = ftn.GetMidBarPoints();
                             for (Int32 j = 0; j < pts.Count; j++)
                             {
-                                var pt = (PointObject)pts[j];
+                                var pt = pts[j];
                                 Single radious = Footing.GetBarDiameter(pt.Name) / 2f;
                                 sPoint = new Point3D(ftn.Sx, ftn.Sy, pt.Y, false);
                                 ePoint = new Point3D(ftn.Ex, ftn.Ey, pt.Y, false);
@@ -703,7 +703,7 @@ namespace FootingDesigner
                             pts = ftn.GetTransmitBarPoints();
                             for (Int32 j = 0; j < pts.Count; j++)
                             {
-                                var pt = (PointObject)pts[j];
+                                var pt = pts[j];
                                 Single radious = Footing.GetBarDiameter(pt.Name) / 2f;
                                 // Distribution bars run along the footing, offset across it by
                                 // pt.X. A horizontal footing offsets in Y and a vertical one in X.
@@ -754,7 +754,7 @@ namespace FootingDesigner
                                     {
                                         bsX = ftn.Sx;
                                         bsY = ftn.Sy + intZone + (q * ftn.StirrupPitch);
-                                        bsAngle = (Single)0;
+                                        bsAngle = 0;
                                     }
                                     var sPt = new Point3D(bsX, bsY, bsMaxZ, false);
                                     var sb = new Stirrup(bsShape, bsRadious / 2f, sPt, bsAngle, Footing.HasStirrupHook);
@@ -829,7 +829,7 @@ namespace FootingDesigner
                 // The light position is reset on every paint, after the modelview matrix is
                 // loaded. This keeps the light fixed relative to the scene, and it overrides the
                 // position set in the lighting handler.
-                float[] direction = new float[] { (float)5000, (float)-5000, (float)5000, 0 };
+                float[] direction = new float[] { 5000, -5000, 5000, 0 };
                 GL.Light(LightName.Light0, LightParameter.Position, direction);
                 GL.Enable(EnableCap.Light0);
                 //スラブ鉄筋
@@ -1235,18 +1235,18 @@ namespace FootingDesigner
             // 
             // glc
             // 
-            ((System.Windows.Forms.Control)glc).Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            glc.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            ((System.Windows.Forms.Control)glc).BackColor = System.Drawing.Color.LightGray;
-            ((System.Windows.Forms.Control)glc).Location = new System.Drawing.Point(90, 0);
-            ((System.Windows.Forms.Control)glc).Name = "glc";
-            ((System.Windows.Forms.Control)glc).Size = new System.Drawing.Size(535, 440);
-            ((System.Windows.Forms.Control)glc).TabIndex = 1;
+            glc.BackColor = System.Drawing.Color.LightGray;
+            glc.Location = new System.Drawing.Point(90, 0);
+            glc.Name = "glc";
+            glc.Size = new System.Drawing.Size(535, 440);
+            glc.TabIndex = 1;
             glc.VSync = false;
-            ((System.Windows.Forms.UserControl)glc).Load += new System.EventHandler(glc_Load);
-            ((System.Windows.Forms.Control)glc).Paint += new System.Windows.Forms.PaintEventHandler(glc_Paint);
-            ((System.Windows.Forms.Control)glc).Resize += new System.EventHandler(glc_Resize);
+            glc.Load += new System.EventHandler(glc_Load);
+            glc.Paint += new System.Windows.Forms.PaintEventHandler(glc_Paint);
+            glc.Resize += new System.EventHandler(glc_Resize);
             // 
             // grpConcrete
             // 
@@ -1471,7 +1471,7 @@ namespace FootingDesigner
             // 
             // frm3D
             // 
-            AutoScaleDimensions = new System.Drawing.SizeF((float)6, (float)12);
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(624, 441);
             Controls.Add(lblLighting);
