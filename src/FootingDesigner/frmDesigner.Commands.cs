@@ -47,8 +47,8 @@ namespace FootingDesigner
             // default vent hole width and height from Footing.VentHoleSize into the panel.
             PointObject ventHole = new PointObject(PointF.Empty);
             ventHole.Layer = LayerEnum.VentHole.ToString();
-            ventHole.Info.Set((object) "Width", (object) Footing.VentHoleSize.Width);
-            ventHole.Info.Set((object) "Height", (object) Footing.VentHoleSize.Height);
+            ventHole.Info.Set("Width", Footing.VentHoleSize.Width);
+            ventHole.Info.Set("Height", Footing.VentHoleSize.Height);
             this.m_FormVentHole.Object = ventHole;
             // CloseForms receives the panel that is about to be shown, and is called before Show.
             this.CloseForms(this.m_FormVentHole);
@@ -468,13 +468,13 @@ namespace FootingDesigner
             // than this literal gets the strip-footing type with the NunoTi shape.
             if (Footing.FootingType == "べた基礎")
             {
-              lineObject.Info.Set((object) "Type", (object) "べた基礎");
-              lineObject.Info.Set((object) "Shape", (object) FootingShapeEnum.BetaL.ToString());
+              lineObject.Info.Set("Type", "べた基礎");
+              lineObject.Info.Set("Shape", FootingShapeEnum.BetaL.ToString());
             }
             else
             {
-              lineObject.Info.Set((object) "Type", (object) "布基礎");
-              lineObject.Info.Set((object) "Shape", (object) FootingShapeEnum.NunoTi.ToString());
+              lineObject.Info.Set("Type", "布基礎");
+              lineObject.Info.Set("Shape", FootingShapeEnum.NunoTi.ToString());
             }
             // The footing panel takes its template through LObject, not Object as the other panels
             // do.
@@ -544,8 +544,8 @@ namespace FootingDesigner
             lineObject.Layer = LayerEnum.LineFooting.ToString();
             // Unlike the start-and-end entry, this always presets the flat-slab type with the
             // BetaI shape, whatever Footing.FootingType holds.
-            lineObject.Info.Set((object) "Type", (object) "べた基礎");
-            lineObject.Info.Set((object) "Shape", (object) FootingShapeEnum.BetaI.ToString());
+            lineObject.Info.Set("Type", "べた基礎");
+            lineObject.Info.Set("Shape", FootingShapeEnum.BetaI.ToString());
             this.m_FormFooting.LObject = lineObject;
             this.CloseForms(this.m_FormFooting);
             this.m_FormFooting.Show();
@@ -576,8 +576,8 @@ namespace FootingDesigner
         // the outline.
         LineObject lineObject = new LineObject(PointF.Empty, PointF.Empty);
         lineObject.Layer = LayerEnum.LineFooting.ToString();
-        lineObject.Info.Set((object) "Type", (object) "べた基礎");
-        lineObject.Info.Set((object) "Shape", (object) FootingShapeEnum.BetaL.ToString());
+        lineObject.Info.Set("Type", "べた基礎");
+        lineObject.Info.Set("Shape", FootingShapeEnum.BetaL.ToString());
         this.m_FormFooting.LObject = lineObject;
         this.CloseForms(this.m_FormFooting);
         this.m_FormFooting.Show();

@@ -169,7 +169,7 @@ namespace FootingDesigner
                         float nsr = Math.Abs(wall.NSRight / 1000f);
                         LineObject entity = new LineObject(wall.Start, wall.End);
                         entity.Layer = LayerEnum.Wall1.ToString();
-                        entity.Name = Fd.GetLineName((LineObject)entity);
+                        entity.Name = Fd.GetLineName(entity);
                         // A positive ratio marks a bearing wall, which gets filled drawing and
                         // shear data. Zero or a negative ratio gives an unfilled support wall that
                         // carries only NL.
@@ -217,7 +217,7 @@ namespace FootingDesigner
                         KLintel lintel = wdo.Lintels[0][i];
                         LineObject entity = new LineObject(lintel.Start, lintel.End);
                         entity.Layer = LayerEnum.Lintel1.ToString();
-                        entity.Name = Fd.GetLineName((LineObject)entity);
+                        entity.Name = Fd.GetLineName(entity);
                         entity.Tag = LintelTypeEnum.Spandrel.ToString();
                         entity.Color = Fd.ColorLintel;
                         entity.Width = Fd.WidthSpandrel;

@@ -193,7 +193,7 @@ namespace FootingDesigner
             {
                 if (dp.BaseLines[i].Layer == LayerEnum.BaseLine.ToString())
                 {
-                    LineObject l = dp.BaseLines[i] as LineObject;
+                    LineObject l = dp.BaseLines[i];
                     if (l.IsHorizontal) ny++; else nx++;
                 }
             }
@@ -237,7 +237,7 @@ namespace FootingDesigner
                 {
                     if (dp.Lines[i].Layer == LayerEnum.LineFooting.ToString())
                     {
-                        LineObject footing = dp.Lines[i] as LineObject;
+                        LineObject footing = dp.Lines[i];
                         DrawFootingCode(footing);
                     }
                 }
@@ -247,7 +247,7 @@ namespace FootingDesigner
                 {
                     if (dp.Points[i].Layer == LayerEnum.VentHole.ToString())
                     {
-                        PointObject ventHole = dp.Points[i] as PointObject;
+                        PointObject ventHole = dp.Points[i];
                         DrawVentHoleCode(ventHole);
                     }
                 }
@@ -268,7 +268,7 @@ namespace FootingDesigner
                 {
                     if (dp.Lines[i].Layer == LayerEnum.Wall1.ToString())
                     {
-                        LineObject wall = dp.Lines[i] as LineObject;
+                        LineObject wall = dp.Lines[i];
                         DrawAxForce(wall, isLong);
                     }
                 }
@@ -282,7 +282,7 @@ namespace FootingDesigner
                     {
                         if (dp.Points[i].Layer == LayerEnum.Column1.ToString())
                         {
-                            PointObject column = dp.Points[i] as PointObject;
+                            PointObject column = dp.Points[i];
                             DrawAxForce(column);
                         }
                     }

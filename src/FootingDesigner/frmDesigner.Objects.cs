@@ -205,17 +205,17 @@ namespace FootingDesigner
 			for (int i=0; i<this.dp.SelectedPoints.Count; i++)
 			{
 				PointObject pobj=this.dp.SelectedPoints[i];
-				UpdateObjectName((object)pobj);
+				UpdateObjectName(pobj);
 			}
 			for (int i=0; i<this.dp.SelectedLines.Count; i++)
 			{
 				LineObject lobj=this.dp.SelectedLines[i];
-				UpdateObjectName((object)lobj);
+				UpdateObjectName(lobj);
 			}
 			for (int i=0; i<this.dp.SelectedPolygons.Count; i++)
 			{
 				PolygonObject pobj=this.dp.SelectedPolygons[i];
-				UpdateObjectName((object)pobj);
+				UpdateObjectName(pobj);
 			}
 		}
 		/// <summary>
@@ -315,12 +315,12 @@ namespace FootingDesigner
 			for (int i=0; i<this.dp.SelectedPoints.Count; i++)
 			{
 				PointObject pobj=this.dp.SelectedPoints[i];
-				UpdateCoordinatesInfo((object)pobj, x, y);
+				UpdateCoordinatesInfo(pobj, x, y);
 			}
 			for (int i=0; i<this.dp.SelectedLines.Count; i++)
 			{
 				LineObject lobj=this.dp.SelectedLines[i];
-				UpdateCoordinatesInfo((object)lobj, x, y);
+				UpdateCoordinatesInfo(lobj, x, y);
 			}
 		}
 		/// <summary>

@@ -243,9 +243,9 @@ namespace FootingDesigner
     /// </summary>
     public frmDesigner(Fd fd)
     {
-      this.m_Fd = (Fd) null;
-      this.m_Fg = (Footing) null;
-      this.m_Slab = (Slab) null;
+      this.m_Fd = null;
+      this.m_Fg = null;
+      this.m_Slab = null;
       this.m_Mode = frmDesigner.SelectedModeEnum.BaseLine;
       this.m_Command = frmDesigner.SelectedCommandEnum.Neutral;
       this.m_Layer = LayerEnum.BaseLine;
@@ -254,15 +254,15 @@ namespace FootingDesigner
       // these paths are passed to the drawing panel when the form loads.
       this.m_UndoFileName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\FootingDesigner\\Undo.xml";
       this.m_RedoFileName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\FootingDesigner\\Redo.xml";
-      this.m_FormFooting = (frmFooting) null;
-      this.m_FormVentHole = (frmVentHole) null;
-      this.m_FormSlabArea = (frmSlabArea) null;
-      this.m_FormWall = (frmWall) null;
-      this.m_FormWall4Go = (frmWall4Go) null;
-      this.m_FormColumn = (frmColumn) null;
-      this.m_FormFloor = (frmFloor) null;
-      this.m_FormDesignLoad = (frmDesignLoad) null;
-      this.m_FormStress = (frmStress) null;
+      this.m_FormFooting = null;
+      this.m_FormVentHole = null;
+      this.m_FormSlabArea = null;
+      this.m_FormWall = null;
+      this.m_FormWall4Go = null;
+      this.m_FormColumn = null;
+      this.m_FormFloor = null;
+      this.m_FormDesignLoad = null;
+      this.m_FormStress = null;
       this.m_Footings = new List<Footing>();
       // Default marks that no earlier mode or layer has been stored yet.
       this.m_PrevMode = frmDesigner.SelectedModeEnum.Default;
@@ -388,23 +388,23 @@ namespace FootingDesigner
         if (this.m_Fd.MyName == string.Empty)
         {
           MessageBox.Show("初期設定を行って下さい。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-          this.mnuConfig_Click((object) this, EventArgs.Empty);
+          this.mnuConfig_Click(this, EventArgs.Empty);
         }
         // The Syralio file takes priority; the CSV file is loaded only when no Syralio file exists. If
         // neither exists, loading stops here, and the finally block still runs.
         if (System.IO.File.Exists(this.m_Fd.FdFileName))
-          this.mnuRecentFile_Click((object) new ToolStripMenuItem() { Tag = (object) this.m_Fd.FdFileName }, EventArgs.Empty);
+          this.mnuRecentFile_Click(new ToolStripMenuItem() { Tag = this.m_Fd.FdFileName }, EventArgs.Empty);
         else if (System.IO.File.Exists(this.m_Fd.SyralioFileName))
         {
           this.LoadSyralioData(this.m_Fd.SyralioFileName);
-          this.mnuInfo_Click((object) this, EventArgs.Empty);
+          this.mnuInfo_Click(this, EventArgs.Empty);
         }
         else
         {
           if (!System.IO.File.Exists(this.m_Fd.CsvFileName))
             return;
           this.LoadCsvData(this.m_Fd.CsvFileName);
-          this.mnuInfo_Click((object) this, EventArgs.Empty);
+          this.mnuInfo_Click(this, EventArgs.Empty);
         }
       }
       catch (Exception ex)
