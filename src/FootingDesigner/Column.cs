@@ -105,7 +105,7 @@ namespace FootingDesigner
                     {
                         // The Graphics object is only used to measure the label and is disposed in
                         // finally.
-                        objGraphics = ((Control)dp).CreateGraphics();
+                        objGraphics = dp.CreateGraphics();
                         string stress = m_NL.ToString("0.0");
                         // The NS values are appended only when either is nonzero, e.g.
                         // "120.0(5.0/-3.0)".
@@ -147,7 +147,7 @@ namespace FootingDesigner
                     dp.Lines.Add(p1, p2, string.Empty, color, 1, dashStyle, layer);
                     if (drawStress)
                     {
-                        objGraphics = ((Control)dp).CreateGraphics();
+                        objGraphics = dp.CreateGraphics();
                         string stress = m_NL.ToString("0.0");
                         if (m_NSPlus != 0 || m_NSMinus != 0) stress += "(" + m_NSPlus.ToString("0.0") + "/" + m_NSMinus.ToString("0.0") + ")";
                         Font fontS = new Font("ＭＳ ゴシック", 8);

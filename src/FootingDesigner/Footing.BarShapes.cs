@@ -30,7 +30,7 @@ namespace FootingDesigner
                     // y = −h2 is the footing bottom and y = h1 the top. The stirrup leg runs at x
                     // = −r so that it meets the 180° end of each bend arc centred on x = 0.
                     var ln1_1 = new PointF(-r, -this.m_h2 + this.m_cb1);
-                    var ln1_2 = new PointF(-r, (float)this.m_h1 - this.m_ct1);
+                    var ln1_2 = new PointF(-r, this.m_h1 - this.m_ct1);
                     // tmpA is r·cos 45°, so (tmpA, y − tmpA) is the 315° end of the lower bend arc
                     // centred at (0, y). The hook tail therefore starts exactly where arc an1
                     // ends. With r = 20, tmpA ≈ 14.142.
@@ -50,10 +50,10 @@ namespace FootingDesigner
                     var cn2_2 = new PointF((float)tmpX, tmpZ);
                     // The upper hook turns down: arc an2 ends at (r, y), and a 40-long leg hangs
                     // from there to y − 40.
-                    var tmpLayerFooring = new PointF(r, (float)this.m_h1 - this.m_ct1 - 40f);
-                    var cn1_3 = new PointF(r, (float)this.m_h1 - this.m_ct1);
+                    var tmpLayerFooring = new PointF(r, this.m_h1 - this.m_ct1 - 40f);
+                    var cn1_3 = new PointF(r, this.m_h1 - this.m_ct1);
                     var arcN1_1 = new PointF(0f, -this.m_h2 + this.m_cb1);
-                    var arcN1_2 = new PointF(0f, (float)this.m_h1 - this.m_ct1);
+                    var arcN1_2 = new PointF(0f, this.m_h1 - this.m_ct1);
                     // 鉄筋モデル
                     //   下段鉄筋段数が二段の場合の加算処理
                     if (this.IsLowerDual)
@@ -78,10 +78,10 @@ namespace FootingDesigner
                         // Same shift for a two-layer top: the bend centre drops to h1 − df, and
                         // the 40-long leg moves with it.
                         var df = this.m_ct2 - Footing.m_DualMainBarPitch / 2f;
-                        ln1_2 = new PointF(-r, (float)this.m_h1 - df);
-                        tmpLayerFooring = new PointF(r, (float)this.m_h1 - df - 40f);
-                        cn1_3 = new PointF(r, (float)this.m_h1 - df);
-                        arcN1_2 = new PointF(0f, (float)this.m_h1 - df);
+                        ln1_2 = new PointF(-r, this.m_h1 - df);
+                        tmpLayerFooring = new PointF(r, this.m_h1 - df - 40f);
+                        cn1_3 = new PointF(r, this.m_h1 - df);
+                        arcN1_2 = new PointF(0f, this.m_h1 - df);
                     }
                     var ln1 = new LineObject(ln1_1, ln1_2, barSize);
                     ret.Add(ln1);
@@ -129,12 +129,12 @@ namespace FootingDesigner
                     }
                     // The straight leg runs r past the top cover line h1 − ct1 and ends free
                     // there, so it gets EndClose below.
-                    var cn3 = new PointF(-r, (float)this.m_h1 - this.m_ct1 + r);
+                    var cn3 = new PointF(-r, this.m_h1 - this.m_ct1 + r);
                     //   上段鉄筋段数が二段の場合の加算処理
                     if (this.IsUpperDual)
                     {
                         var df = this.m_ct2 - Footing.m_DualMainBarPitch / 2f;
-                        cn3 = new PointF(-r, (float)this.m_h1 - df + r);
+                        cn3 = new PointF(-r, this.m_h1 - df + r);
                     }
                     var ln1_1 = new LineObject(ln1, cn3, barSize);
                     ln1_1.Info.Set("EndClose", true);
@@ -171,7 +171,7 @@ namespace FootingDesigner
                 if (Footing.m_HasStirrupHook)
                 {
                     var ln1_1 = new PointF(-r, -this.m_h2 + this.m_cb1);
-                    var ln1_2 = new PointF(-r, (float)this.m_h1 - this.m_ct1);
+                    var ln1_2 = new PointF(-r, this.m_h1 - this.m_ct1);
                     var tmpA = r / (float)Math.Sqrt(2.0);
                     var cn2_1 = new PointF((float)tmpA, (float)(-this.m_h2 + this.m_cb1 - tmpA));
                     var ptTmpB = new PointF(cn2_1.X + 100, cn2_1.Y + 100);
@@ -179,10 +179,10 @@ namespace FootingDesigner
                     float tmpZ = -this.m_h2 + this.m_h3 + 60f;
                     var tmpX = tmpLineK.GetX(tmpZ, true);
                     var cn2_2 = new PointF((float)tmpX, tmpZ);
-                    var tmpLayerFooring = new PointF(r, (float)this.m_h1 - this.m_ct1 - 40f);
-                    var cn1_3 = new PointF(r, (float)this.m_h1 - this.m_ct1);
+                    var tmpLayerFooring = new PointF(r, this.m_h1 - this.m_ct1 - 40f);
+                    var cn1_3 = new PointF(r, this.m_h1 - this.m_ct1);
                     var arcN1_1 = new PointF(0f, -this.m_h2 + this.m_cb1);
-                    var arcN1_2 = new PointF(0f, (float)this.m_h1 - this.m_ct1);
+                    var arcN1_2 = new PointF(0f, this.m_h1 - this.m_ct1);
                     if (this.IsLowerDual)
                     {
                         var df = this.m_cb2 - Footing.m_DualMainBarPitch / 2;
@@ -198,10 +198,10 @@ namespace FootingDesigner
                     if (this.IsUpperDual)
                     {
                         var df = this.m_ct2 - Footing.m_DualMainBarPitch / 2;
-                        ln1_2 = new PointF(-r, (float)this.m_h1 - df);
-                        tmpLayerFooring = new PointF(r, (float)this.m_h1 - df - 40);
-                        cn1_3 = new PointF(r, (float)this.m_h1 - df);
-                        arcN1_2 = new PointF(0f, (float)this.m_h1 - df);
+                        ln1_2 = new PointF(-r, this.m_h1 - df);
+                        tmpLayerFooring = new PointF(r, this.m_h1 - df - 40);
+                        cn1_3 = new PointF(r, this.m_h1 - df);
+                        arcN1_2 = new PointF(0f, this.m_h1 - df);
                     }
                     var ln1 = new LineObject(ln1_1, ln1_2, barSize);
                     ret.Add(ln1);
@@ -240,11 +240,11 @@ namespace FootingDesigner
                         cn2_2 = new PointF(tmpX, tmpZ);
                         arcN1_1 = new PointF(0, (float)(-this.m_h2 + df));
                     }
-                    var cn3 = new PointF(-r, (float)this.m_h1 - this.m_ct1 + r);
+                    var cn3 = new PointF(-r, this.m_h1 - this.m_ct1 + r);
                     if (this.IsUpperDual)
                     {
                         var df = this.m_ct2 - Footing.m_DualMainBarPitch / 2f;
-                        cn3 = new PointF(-r, (float)this.m_h1 - df + r);
+                        cn3 = new PointF(-r, this.m_h1 - df + r);
                     }
                     var ln1_1 = new LineObject(ln1, cn3, barSize);
                     ln1_1.Info.Set("EndClose", true);

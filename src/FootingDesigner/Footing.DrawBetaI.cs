@@ -238,7 +238,7 @@ namespace FootingDesigner
 				mainBarPoints = GetUpperMainBarPoints();
 				for(int i = 0; i < mainBarPoints.Count; i++)
 				{
-					PointObject po = mainBarPoints[i] as PointObject;
+					PointObject po = mainBarPoints[i];
 					PointF p = new PointF(m_Origin.X + po.X, m_Origin.Y + po.Y);
 					// Main bars are drawn with radius 10 and mid bars with radius 7, all on the
 					// BAR layer.
@@ -248,7 +248,7 @@ namespace FootingDesigner
 				lowerMainBarPoints = GetLowerMainBarPoints();
 				for(int i = 0; i < lowerMainBarPoints.Count; i++)
 				{
-					PointObject po = lowerMainBarPoints[i] as PointObject;
+					PointObject po = lowerMainBarPoints[i];
 					PointF p = new PointF(m_Origin.X + po.X, m_Origin.Y + po.Y);
 					dwg.AddCircle(layerName, lineTypeName, p, 10);
 				}
@@ -256,7 +256,7 @@ namespace FootingDesigner
 				midBarPoints = GetMidBarPoints();
 				for(int i = 0; i < midBarPoints.Count; i++)
 				{
-					PointObject po = midBarPoints[i] as PointObject;
+					PointObject po = midBarPoints[i];
 					PointF p = new PointF(m_Origin.X + po.X, m_Origin.Y + po.Y);
 					dwg.AddCircle(layerName, lineTypeName, p, 7);
 				}

@@ -699,7 +699,7 @@ namespace FootingDesigner
                 upperMainBar = GetUpperMainBarPoints();
                 for (int i = 0; i < upperMainBar.Count; i++)
                 {
-                    PointObject p = (PointObject)upperMainBar[i];
+                    PointObject p = upperMainBar[i];
                     // Bar points are returned relative to the section origin and are shifted by
                     // m_Origin here. Main bars are drawn with radius 10 and middle bars with
                     // radius 7, which keeps them distinct.
@@ -711,7 +711,7 @@ namespace FootingDesigner
                 lowerMainBar = GetLowerMainBarPoints();
                 for (int i = 0; i < lowerMainBar.Count; i++)
                 {
-                    PointObject p = (PointObject)lowerMainBar[i];
+                    PointObject p = lowerMainBar[i];
                     PointF pt = new PointF(m_Origin.X + p.X, m_Origin.Y + p.Y);
                     drawing.AddCircle(layer, l, pt, 10);
                 }
@@ -755,10 +755,10 @@ namespace FootingDesigner
                             // corners are built relative to lo.Start, which is in the same
                             // origin-relative frame as the bar geometry. Rotating after the shift
                             // would turn the corners about the wrong point.
-                            s1 = (PointF)SYRALIO.DrawingPanel.GetRotatedPoint(s1, lo.Start, angle);
-                            s2 = (PointF)SYRALIO.DrawingPanel.GetRotatedPoint(s2, lo.Start, angle);
-                            s3 = (PointF)SYRALIO.DrawingPanel.GetRotatedPoint(s3, lo.Start, angle);
-                            s4 = (PointF)SYRALIO.DrawingPanel.GetRotatedPoint(s4, lo.Start, angle);
+                            s1 = SYRALIO.DrawingPanel.GetRotatedPoint(s1, lo.Start, angle);
+                            s2 = SYRALIO.DrawingPanel.GetRotatedPoint(s2, lo.Start, angle);
+                            s3 = SYRALIO.DrawingPanel.GetRotatedPoint(s3, lo.Start, angle);
+                            s4 = SYRALIO.DrawingPanel.GetRotatedPoint(s4, lo.Start, angle);
                         }
 
                         // 平行移動

@@ -41,7 +41,7 @@ namespace FootingDesigner
                 sb.Append("Max(");
                 for (int i = 0; i < m_DsLoad.Count; i++)
                 {
-                    DistributedLoad d1 = (DistributedLoad)m_DsLoad[i];
+                    DistributedLoad d1 = m_DsLoad[i];
 
                     if (!d1.Flag)
                     {
@@ -50,7 +50,7 @@ namespace FootingDesigner
                         bool found = false;
                         for (int j = i + 1; j < m_DsLoad.Count; j++)
                         {
-                            DistributedLoad d2 = (DistributedLoad)m_DsLoad[j];
+                            DistributedLoad d2 = m_DsLoad[j];
 
                             // A later load that shares a duplicate base side with d1 is flagged
                             // and printed next to d1 as "d1 + d2". Each such group is one

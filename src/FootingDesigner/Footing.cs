@@ -685,7 +685,7 @@ namespace FootingDesigner
         {
             get
             {
-                return Footing.Fc / (float)3;
+                return Footing.Fc / 3f;
             }
         }
         #endregion
@@ -716,8 +716,8 @@ namespace FootingDesigner
         {
             get
             {
-                float a = Footing.Fc / (float)30;
-                float b = 0.49f + Footing.Fc / (float)100;
+                float a = Footing.Fc / 30f;
+                float b = 0.49f + Footing.Fc / 100f;
                 if (a < b) return a;
                 return b;
             }
@@ -842,7 +842,7 @@ namespace FootingDesigner
             {
                 // The smaller of Fc/15 and 0.9+0.02667·Fc. For Fc 21 that is 1.4 against 1.46, so
                 // 1.4 is used.
-                float a = Footing.Fc / (float)15;
+                float a = Footing.Fc / 15f;
                 float b = 0.9f + 0.026666667f * Footing.Fc;
                 if (a < b) return a;
                 return b;
@@ -872,7 +872,7 @@ namespace FootingDesigner
             {
                 // The smaller of Fc/10 and 1.35+0.04·Fc. For Fc 21 that is 2.1 against 2.19, so
                 // 2.1 is used.
-                float a = Footing.Fc / (float)10;
+                float a = Footing.Fc / 10f;
                 float b = 1.35f + 0.04f * Footing.Fc;
                 if (a < b) return a;
                 return b;
