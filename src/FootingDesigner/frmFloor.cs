@@ -214,7 +214,7 @@ namespace FootingDesigner
 
 				// ポリゴンオブジェクト
 				m_Source = value;
-				m_Object = (PolygonObject)value.Clone();
+				m_Object = value.Clone();
 
 				// 複数バージョンは初期化をスキップする
 				if (m_IsMulti)
@@ -241,7 +241,7 @@ namespace FootingDesigner
 					cboLiveLoad.Text = m_Object.Info["LiveLoadName"].ToString();
 					// GetLiveLoad returns three values, in this order: floor design, frame design,
 					// seismic.
-					float[] liveLoad = (float[])m_Fd.GetLiveLoad(cboLiveLoad.Text);
+					float[] liveLoad = m_Fd.GetLiveLoad(cboLiveLoad.Text);
 					txtLiveLoadForFloor.Text = liveLoad[0].ToString();
 					txtLiveLoadForStructure.Text = liveLoad[1].ToString();
 					txtLiveLoadForQuake.Text = liveLoad[2].ToString();
@@ -470,7 +470,7 @@ namespace FootingDesigner
 
 			// 「無し」以外の場合
 			if (cboLiveLoad.Text != "無し") {
-				float[] liveLoad = (float[])m_Fd.GetLiveLoad(cboLiveLoad.Text);
+				float[] liveLoad = m_Fd.GetLiveLoad(cboLiveLoad.Text);
 				txtLiveLoadForFloor.Text = liveLoad[0].ToString();
 				txtLiveLoadForStructure.Text = liveLoad[1].ToString();
 				txtLiveLoadForQuake.Text = liveLoad[2].ToString();

@@ -206,7 +206,7 @@ namespace FootingDesigner
 				// From here on, plan labels use m_PlanFont, while the notes above use m_Font.
 				font = m_PlanFont;
 				for( int i=0; i < m_Dp.BaseLines.Count; i++ ) {
-					LineObject lo = (LineObject)m_Dp.BaseLines[i];
+					LineObject lo = m_Dp.BaseLines[i];
 					// Only grid lines with an empty Tag are drawn.
 					if( lo.Tag == String.Empty ) {
 						if( lo.IsHorizontal ) {
@@ -246,7 +246,7 @@ namespace FootingDesigner
 
 				if( m_SlabList != null ) {
 					for( int i=0; i < m_SlabList.Count; i++ ) {
-						Slab sm = (Slab)m_SlabList[i];
+						Slab sm = m_SlabList[i];
 						PointF[] pts = new PointF[sm.Points.Length];
 
 						int j;
@@ -318,7 +318,7 @@ namespace FootingDesigner
 
 						for( j=0; j<sm.Blocks.Count; j++ )
 						{
-							SlabBlock b = (SlabBlock)sm.Blocks[j];
+							SlabBlock b = sm.Blocks[j];
 							PointF[] blockPoints = new PointF[b.Points.Length];
 							for( int k = 0; k < b.Points.Length; k++ ) {
 								blockPoints[k] = new PointF(p.X + ratio*b.Points[k].X, p.Y - ratio*b.Points[k].Y);
@@ -351,7 +351,7 @@ namespace FootingDesigner
 
 				for( int i =0; i < m_FootingList.Count; i++ )
 				{
-					Footing fi = (Footing)m_FootingList[i];
+					Footing fi = m_FootingList[i];
 					// Footing b is in model units. The outline is shortened by width/2 at each end
 					// only when Start is the left end (horizontal) or the lower end (vertical);
 					// with the ends swapped it is lengthened instead.
@@ -412,7 +412,7 @@ namespace FootingDesigner
 					if( option == PlanOptionEnum.DrawFootingPlan ) {
 						int j;
 						for( j = 0; j < fi.Walls.Count; j++ ) {
-							Wall w = (Wall)fi.Walls[j];
+							Wall w = fi.Walls[j];
 							// FrameBearing walls are drawn dotted and get a crossed 150-unit
 							// square at each end; all other walls are drawn solid with no end
 							// marks.
@@ -454,7 +454,7 @@ namespace FootingDesigner
 						}
 
 						for( j = 0; j < fi.Columns.Count; j++ ) {
-							Column c = (Column)fi.Columns[j];
+							Column c = fi.Columns[j];
 							fPen = new Pen(Color.DarkGray, 0.2f);
 							fPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 							float fx = ratio * 150.0f, fy = ratio * 150.0f;
@@ -472,7 +472,7 @@ namespace FootingDesigner
 					// A vent hole spans the full footing width across the strip and v.Size.Width
 					// along it, so this uses width from the current footing.
 					for( int j = 0; j < fi.VentHoles.Count; j++ ) {
-						VentHole v = (VentHole)fi.VentHoles[j];
+						VentHole v = fi.VentHoles[j];
 						float xw = ratio * v.Size.Width;
 						PointF[] fPts = new PointF[4];
 						if( fi.IsHorizontal ) {
@@ -496,7 +496,7 @@ namespace FootingDesigner
 				if(m_Fd.UseSpanTable) {
 					System.Collections.Generic.List<Lambda> lmbList = m_St.LambdaList;
 					for(int i=0; i< lmbList.Count; i++) {
-						Lambda lmb = (Lambda)lmbList[i];
+						Lambda lmb = lmbList[i];
 						text = lmb.Value.ToString("0.00");
 						SizeF sizeLmb = g.MeasureString(text, font);
 						// Each λ value is shifted 100 model units right of and above its point, so

@@ -65,7 +65,7 @@ namespace FootingDesigner
                 m_Source = value;
                 // The dialog edits a clone, so the wall on the plan is untouched until Update
                 // copies the values back into m_Source.
-                m_Object = (SYRALIO.LineObject)value.Clone();
+                m_Object = value.Clone();
 
                 // In multi mode the controls are not filled from this one wall, so IsMulti must be
                 // set before Object.
