@@ -266,8 +266,7 @@ namespace FootingDesigner
         {
             try
             {
-                var ret = new ArrayList();
-                return ret;
+                return new ArrayList();
             }
             catch (Exception ex1)
             {
@@ -278,8 +277,7 @@ namespace FootingDesigner
         {
             try
             {
-                var ret = new ArrayList();
-                return ret;
+                return new ArrayList();
             }
             catch (Exception ex1)
             {
@@ -290,8 +288,7 @@ namespace FootingDesigner
         {
             try
             {
-                var ret = new ArrayList();
-                return ret;
+                return new ArrayList();
             }
             catch (Exception ex1)
             {
@@ -302,8 +299,7 @@ namespace FootingDesigner
         {
             try
             {
-                var ret = new ArrayList();
-                return ret;
+                return new ArrayList();
             }
             catch (Exception ex1)
             {

@@ -782,9 +782,7 @@ namespace FootingDesigner
 			try
 			{
 				// An empty list means the J, K and L shapes draw nothing.
-				ArrayList arr=new ArrayList();
-
-				return arr;
+				return new ArrayList();
 			}
 			catch ( Exception ex ) { throw new ApplicationException(ex.Message); }
 		}
@@ -794,8 +792,7 @@ namespace FootingDesigner
 		{
 			try
 			{
-				ArrayList arr=new ArrayList();
-				return arr;
+				return new ArrayList();
 			}
 			catch ( Exception ex ) { throw new ApplicationException(ex.Message); }
 		}
@@ -804,8 +801,7 @@ namespace FootingDesigner
 		{
 			try
 			{
-				ArrayList arr=new ArrayList();
-				return arr;
+				return new ArrayList();
 			}
             catch (Exception ex) { throw new ApplicationException(ex.Message); }
         }

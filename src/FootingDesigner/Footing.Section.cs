@@ -1112,18 +1112,15 @@ namespace FootingDesigner
 				{
 					// SgRc times area; dividing by 1000000 turns mm² into m², so the result is
 					// weight per metre. The area formulas must stay the same as in Area.
-					float a = m_SgRc * (m_b * (m_h1 + m_h2 - m_t) + m_B * m_t) / 1000000;
-					return a;
+					return m_SgRc * (m_b * (m_h1 + m_h2 - m_t) + m_B * m_t) / 1000000;
 				}
 				else if (m_Shape == FootingShapeEnum.NunoTn)
 				{
-					float a = m_SgRc * m_B * m_t / 1000000;
-					return a;
+					return m_SgRc * m_B * m_t / 1000000;
 				}
 				else if (m_Shape == FootingShapeEnum.NunoL || m_Shape == FootingShapeEnum.NunoL_W)
 				{
-					float a = m_SgRc * (m_b * (m_h1 + m_h2 - m_t) + m_B * m_t) / 1000000;
-					return a;
+					return m_SgRc * (m_b * (m_h1 + m_h2 - m_t) + m_B * m_t) / 1000000;
 				}
 				else if (m_Shape == FootingShapeEnum.BetaL || m_Shape == FootingShapeEnum.BetaLn || m_Shape == FootingShapeEnum.BetaL_W)
 				{

@@ -422,8 +422,7 @@ namespace FootingDesigner
 		{
 			get
 			{
-				string str = "W" + m_Object.MaxSize.Width.ToString() + " x H" + m_Object.MaxSize.Height.ToString();
-				return str;
+				return "W" + m_Object.MaxSize.Width.ToString() + " x H" + m_Object.MaxSize.Height.ToString();
 			}
 		}
 		/// <summary>
@@ -958,8 +957,7 @@ namespace FootingDesigner
 		{
 			get
 			{
-				string str = Footing.SgRc.ToString() + " x " + (m_Thickness / 1000).ToString() + " x " + m_Area.ToString("0.000") + " = " + m_Weight.ToString("0.000 (kN)");
-				return str;
+				return Footing.SgRc.ToString() + " x " + (m_Thickness / 1000).ToString() + " x " + m_Area.ToString("0.000") + " = " + m_Weight.ToString("0.000 (kN)");
 			}
 		}
 		/// <summary>

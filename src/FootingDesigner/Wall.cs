@@ -476,9 +476,7 @@ namespace FootingDesigner {
                     ns = m_NSRight;
 
                 // The length is divided by 1000, which scales a length in mm to m.
-                float m = -ns * m_Length / 1000f;
-
-                return m;
+                return -ns * m_Length / 1000f;
             }
         }
 

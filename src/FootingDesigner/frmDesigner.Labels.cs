@@ -198,8 +198,7 @@ namespace FootingDesigner
                 }
             }
 
-            Size nxy = new Size(nx, ny);
-            return nxy;
+            return new Size(nx, ny);
         }
 
         private void ErasePointInfoString(PointObject point)

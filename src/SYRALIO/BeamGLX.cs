@@ -506,9 +506,7 @@ namespace SYRALIO
 				float x = m_End.X - m_Start.X;
 				float y = m_End.Y - m_Start.Y;
 				float z = m_End.Z - m_Start.Z;
-				float value = (float)Math.Sqrt(x * x + y * y + z * z);
-
-				return value;
+				return (float)Math.Sqrt(x * x + y * y + z * z);
 			}
 		}
 

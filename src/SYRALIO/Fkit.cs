@@ -574,8 +574,7 @@ namespace SYRALIO
 			get
 			{
 				// Stirrup must be set before this is read. Output looks like "D13@200".
-				string s = m_Stirrup.Name + "@" + m_Stirrup.Pitch.ToString();
-				return s;
+				return m_Stirrup.Name + "@" + m_Stirrup.Pitch.ToString();
 			}
 		}
 		#endregion
