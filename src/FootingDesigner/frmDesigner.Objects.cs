@@ -225,7 +225,6 @@ namespace FootingDesigner
 		/// </summary>
 		private void UpdateObjectName(object obj)
 		{
-			string currLayerName=this.tab.SelectedTab.Text;
 			ObjectEnum t=this.dp.GetType(obj);
 			if (t==ObjectEnum.PointObject)
 			{

@@ -359,7 +359,6 @@ namespace FootingDesigner
 				SetComboList();
 
 				//形状
-				bool blnDouble = false;
                 FootingShapeEnum enmShape = FootingShapeEnum.Default;
 				if (m_LObject.Info.ContainsKey("Shape"))
 				{
@@ -367,7 +366,6 @@ namespace FootingDesigner
                     // a line with no Shape key keeps Default and the combo text is left as it was.
                     enmShape = (FootingShapeEnum)Enum.Parse(typeof(FootingShapeEnum), m_LObject.Info["Shape"].ToString());
 					cboShape.Text = Footing.GetShape(strType, enmShape);
-					blnDouble = enmShape.ToString().IndexOf("_W") != -1;
 				}
 
 				//基礎符号
