@@ -103,9 +103,8 @@ namespace FootingDesigner
                 }
                 else
                 {
-                    // Without a stirrup hook only the lower end is bent. −20 here equals −r, so
-                    // the leg still meets the 180° end of the arc.
-                    var ln1 = new PointF(-20, (float)(-this.m_h2 + this.m_cb1));
+                    // Without a stirrup hook only the lower end is bent.
+                    var ln1 = new PointF(-r, (float)(-this.m_h2 + this.m_cb1));
                     var tmpFooring = r / (float)Math.Sqrt(2);
                     var cn2_1 = new PointF((float)tmpFooring, (float)(-this.m_h2 + this.m_cb1 - tmpFooring));
                     var ptTmpB = new PointF(cn2_1.X + 100, cn2_1.Y + 100);

@@ -673,8 +673,8 @@ namespace SYRALIO
 			{
 				foreach (PointF p in new PointF[] { line.Start, line.End })
 				{
-					// off the straight line by more than 0.1 mm: cannot be merged
-					if (Math.Abs((p.X - s.X) * uy - (p.Y - s.Y) * ux) > 0.1f) return null;
+					// off the straight line by more than the line tolerance: cannot be merged
+					if (Math.Abs((p.X - s.X) * uy - (p.Y - s.Y) * ux) > LineObject.Tolerance) return null;
 					float t = (p.X - s.X) * ux + (p.Y - s.Y) * uy;
 					if (t < min) { min = t; first = p; }
 					if (t > max) { max = t; last = p; }
