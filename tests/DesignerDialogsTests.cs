@@ -104,25 +104,31 @@ namespace Tests
 				{
 					// the main window hands the one panel each line clicked in 編集
 					C1FlexGridEx fg = Find<C1FlexGridEx>(form, "fg");
-					Func<LineObject, int> select = l =>
+					Func<LineObject, string, int> select = (l, item) =>
 					{
 						form.LObject = l;
 						int row = 1;
-						while (fg[row, "F_Item"].ToString() != "cl(ﾍﾞｰｽ筋芯)") row++;
+						while (fg[row, "F_Item"].ToString() != item) row++;
 						return row;
 					};
 					form.Show();
-					fg[select(first), "F_Value"] = "90";
+					fg[select(first, "cl(ﾍﾞｰｽ筋芯)"), "F_Value"] = "90";
 					Find<Button>(form, "btnUpdate").PerformClick();
-					fg[select(second), "F_Value"] = "60";
+					fg[select(second, "cl(ﾍﾞｰｽ筋芯)"), "F_Value"] = "60";
 					Find<Button>(form, "btnUpdate").PerformClick();
-					Assert.Equal("90", fg[select(first), "F_Value"]);
+					Assert.Equal("90", fg[select(first, "cl(ﾍﾞｰｽ筋芯)"), "F_Value"]);
 					Assert.Equal(90f, new Footing(fd, dp, first).cl);
+					// the cover, when the settings give covers in place of bar centres
+					Footing.UseBarCenter = false;
+					fg[select(first, "kl(かぶり)"), "F_Value"] = "80";
+					Find<Button>(form, "btnUpdate").PerformClick();
+					Assert.Equal(80f, new Footing(fd, dp, first).kl);
 				}
 			}
 			finally
 			{
 				Footing.FootingType = "べた基礎";
+				Footing.UseBarCenter = true;
 			}
 		}
 
@@ -141,10 +147,12 @@ namespace Tests
 				{
 					C1FlexGridEx fg = Find<C1FlexGridEx>(form, "fg");
 					form.Show();
-					foreach ((string type, FootingShapeEnum shape, string item, string key, string value) in new[] {
-						("べた基礎", FootingShapeEnum.BetaId, "dh", "dh", "150"), ("布基礎", FootingShapeEnum.NunoTi, "cl(ﾍﾞｰｽ筋芯)", "cl", "90") })
+					foreach ((string type, FootingShapeEnum shape, bool barCenter, string item, string key, string value) in new[] {
+						("べた基礎", FootingShapeEnum.BetaId, true, "dh", "dh", "150"), ("布基礎", FootingShapeEnum.NunoTi, true, "cl(ﾍﾞｰｽ筋芯)", "cl", "90"),
+						("布基礎", FootingShapeEnum.NunoTi, false, "kl(かぶり)", "kl", "80") })
 					{
 						Footing.FootingType = type;
+						Footing.UseBarCenter = barCenter;
 						foreach (LineObject l in new[] { first, second })
 						{
 							l.Layer = LayerEnum.LineFooting.ToString();
@@ -161,11 +169,18 @@ namespace Tests
 						Find<Button>(form, "btnUpdate").PerformClick();
 						Assert.Equal(new object[] { value, value }, new[] { first.Info[key], second.Info[key] });
 					}
+					// another shape, with the rows it brings
+					form.LObject = first;
+					form.MultiLObjects = dp.Lines;
+					Find<ComboBox>(form, "cboShape").Text = "Ｌ形";
+					Find<Button>(form, "btnUpdate").PerformClick();
+					Assert.Equal(new object[] { "NunoL", "NunoL" }, new[] { first.Info["Shape"], second.Info["Shape"] });
 				}
 			}
 			finally
 			{
 				Footing.FootingType = "べた基礎";
+				Footing.UseBarCenter = true;
 			}
 		}
 
@@ -258,6 +273,16 @@ namespace Tests
 					fg[row, "F_Value"] = "200";
 				});
 				Assert.Equal("200", slab.Info["t"]);
+				// several slabs: ﾀﾞﾌﾞﾙ配筋 ticked reaches each of them
+				DrawingPanel slabs = new DrawingPanel();
+				slabs.Polygons.Add(slab);
+				slabs.Polygons.Add(new PolygonObject(square));
+				frmSlabArea fm = new frmSlabArea(fd, new Slab(), designer);
+				fm.IsMulti = true;
+				fm.Object = slab;
+				fm.MultiObjects = slabs.Polygons;
+				Edit(fm, f => Find<CheckBox>(f, "chkIsDouble").Checked = true);
+				Assert.All(slabs.Polygons, p => Assert.True(p.Info.ContainsKey("IsDouble")));
 
 				PointObject hole = new PointObject(new PointF(1820, 0));
 				hole.Layer = LayerEnum.VentHole.ToString();

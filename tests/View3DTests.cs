@@ -33,6 +33,29 @@ namespace Tests
                 ((OpenTK.GLControl)glc).MakeCurrent();
                 Assert.False(GL.IsEnabled(EnableCap.Texture2D));
                 Assert.DoesNotContain(Enumerable.Range(1, 100), id => GL.IsTexture(id));
+                // a bar runs from its start to its end whichever way it points: seen from above in
+                // 200 x 200 on 100 x 100 pixels, one laid towards -X and a sloped one cover their runs
+                GL.Viewport(0, 0, 100, 100);
+                GL.MatrixMode(MatrixMode.Projection);
+                GL.LoadIdentity();
+                GL.Ortho(-100, 100, -100, 100, -100, 100);
+                GL.MatrixMode(MatrixMode.Modelview);
+                GL.LoadIdentity();
+                GL.Disable(EnableCap.Lighting);
+                GL.ClearColor(Color.Black);
+                GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
+                GL.Color4(Color.White);
+                new SYRALIO.RebarGLX(5, new SYRALIO.Point3D(0, -50, 0), new SYRALIO.Point3D(-80, -50, 0)).Draw();
+                new SYRALIO.RebarGLX(5, new SYRALIO.Point3D(0, 0, 0), new SYRALIO.Point3D(60, 60, 0)).Draw();
+                System.Func<int, int, bool> covered = (x, y) =>
+                {
+                    byte[] p = new byte[4];
+                    GL.ReadPixels(x, y, 1, 1, PixelFormat.Rgba, PixelType.UnsignedByte, p);
+                    return p[0] + p[1] + p[2] > 0;
+                };
+                Assert.True(covered(30, 25));
+                Assert.False(covered(70, 25));
+                Assert.True(covered(65, 65));
             }
         }
     }

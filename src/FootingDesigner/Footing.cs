@@ -295,6 +295,9 @@ namespace FootingDesigner
             if (m_LObject.Info.ContainsKey("B2")) m_B2 = Convert.ToSingle(m_LObject.Info["B2"]);
             if (m_LObject.Info.ContainsKey("t")) m_t = Convert.ToSingle(m_LObject.Info["t"]);
             if (m_LObject.Info.ContainsKey("DeltaS")) m_DeltaS = Convert.ToSingle(m_LObject.Info["DeltaS"]);
+            if (m_LObject.Info.ContainsKey("kt")) m_kt = Convert.ToSingle(m_LObject.Info["kt"]);
+            if (m_LObject.Info.ContainsKey("kb")) m_kb = Convert.ToSingle(m_LObject.Info["kb"]);
+            if (m_LObject.Info.ContainsKey("kl")) m_kl = Convert.ToSingle(m_LObject.Info["kl"]);
             if (m_LObject.Info.ContainsKey("ct")) ctString = m_LObject.Info["ct"].ToString();
             if (m_LObject.Info.ContainsKey("cb")) cbString = m_LObject.Info["cb"].ToString();
 

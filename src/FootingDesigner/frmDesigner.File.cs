@@ -437,13 +437,13 @@ namespace FootingDesigner
                     string[] layerCol1 = new string[] { LayerEnum.Column1.ToString() };
                     string[] layerWall1 = new string[] { LayerEnum.Wall1.ToString() };
                     string[] layerOutline = new string[] { LayerEnum.Outline.ToString() };
-                    // The old objects are cleared before the source file loads. If the load
-                    // throws, the current job is left without these layers.
+                    // The source file loads before the old objects are cleared, so a file that
+                    // cannot be loaded leaves the current job as it was.
+                    dp2 = new DrawingPanel();
+                    dp2.Load(ofd.FileName);  //躯体ﾃﾞｰﾀをﾛｰﾄﾞ
                     dp.Points.Clear(layerCol1); //入力されている躯体を削除
                     dp.Lines.Clear(layerWall1);
                     dp.Polygons.Clear(layerOutline);
-                    dp2 = new DrawingPanel();
-                    dp2.Load(ofd.FileName);  //躯体ﾃﾞｰﾀをﾛｰﾄﾞ
                     //荷重情報をｺﾋﾟｰ
                     if (dp2.JobInfo.ContainsKey("QuakeX") && dp2.JobInfo.ContainsKey("QuakeY"))
                     {

@@ -362,7 +362,7 @@ namespace FootingDesigner
                     int noError = ss7.Read();
 
                     // 伏図初期化
-                    dp.BaseLines.Clear();
+                    dp.ClearAll(false);
 
 
                     // 基礎G通り

@@ -250,6 +250,24 @@ namespace FootingDesigner
                                 m_LObject.Info.Set("cl", "");
                             }
                         }
+                        else if (dr["F_Item"].ToString() == "kt(かぶり)")
+                        {
+                            m_LObject.Info.Set("kt", dr["F_Value"].ToString());
+
+                            m_Fg.kt = Convert.ToSingle(dr["F_Value"]);
+                        }
+                        else if (dr["F_Item"].ToString() == "kb(かぶり)")
+                        {
+                            m_LObject.Info.Set("kb", dr["F_Value"].ToString());
+
+                            m_Fg.kb = Convert.ToSingle(dr["F_Value"]);
+                        }
+                        else if (dr["F_Item"].ToString() == "kl(かぶり)")
+                        {
+                            m_LObject.Info.Set("kl", dr["F_Value"].ToString());
+
+                            m_Fg.kl = Convert.ToSingle(dr["F_Value"]);
+                        }
                         else if (dr["F_Item"].ToString() == "主筋(上)")
                         {
                             m_LObject.Info.Set("UpperMainBar", dr["F_Value"].ToString());
@@ -972,17 +990,24 @@ namespace FootingDesigner
 		}
 
 		/// <summary>
-		/// A shape change empties the table and redraws; the rows are not rebuilt here, so the
-		/// table stays empty until the property is assigned again.
+		/// A shape change empties the table and redraws; the drawing routine of the new shape
+		/// refills the table from m_Fg and clears every change flag.
 		/// </summary>
 		private void cboShape_SelectedIndexChanged(object sender, EventArgs e)
 		{
 				try
 				{
-					m_ShapeChanged = true;
+					bool typeChanged = m_TypeChanged;
+					bool codeChanged = m_CodeChanged;
+					bool isCantiChanged = m_IsCantiChanged;
 					m_Table.Clear();
 
 					Draw();
+					// The flags set before the refill are set again, with the shape's own.
+					m_TypeChanged = typeChanged;
+					m_CodeChanged = codeChanged;
+					m_IsCantiChanged = isCantiChanged;
+					m_ShapeChanged = true;
 				}
 				catch (Exception ex)
 				{

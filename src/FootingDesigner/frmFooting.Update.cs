@@ -269,6 +269,15 @@ namespace FootingDesigner
 								else
 									m_MultiLObjects[i].Info.Remove("kb");
 							}
+							if (m_ShapeChanged || m_klChanged)
+							{
+								string filter = "F_Item = 'kl(かぶり)'";
+								DataRow[] rows = m_Table.Select(filter,string.Empty,DataViewRowState.CurrentRows);
+								if (rows.Length != 0)
+									m_MultiLObjects[i].Info.Set("kl",rows[0]["F_Value"].ToString());
+								else
+									m_MultiLObjects[i].Info.Remove("kl");
+							}
 							if (m_ShapeChanged || m_clChanged)
 							{
 								string filter = "F_Item = 'cl(ﾍﾞｰｽ筋芯)'";

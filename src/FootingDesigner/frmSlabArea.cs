@@ -690,7 +690,8 @@ namespace FootingDesigner
         {
             try
             {
-                this.m_IsDoubleChanged = true;
+                bool isXCantiChanged = this.m_IsXCantiChanged;
+                bool isYCantiChanged = this.m_IsYCantiChanged;
 
                 // Clearing the table discards the edited rows. DrawSingle or DrawDouble then finds
                 // it empty and refills it from the current m_Slab values for the new layout.
@@ -703,6 +704,10 @@ namespace FootingDesigner
                 {
                     this.DrawSingle();
                 }
+                // The refill clears every flag, so the checkbox flags are set again after it.
+                this.m_IsDoubleChanged = true;
+                this.m_IsXCantiChanged = isXCantiChanged;
+                this.m_IsYCantiChanged = isYCantiChanged;
             }
             catch (System.Exception exp)
             {

@@ -283,23 +283,12 @@ namespace SYRALIO
                 }
 
                 float l = Point3D.GetDistance3D(start, end);
-                float ax = 0f;
-                float ay = 0f;
+                // DrawPipe builds the pipe along +Z and turns it first about X by ax, then about Y
+                // by ay, so that it runs from start to end. For example, a bar along +X gives
+                // ay = 90, one along -X ay = -90, and one along +Y ax = -90.
+                float ax = -(float)(Math.Atan2(end.Y - start.Y, Math.Sqrt((end.X - start.X) * (end.X - start.X) + (end.Z - start.Z) * (end.Z - start.Z))) * 180 / Math.PI);
+                float ay = (float)(Math.Atan2(end.X - start.X, end.Z - start.Z) * 180 / Math.PI);
                 float az = 0f;
-                // Only bars lying along the X axis (ay = 90) or the Y axis (ax = -90) are rotated.
-                // Any other direction, including sloped or Z-aligned bars, passes zero angles to
-                // DrawPipe.
-                if (start.Z == end.Z)
-                {
-                    if (start.Y == end.Y)
-                    {
-                        ay = 90;
-                    }
-                    else if (start.X == end.X)
-                    {
-                        ax = -90;
-                    }
-                }
                 // The pipe is placed at the trimmed start, with the trimmed length.
                 OpenGLX.DrawPipe(m_Raduis, l, this.Color4, start.X, start.Y, start.Z, ax, ay, az, np);
             }
